@@ -1,0 +1,38 @@
+using Newtonsoft.Json;
+using System.Timers;
+
+namespace WhiteBoardDll
+{
+    public enum DrawOpType
+    {
+        /// <summary>
+        /// None comes first, so zero or an unset value means no drawing operation.
+        /// </summary>
+        None,
+        Line,
+        RectDock,
+        RectRotate,
+        Eraser,
+        EraserRect,
+    }
+
+    public enum DrawStatusType
+    {
+        Begin,
+        Move,
+        End,
+    }
+
+    public enum CoordinateType
+    {
+        Local,
+        Server,
+    }
+
+    public enum DataFrom
+    {
+        Drawer,
+        Dock,
+        Remote,
+    }
+}

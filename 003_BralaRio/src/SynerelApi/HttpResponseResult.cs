@@ -1,0 +1,39 @@
+using System;
+using System.Windows.Forms;
+
+namespace BralaRio.SynerelApi
+{
+    public class HttpResponseResult
+    {
+        public int code = -1;
+        public string msg = "";
+        /// <summary>
+        /// Maps code onto ErrorCode by numeric value. Any code with no matching member reads as
+        /// NO_ITEM_NOW instead of throwing.
+        /// </summary>
+        public ErrorCode CurrentErrorType
+        {
+            get
+            {
+                foreach(ErrorCode resultcode in Enum.GetValues(typeof(ErrorCode)))
+                {
+                    if(code == (int)resultcode)
+                    {
+                        return resultcode;
+                    }
+                }
+                return ErrorCode.NO_ITEM_NOW;
+            }
+        }
+        public object data = null;
+
+        public object finaleObj = null;
+
+
+        public override string ToString()
+        {
+            return JsonHelper.SerializeObject(this);
+        }
+
+    }
+}

@@ -1,0 +1,8 @@
+namespace BralaRio.UtilityHelper
+{
+   public class LoginFudaoUpdateParam
+    {
+        public string userName;
+        public string password;
+    }
+}

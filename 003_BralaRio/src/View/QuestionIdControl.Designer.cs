@@ -1,0 +1,67 @@
+using BralaRio.Properties;
+namespace BralaRio.View
+{
+    partial class QuestionIdControl
+    {
+        /// <summary> 
+        /// 必需的设计器变量。
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+               
+
+        /// <summary> 
+        /// 清理所有正在使用的资源。
+        /// </summary>
+        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        #region 组件设计器生成的代码
+
+        /// <summary> 
+        /// 设计器支持所需的方法 - 不要
+        /// 使用代码编辑器修改此方法的内容。
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.panel_qid = new System.Windows.Forms.Panel();
+            this.SuspendLayout();
+            // 
+            // panel_qid
+            // 
+            this.panel_qid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.panel_qid.Location = new System.Drawing.Point(0, 0);
+            this.panel_qid.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
+            this.panel_qid.Name = "panel_qid";
+            this.panel_qid.Size = new System.Drawing.Size(99, 94);
+            this.panel_qid.TabIndex = 0;
+            this.panel_qid.Paint += new System.Windows.Forms.PaintEventHandler(this.panel_qid_Paint);
+            this.panel_qid.MouseLeave += new System.EventHandler(this.panel_qid_MouseLeave);
+            this.panel_qid.MouseEnter += new System.EventHandler(this.panel_qid_MouseEnter);
+            this.panel_qid.Click += new System.EventHandler(this.panel_qid_Click);
+            // 
+            // QuestionIdControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.Controls.Add(this.panel_qid);
+            this.Margin = new System.Windows.Forms.Padding(4, 4, 4, 4);
+            this.Name = "QuestionIdControl";
+            this.Size = new System.Drawing.Size(99, 94);
+            this.Click += new System.EventHandler(this.QuestionIdControl_Click);
+            this.ResumeLayout(false);
+
+        }
+
+        #endregion
+
+        private System.Windows.Forms.Panel panel_qid;
+    }
+}

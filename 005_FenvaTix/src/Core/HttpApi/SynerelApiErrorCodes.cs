@@ -1,0 +1,9 @@
+namespace FenvaTix.Core.HttpApi
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    class SynerelApiErrorCodes
+    {
+    }
+}

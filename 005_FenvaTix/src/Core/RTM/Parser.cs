@@ -1,0 +1,7 @@
+namespace FenvaTix.Core.RTM
+{
+    /// <summary>
+    /// Handles one incoming Packet.
+    /// </summary>
+    public delegate void Parser(Packet packet);
+}
