@@ -149,7 +149,7 @@ namespace Gate
             UnUsable = 2,
         }
 
-        private Gen.Service _service = null;
+        private Gen.Service _service = Gen.Service.Unknown;
         [global::ProtoBuf.ProtoMember(1, Name = @"service")]
         public Gen.Service Service
         {
