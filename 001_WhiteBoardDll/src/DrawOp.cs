@@ -14,6 +14,12 @@ namespace WhiteBoardDll
         RectRotate,
         Eraser,
         EraserRect,
+        drawPentagram,
+        drawEvalution,
+        Draw = Line,
+        DrawLine = Line,
+        Erase = Eraser,
+        erase = Eraser,
     }
 
     public enum DrawStatusType
@@ -27,6 +33,11 @@ namespace WhiteBoardDll
     {
         Local,
         Server,
+        ScreenRatio = Local,
+        AutoPageSize = Local,
+        Abslute = Local,
+        YRelative = Server,
+        FixedPlatformPageSize = Server,
     }
 
     public enum DataFrom

@@ -5,7 +5,12 @@ namespace WhiteBoardDll
     public enum PointYType
     {
         OnePage,
-        AllPage
+        AllPage,
+        Center,
+        DrawBottom,
+        Relative = OnePage,
+        BaseHigh = AllPage,
+        Yzhihh = AllPage,
     }
 
     public enum ImageRotateType
@@ -14,13 +19,33 @@ namespace WhiteBoardDll
         ImageRotateTypeRightRotate,
         ImageRotateTypeHorizFlip,
         ImageRotateTypeNoneRotate,
+        Left = ImageRotateTypeLeftRotate,
+        Right = ImageRotateTypeRightRotate,
+        Horizon = ImageRotateTypeHorizFlip,
+        Default = ImageRotateTypeNoneRotate,
+        // The wire angles of ObjectConvert: RotatedNone is sent as a quarter turn anticlockwise,
+        // Rotated270 as a quarter turn clockwise, Rotated90 as no turn.
+        RotatedNone = Left,
+        Rotated270 = Right,
+        Rotated180 = Horizon,
+        Rotated90 = Default,
     }
 
     public enum InsertImagePositionType
     {
         StartPoint,
         Append,
-        NextPage
+        NextPage,
+        Center,
+        Custom,
+        Full,
+        Original = StartPoint,
+        Web = StartPoint,
+        TopLeftPoint = StartPoint,
+        CENTER = Center,
+        center = Center,
+        IMAGE_POSITION_CENTER = Center,
+        eImgPosition_WithinPaper = Full,
     }
 
     public enum DockCmdStatus
@@ -29,12 +54,22 @@ namespace WhiteBoardDll
         CloseDock,
         MinDock,
         MaxDock,
+        CreatyDock = NewDock,
+        Remove = CloseDock,
+        PageTurning = MinDock,
+        CreateAndShow = MaxDock,
     }
 
     public enum InsertImageType
     {
         Gray = 0,
         RGB = 1,
+        Draw,
+        Local,
+        BackImg,
+        ImgTypeIOS,
+        Yjiuhgt,
+        eImgType_fit_screen,
     }
 
     public enum CaptureCanvasLevel: int
@@ -53,6 +88,7 @@ namespace WhiteBoardDll
 
         LineAndImageWithWhiteBg,
 
+        Default = LineAndImageWithWhiteBg,
     }
 
     public enum ToastType
@@ -81,13 +117,31 @@ namespace WhiteBoardDll
         Eraser,
         SendGif,
         Question,
+        SyncLineCmd = Line,
+        DrawLine = Line,
+        SyncEraserCmd = Eraser,
+        SyncInsertImage = Imge,
+        InsertImage = Imge,
+        TypeOfInsertImage = Imge,
+        SyncInsertImageURL = ImgeUrl,
+        UpdateInsertImage = ImgeUrl,
+        SyncPictureRotateCmd = Rotate,
+        SyncViewDockCmd = Dock,
     }
 
     public enum SyncImageShowType
     {
         normal,
         eraser,
-        shape
+        shape,
+        CoursewareImage,
+        OnlyPhoto,
+        Both,
+        Close,
+        ST_STUDENT,
+        ST_SMALLCLASS,
+        Normal = normal,
+        SHOW_HUGE_TYPE = shape,
     }
 
     public enum SyncImageType
@@ -97,7 +151,10 @@ namespace WhiteBoardDll
         /// <summary>
         /// Value 2 is unused, and webp stays 3 whatever is added here. Keep these numbers fixed.
         /// </summary>
-        webp = 3
+        webp = 3,
+        JPEG = jpg,
+        PNG = png,
+        WebP = webp,
     }
 
     public enum RoundStyle
@@ -128,6 +185,11 @@ namespace WhiteBoardDll
         Perfect = 4,
         [System.ComponentModel.Description("非常好")]
         VeryGood = 5,
+        praise = ThumbsUp,
+        slideSlideSlide = Good,
+        goodStick = Stick,
+        beautiful = Perfect,
+        veryGood = VeryGood,
     }
 
     public enum ThanksStyle
@@ -143,6 +205,10 @@ namespace WhiteBoardDll
         Fantastic = 3,
         [System.ComponentModel.Description("蟹蟹老师")]
         ThanksTeacher = 4,
+        flower = Flowers,
+        love = FingerHeart,
+        areGood = Fantastic,
+        thankYou = ThanksTeacher,
     }
 
     public enum ImgPageKeepState
@@ -159,5 +225,7 @@ namespace WhiteBoardDll
         /// </summary>
         Teacher = 1,
         Student = 2,
+        teacher = Teacher,
+        student = Student,
     }
 }
