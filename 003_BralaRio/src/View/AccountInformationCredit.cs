@@ -1,5 +1,4 @@
 using System;
-using CSkin;
 using System.Drawing;
 using System.Windows.Forms;
 using BralaRio.Tool;

@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using CCWin;
 using CCWin.SkinControl;
-using CCWin.Win32;
 using Newtonsoft.Json;
 using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;

@@ -1,6 +1,5 @@
 using CCWin.SkinClass;
 using CCWin.SkinControl;
-using CCWin.SkinToolForm;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -18,7 +18,6 @@ using System.Web;
 using BralaRio.ChatRoom;
 using System.Net.Security;
 using YxClientProto;
-using CSkin;
 using YxBase.fvr;
 using System.Net.Sockets;
 using System.Xml.Extensions;

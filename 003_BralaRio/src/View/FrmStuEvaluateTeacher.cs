@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using CSkin;
 using BralaRio.SynerelApi;
 using System.Collections.Generic;
 using System.IO;

@@ -5,7 +5,6 @@ using System.Drawing.Text;
 using System.Windows.Forms;
 using BralaRio.Component;
 using BralaRio.Properties;
-using CSkin;
 using AxWMPLib;
 
 namespace BralaRio.View
