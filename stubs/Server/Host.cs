@@ -84,7 +84,7 @@ namespace Server
         public string BaseUrl { get { return "http://127.0.0.1:" + HttpPort; } }
         /// <summary>Base URL of one API, e.g. Url("teacher") = the client's SYNEREL_TEACHER_URL.</summary>
         public string Url(string api) { return BaseUrl + "/" + api; }
-        public Gate Gate;
+        public TcpGate Gate;
         HttpListener listener;
         static List<Route> routes;
         static Host shared;
@@ -106,7 +106,7 @@ namespace Server
             h.listener.Prefixes.Add(h.BaseUrl + "/");
             h.listener.Start();
             new Thread(h.Serve) { IsBackground = true }.Start();
-            h.Gate = new Gate(h.State, h.GatePort);
+            h.Gate = new TcpGate(h.State, h.GatePort);
             h.Gate.Start();
             new RtmHub(h.RtmPort).Start();
             return h;
