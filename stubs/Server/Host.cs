@@ -101,7 +101,6 @@ namespace Server
             h.HttpPort = anyPorts ? FreePort() : (int)c["httpPort"];
             h.GatePort = anyPorts ? FreePort() : (int)c["gatePort"];
             h.RtmPort = anyPorts ? FreePort() : (int)c["rtmPort"];
-            h.State.host = h;
             h.listener = new HttpListener();
             h.listener.Prefixes.Add(h.BaseUrl + "/");
             h.listener.Start();

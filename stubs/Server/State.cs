@@ -47,7 +47,6 @@ namespace Server
         public JObject latestVersion = new JObject();
         [JsonIgnore] public Dictionary<string, User> sessions = new Dictionary<string, User>();
         [JsonIgnore] public Dictionary<string, User> tokens = new Dictionary<string, User>();
-        [JsonIgnore] public Host host;
 
         public static State Load(string seedFile)
         {
