@@ -120,10 +120,10 @@ namespace BralaRio.Properties {
             }
         }
         
-        internal static byte[] eraser {
+        internal static System.Drawing.Bitmap eraser {
             get {
                 object obj = ResourceManager.GetObject("eraser", resourceCulture);
-                return ((byte[])(obj));
+                return ((System.Drawing.Bitmap)(obj));
             }
         }
         

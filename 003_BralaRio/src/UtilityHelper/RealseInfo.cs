@@ -11,7 +11,7 @@ namespace BralaRio.UtilityHelper
 
         public void SetEnv(PublishEnv e)
         {
-            if (e == PublishEnv.production)
+            if (e == PublishEnv.Pro)
             {
                 this.env = "production";
             }
@@ -22,9 +22,11 @@ namespace BralaRio.UtilityHelper
         }
     }
 
+#if PUBLISHENV_REPEAT // a repeat of PublishEnv.cs (Pro, Test), kept out of the build
     public enum PublishEnv
     {
         production,
         test
     };
+#endif
 }

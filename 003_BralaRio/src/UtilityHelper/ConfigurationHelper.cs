@@ -1,0 +1,34 @@
+using System;
+using System.Configuration;
+
+namespace BralaRio.UtilityHelper
+{
+    /// <summary>The appSettings of the program's config file (BralaRio.exe.config).</summary>
+    public static class ConfigurationHelper
+    {
+        /// <summary>The value of key, or "" when it is not set.</summary>
+        public static string getSetting(string key)
+        {
+            return ConfigurationManager.AppSettings[key] ?? "";
+        }
+
+        /// <summary>Sets key (adding it when missing) and saves the config file.</summary>
+        public static void updateSetting(string key, string value)
+        {
+            try
+            {
+                Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                if (config.AppSettings.Settings[key] == null)
+                    config.AppSettings.Settings.Add(key, value);
+                else
+                    config.AppSettings.Settings[key].Value = value;
+                config.Save(ConfigurationSaveMode.Modified);
+            }
+            catch (Exception ex)
+            {
+                Utility.PrintInfo("updateSetting " + key + ": " + ex.Message);
+            }
+            ConfigurationManager.RefreshSection("appSettings");
+        }
+    }
+}
