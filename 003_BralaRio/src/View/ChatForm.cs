@@ -16,6 +16,7 @@ using BralaRio.SelteToCmd;
 using BralaRio.YxMsgCmd;
 using BralaRio.ValvoLia;
 using BralaRio.Properties;
+using BralaRio.View.CustomControl;
 
 namespace BralaRio.View
 {

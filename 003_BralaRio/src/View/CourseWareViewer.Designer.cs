@@ -1,3 +1,5 @@
+using BralaRio.View.CustomControl;
+
 namespace BralaRio.View
 {
     partial class CourseWareViewer

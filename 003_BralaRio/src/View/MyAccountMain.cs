@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BralaRio.Component;
 using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
+using BralaRio.View.CustomControl;
 namespace BralaRio.View
 {
     public partial class MyAccountMain : UserControl

@@ -10,6 +10,7 @@ using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
 using System.ComponentModel;
 using BralaRio.Component;
+using BralaRio.View.CustomControl;
 namespace BralaRio.View
 {
     public partial class ResourceMain : GuiMain

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BralaRio.Component;
+using BralaRio.View.CustomControl;
 
 namespace BralaRio.View
 {
