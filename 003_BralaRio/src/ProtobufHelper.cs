@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.IO;
-namespace BralaRio
+namespace BralaRio.UtilityHelper
 {
     class ProtobufHelper
     {

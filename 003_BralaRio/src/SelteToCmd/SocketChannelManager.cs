@@ -1,18 +1,14 @@
 using System;
 using System.Collections.Generic;
-using BralaRio.Service;
 using BralaRio.ValvoLia;
 using System.Text.RegularExpressions;
-using BralaRio.SelteTo;
 using System.Windows.Forms;
 using System.Net.NetworkInformation;
-using BralaRio.YxBusiness;
 using BralaRio.View;
 using BralaRio.SynerelApi;
 using BralaRio.Properties;
 using BralaRio.SelteToCmd;
 using BralaRio.UtilityHelper;
-using System.Device.Location;
 
 namespace BralaRio.SelteToCmd
 {
@@ -395,7 +391,7 @@ namespace BralaRio.SelteToCmd
                     }
                 case Im.Type.AUTH_CANCEL:		// 客户端取消认证-im
                     {
-                        Im.AuthCancelAck im = IMServiceCommand.GetImCancelAuthAckFromBytes(bytesArray);
+                        Im.CancelAuthAck im = IMServiceCommand.GetImCancelAuthAckFromBytes(bytesArray);
                         Console.WriteLine("取消(退出)Im认证...");
                         break;
                     }

@@ -31,6 +31,16 @@ namespace BralaRio.SynerelApi
         /// 下一页没有数据了
         /// </summary>
         NO_ITEM_NOW = 1,
+        /// <summary>
+        /// The names the API helpers use for the codes above: OK is success, RESULT_NULL and
+        /// SERVER_INTERNAL_ERROR an empty or failed HTTP reply, SYSTEM_ERROR and ANALYS_JSON_ERR a
+        /// reply that does not parse.
+        /// </summary>
+        OK = SUCCESS,
+        RESULT_NULL = PARAM_ERROR,
+        SERVER_INTERNAL_ERROR = PARAM_ERROR,
+        SYSTEM_ERROR = JSON_ERROR,
+        ANALYS_JSON_ERR = JSON_ERROR,
         #endregion
 
         #region	系统错误码	 

@@ -29,6 +29,23 @@ namespace BralaRio.SynerelApi
 
         public object finaleObj = null;
 
+        /// <summary>
+        /// Success under the names some callers compare CurrentErrorType with.
+        /// </summary>
+        public static class ErrorType
+        {
+            public const ErrorCode NoError = ErrorCode.SUCCESS;
+            public const ErrorCode SUCCESS = ErrorCode.SUCCESS;
+        }
+        public static class ResponseErrorType
+        {
+            public const ErrorCode ResponseSuccessed = ErrorCode.SUCCESS;
+        }
+        public static class ErrorCodeMenu
+        {
+            public const ErrorCode CorrectResult = ErrorCode.SUCCESS;
+        }
+
 
         public override string ToString()
         {

@@ -16,7 +16,7 @@ namespace BralaRio.UtilityHelper
 
         public void SetEnv(PublishEnv e)
         {
-            if (e == PublishEnv.production)
+            if (e == PublishEnv.Pro)
             {
                 this.env = "production";
             }

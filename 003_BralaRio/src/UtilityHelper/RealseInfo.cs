@@ -11,7 +11,7 @@ namespace BralaRio.UtilityHelper
 
         public void SetEnv(PublishEnv e)
         {
-            if (e == PublishEnv.production)
+            if (e == PublishEnv.Pro)
             {
                 this.env = "production";
             }
@@ -22,9 +22,13 @@ namespace BralaRio.UtilityHelper
         }
     }
 
+    // PublishEnv is declared in PublishEnv.cs, whose Pro and Test the callers use; this repeat
+    // stays out of the build.
+#if false
     public enum PublishEnv
     {
         production,
         test
     };
+#endif
 }

@@ -9,6 +9,9 @@ namespace Gate
   {
     GroupUndefined = 0,
     Behavior = 1,
+    // The names the client's SelteToCmd uses, with the values of the members they mean.
+    AUTH = Behavior,
+    MSG = Behavior,
   }
 
   [global::ProtoBuf.ProtoContract()]
@@ -33,6 +36,16 @@ namespace Gate
     BHException = 106,
     [global::ProtoBuf.ProtoEnum(Name=@"BH_Kickout")]
     BHKickout = 107,
+    // The names the client's SelteToCmd uses, with the values of the members they mean.
+    AUTH = BHAuth,
+    SERVER_AUTH_SUCCESS = BHAuthAck,
+    HEARTBEAT = BHHeartbeat,
+    SERVER_HEART_BEAT = BHHeartbeat,
+    HEARTBEAT_ACK = BHheartbeatAck,
+    LOGOUT = BHLogout,
+    EXCEPTION = BHException,
+    SERVER_EXCEPTION = BHException,
+    SERVER_KICKOUT = BHKickout,
   }
 
 }

@@ -147,6 +147,8 @@ namespace Gate
             UnKnown = 0,
             UnAuth = 1,
             UnUsable = 2,
+            // The name the client's SelteToCmd uses: the IM service is not usable.
+            IM_NOT_OPEN = UnUsable,
         }
 
         private Gen.Service _service = Gen.Service.Unknown;

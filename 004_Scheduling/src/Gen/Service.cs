@@ -17,6 +17,12 @@ namespace Gen
     NetTest = 10,
     Common = 100,
     Channel = 200,
+    // The names the client's SelteToCmd uses, with the values of the members they mean.
+    SRV_GATE = Gate,
+    IM = Im,
+    SCHEDULING = Scheduling,
+    SERVICE_LIVEROOM = Liveroom,
+    IMAuthConnectServerService = Im,
   }
 
 }

@@ -11,6 +11,9 @@ namespace Im
     GroupUndefined = 0,
     Control = 1,
     Message = 2,
+    // The names the client's SelteToCmd uses, with the values of the members they mean.
+    AUTH = Control,
+    MSG = Message,
   }
 
   /// <summary>
@@ -70,6 +73,20 @@ namespace Im
     MsgReadResp = 6,
     [global::ProtoBuf.ProtoEnum(Name=@"Msg_List")]
     MsgList = 7,
+    // The names the client's SelteToCmd uses, with the values of the members they mean.
+    AUTH_REQ = CTRAuth,
+    AUTH_ACK = CTRAuthAck,
+    CANCEL_AUTH_REQ = CTRCancelAuth,
+    AUTH_CANCEL = CTRCancelAuthAck,
+    KICKOUT = CTRKickout,
+    MSG = MsgItem,
+    MSG_PUSH = MsgItem,
+    MSG_ACK = MsgResp,
+    MSG_DELIVERED = MsgDelivered,
+    MSG_DELIVERED_RESP = MsgDeliveredResp,
+    MSG_READ = MsgRead,
+    MSG_READ_RESP = MsgReadResp,
+    MSG_LIST = MsgList,
   }
 
 }

@@ -89,6 +89,11 @@ namespace Im
             Teacher = 1,
             Student = 2,
             Parent = 3,
+            // The names the client's SelteToCmd uses, with the values of the members they mean.
+            ROLE_ANYONE = Unknown,
+            ROLE_TEACHER = Teacher,
+            ROLE_STUDENT = Student,
+            ROLE_PARENT = Parent,
         }
 
         private string _displayName = "";
@@ -169,6 +174,8 @@ namespace Im
         {
             Succ = 0,
             Fail = 1,
+            // The name the client's SelteToCmd uses.
+            SUCCESS = Succ,
         }
 
         private Result _result = Result.Succ;

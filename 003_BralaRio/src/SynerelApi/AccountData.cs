@@ -1,0 +1,191 @@
+using System.Collections.Generic;
+
+namespace BralaRio.SynerelApi
+{
+    /// <summary>
+    /// A page request of /v1/payments/study-beans/records and its reply: start and limit go out;
+    /// total, remainValue and records come back and are copied into the caller's object.
+    /// </summary>
+    public class AccountDoudouDataRequestParam
+    {
+        public int start;
+        public int limit;
+        public int total;
+        public int remainValue;
+        public List<AccountDoudourecords> records;
+
+        public AccountDoudouDataRequestParam() { }
+        public AccountDoudouDataRequestParam(int start, int limit)
+        {
+            this.start = start;
+            this.limit = limit;
+        }
+
+        /// <summary>
+        /// True once this page reaches the end of the total. The caller clears records before
+        /// asking for the next page, so records holds this page only.
+        /// </summary>
+        public bool HasQueryAll
+        {
+            get { return records != null && start + records.Count >= total; }
+        }
+    }
+
+    public class AccountDoudourecords
+    {
+        public string remark;
+        public long time;
+        public int amount;
+    }
+
+    /// <summary>
+    /// A page of /v1/payments/credits/records.
+    /// </summary>
+    public class AccountCreditDataRequestParam
+    {
+        public int start;
+        public int limit;
+        public int total;
+        public int remainValue;
+        public List<AccountCreditrecords> records;
+
+        public AccountCreditDataRequestParam() { }
+        public AccountCreditDataRequestParam(int start, int limit)
+        {
+            this.start = start;
+            this.limit = limit;
+        }
+
+        public bool HasQueryAll
+        {
+            get { return records != null && start + records.Count >= total; }
+        }
+    }
+
+    public class AccountCreditrecords
+    {
+        public string remark;
+        public long time;
+        public int credit;
+    }
+
+    /// <summary>
+    /// A page of /v1/payments/fees/records.
+    /// </summary>
+    public class AccountFeesDataRequestParam
+    {
+        public int start;
+        public int limit;
+        public int total;
+        public int remainValue;
+        public List<AccountFeesrecords> records;
+
+        public AccountFeesDataRequestParam() { }
+        public AccountFeesDataRequestParam(int start, int limit)
+        {
+            this.start = start;
+            this.limit = limit;
+        }
+
+        public bool HasQueryAll
+        {
+            get { return records != null && start + records.Count >= total; }
+        }
+    }
+
+    public class AccountFeesrecords
+    {
+        public string remark;
+        public long time;
+        public int amount;
+    }
+
+    /// <summary>
+    /// A page of /v1/payments/periods/records: lesson hours, with the hours left per standard
+    /// package level and the other hours.
+    /// </summary>
+    public class AccountClasstDataRequestParam
+    {
+        public int start;
+        public int limit;
+        public int total;
+        public int remainValue;
+        public int otherRemainPeriod;
+        public List<AccountClassrecords> records;
+        public List<StandardClassPackage> standardClassPackagePeriod = new List<StandardClassPackage>();
+
+        public AccountClasstDataRequestParam() { }
+        public AccountClasstDataRequestParam(int start, int limit)
+        {
+            this.start = start;
+            this.limit = limit;
+        }
+
+        public bool HasQueryAll
+        {
+            get { return records != null && start + records.Count >= total; }
+        }
+    }
+
+    public class AccountClassrecords
+    {
+        public string remark;
+        public long time;
+        public int amount;
+    }
+
+    /// <summary>
+    /// Hours left of one standard package level (1 to 3).
+    /// </summary>
+    public class StandardClassPackage
+    {
+        public int level;
+        public int remainValue;
+    }
+
+    /// <summary>
+    /// One standard package level in /v1/payments/assets-brief and /v1/students/{id}/free-periods:
+    /// the hours available (value) and those already booked (freezeValue).
+    /// </summary>
+    public class standardClassPackagePeriod
+    {
+        public int level;
+        public int value;
+        public int freezeValue;
+    }
+
+    /// <summary>
+    /// Hours bound to one teacher.
+    /// </summary>
+    public class BoundPeriod
+    {
+        public string teacherId;
+        public int value;
+    }
+
+    /// <summary>
+    /// /v1/students/{id}/free-periods: the hours a student can still spend.
+    /// </summary>
+    public class FreeClassBalance
+    {
+        public List<BoundPeriod> boundPeriod;
+        public List<standardClassPackagePeriod> standardClassPackagePeriod;
+    }
+
+    /// <summary>
+    /// /v1/payments/assets-brief read for the lesson-hour card.
+    /// </summary>
+    public class PaymentsAssetsBrief
+    {
+        public List<standardClassPackagePeriod> standardClassPackagePeriod;
+        public int otherRemainPeriod;
+        public int freezeOtherRemainPeriod;
+    }
+
+    /// <summary>
+    /// The same reply read through GetAssetBrief.
+    /// </summary>
+    public class AssetBrief : PaymentsAssetsBrief
+    {
+    }
+}
