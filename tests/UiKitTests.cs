@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BralaRio.Component;
+using BralaRio.View;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The project's base forms and controls that the jobs' screens stand on.</summary>
+    public class UiKitTests
+    {
+        [Fact]
+        public void AlertYesClosesWithOkAndRaisesYesHandlerAndToastClosesItself()
+        {
+            using (var alert = new FrmAlert(AlertType.YesOrNo, "提示", "确认退出课堂？", "确认", "取消"))
+            {
+                bool yes = false, no = false;
+                alert.YesHandler += (s, e) => yes = true;
+                alert.NoHandler += (s, e) => no = true;
+                alert.Shown += (s, e) => ((Button)alert.Controls.Find("bt_Yes", true).Single()).PerformClick();
+                Assert.Equal(DialogResult.OK, alert.ShowDialog());
+                Assert.True(yes);
+                Assert.False(no);
+            }
+            using (var toast = new FrmAlert(AlertType.Toast, "发送失败", "请检查网络，稍后重试.."))
+                Assert.NotEqual(DialogResult.OK, toast.ShowDialog());
+        }
+
+        [Fact]
+        public void ItemSelectedFrmRaisesItemClickHandlerWithTheClickedItem()
+        {
+            using (var frm = new ItemSelectedFrm { ItemHeight = 30 })
+            {
+                frm.AddItems(new List<object> { "锁定在黑板上", "翻转选择图片" }, true);
+                object clicked = null;
+                frm.ItemClickHandler += (s, e) => clicked = s;
+                frm.Show();
+                typeof(Control).GetMethod("OnMouseUp", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(frm, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 10, 45, 0) });
+                Assert.Equal("翻转选择图片", clicked);
+                Assert.Equal("翻转选择图片", frm.SelectedItem);
+                Assert.False(frm.Visible);
+            }
+        }
+    }
+}
