@@ -51,7 +51,8 @@ namespace rtmDll
         CONNECTION_STATE_CONNECTING = 2,
         CONNECTION_STATE_CONNECTED = 3,
         CONNECTION_STATE_RECONNECTING = 4,
-        CONNECTION_STATE_ABORTED = 5
+        CONNECTION_STATE_ABORTED = 5,
+        CONNECTION_STATE_ABORT = CONNECTION_STATE_ABORTED
     }
     public delegate void onChannelJoinFailure(T_JOIN_CHANNEL_ERR errorCode);
     public delegate void onChannelLeave(T_LEAVE_CHANNEL_ERR errorCode);
@@ -63,6 +64,7 @@ namespace rtmDll
     public enum T_LEAVE_CHANNEL_ERR
     {
         LEAVE_CHANNEL_ERR_OK = 0,
+        CLE_OK = LEAVE_CHANNEL_ERR_OK,
         LEAVE_CHANNEL_ERR_FAILURE = 1,
         LEAVE_CHANNEL_ERR_REJECTED = 2,
         LEAVE_CHANNEL_ERR_NOT_IN_CHANNEL = 3,
