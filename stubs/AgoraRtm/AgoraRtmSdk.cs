@@ -236,7 +236,8 @@ namespace agora.rtm
         internal string Name;
         internal rtmChnnelEventHandler* Handler;
 
-        /// <summary>Sends one channel request to the hub; the answer comes as a callback.</summary>
+        /// <summary>Sends one channel request to the hub, whose answer comes as a callback; 102 (USER_NOT_LOGGED_IN in
+        /// each error enum) without a session.</summary>
         internal int Request(string type, JObject m = null)
         {
             m = m ?? new JObject();
@@ -307,7 +308,8 @@ namespace agora.rtm
             {
                 if (tcp != null) return (int)LOGIN_ERR_CODE.LOGIN_ERR_ALREADY_LOGIN;
                 var conn = tcp = new TcpClient();
-                reader = new Thread(() => Run(conn, token, userId)) { IsBackground = true, Name = "rtm " + userId };
+                Thread previous = reader;
+                reader = new Thread(() => Run(previous, conn, token, userId)) { IsBackground = true, Name = "rtm " + userId };
                 reader.Start();
             }
             return 0;
@@ -352,8 +354,10 @@ namespace agora.rtm
             conn.Connect(hub.Substring(0, colon), int.Parse(hub.Substring(colon + 1)));
         }
 
-        private void Run(TcpClient conn, string token, string userId)
+        /// <summary>The reader of one session; it starts once the previous session's reader has told its end.</summary>
+        private void Run(Thread previous, TcpClient conn, string token, string userId)
         {
+            if (previous != null) previous.Join(2000);
             State(CONNECTION_STATE.CONNECTION_STATE_CONNECTING, CONNECTION_CHANGE_REASON.CONNECTION_CHANGE_REASON_LOGIN);
             StreamReader lines;
             StreamWriter w;
