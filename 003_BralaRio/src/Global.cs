@@ -187,8 +187,8 @@ namespace BralaRio
         /// </summary>
         private static void SetFolderAuthority()
         {
-            string rootPath = SysSettingBll.g_PelrozoInfoRootPath;
-            string iconPath = SysSettingBll.g_PelrozoIconImgPath;
+            string rootPath = SysSettingBll.g_AifudaoInfoRootPath;
+            string iconPath = SysSettingBll.g_AifudaoIconImgPath;
             string userIniPath = Path.Combine(rootPath, "User.ini");
             if (!Directory.Exists(iconPath))
             {
@@ -207,7 +207,7 @@ namespace BralaRio
         /// </summary>
         private static void InitAutologAndRememberPwdFromFile()
         {
-            string userIniPath = Path.Combine(SysSettingBll.g_PelrozoInfoRootPath, "User.ini");
+            string userIniPath = Path.Combine(SysSettingBll.g_AifudaoInfoRootPath, "User.ini");
             if (!File.Exists(userIniPath))
             {
                 return;
@@ -277,7 +277,7 @@ namespace BralaRio
         private static void SaveUserDataWhenExit()
         {
             string appDataPath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
-            string userIniPath = appDataPath + "\\pelrozo\\User.ini";
+            string userIniPath = appDataPath + "\\aifudao\\User.ini";
             object locker = new object();
             lock (locker)
             {
@@ -466,7 +466,7 @@ namespace BralaRio
         /// Each path getter creates its folder on every read, so callers can write without checking
         /// that it exists.
         /// </summary>
-        public static string g_PelrozoDataRootPath
+        public static string g_AifudaoDataRootPath
         {
             get
             {
@@ -481,7 +481,7 @@ namespace BralaRio
         {
             get
             {
-                string configPath = Path.Combine(g_PelrozoDataRootPath, "config");
+                string configPath = Path.Combine(g_AifudaoDataRootPath, "config");
                 FileHelper.CreateDir(configPath);
                 return configPath;
             }
@@ -496,7 +496,7 @@ namespace BralaRio
         {
             get
             {
-                string messagePath = Path.Combine(g_PelrozoDataRootPath, "message");
+                string messagePath = Path.Combine(g_AifudaoDataRootPath, "message");
                 FileHelper.CreateDir(messagePath);
                 return messagePath;
             }

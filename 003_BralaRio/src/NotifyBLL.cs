@@ -1,7 +1,7 @@
 using YxBase;
 using System.IO;
 using BralaRio.SynerelApi;
-using BralaRio.FudaoNetWork;
+using BralaRio.UtilityHelper;
 
 namespace BralaRio
 {

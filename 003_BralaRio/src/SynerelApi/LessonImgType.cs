@@ -68,6 +68,16 @@ namespace BralaRio.SynerelApi
         /// <summary>
         /// CheckType also has KAOFAKNOWLEDGEPOINT, but there it is the implicit value 2, not 12.
         /// </summary>
-        KaofaKnowledgePoint = 12
+        KaofaKnowledgePoint = 12,
+
+        /// <summary>
+        /// A photo taken in class, a picture of the resource library, and the plain page image
+        /// that PdfImg is.
+        /// </summary>
+        Face = 13,
+
+        Res = 14,
+
+        Default = PdfImg
     }
 }

@@ -1,4 +1,3 @@
-using Gms.QosService.Entity;
 using Ionic.Zip;
 using System;
 using System.Collections.Generic;
@@ -6,11 +5,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using YxBase;
-using YxBase.Json;
 using YxBase.Log;
-using YxClientProto;
-using YxExtern;
-using FenvaTix.Resource;
 using BralaRio.UtilityHelper;
 using BralaRio.ValvoLia;
 
@@ -42,7 +37,9 @@ namespace BralaRio.SynerelApi
 
         public static string GetClientLogUploadUrl()
         {
-            string strUrl = @"http://rt-log.example";
+            // The setting points the upload at another host; the built-in one is the default.
+            string strUrl = ConfigurationHelper.getSetting("LOG_UPLOAD_URL");
+            if (string.IsNullOrEmpty(strUrl)) strUrl = @"http://rt-log.example";
             // Uses the same test prefix rule as GetTeacherFlatUrl. This host has no configuration
             // override.
             if (Global.IsTestEnv())
@@ -54,7 +51,8 @@ namespace BralaRio.SynerelApi
 
         public static string GetQosUploadUrl()
         {
-            string strUrl = @"https://rtc.example";
+            string strUrl = ConfigurationHelper.getSetting("QOS_UPLOAD_URL");
+            if (string.IsNullOrEmpty(strUrl)) strUrl = @"https://rtc.example";
             if (Global.IsTestEnv())
             {
                 strUrl = strUrl.Replace("https://", "https://test");
@@ -88,11 +86,11 @@ namespace BralaRio.SynerelApi
             if (responsejsonobj == null)
             {
                 responsedata = new LoginSessionResponseData();
-                responsedata.code = (int)BralaRio.ErrorCode.SYSTEM_ERROR;
+                responsedata.code = (int)ErrorCode.SYSTEM_ERROR;
                 return false;
             }
 
-            if (responsejsonobj.CurrentErrorType != BralaRio.ErrorCode.SUCCESS)
+            if (responsejsonobj.CurrentErrorType != ErrorCode.SUCCESS)
             {
                 responsedata = new LoginSessionResponseData();
                 responsedata.code = (int)responsejsonobj.CurrentErrorType;
