@@ -8,7 +8,6 @@ using BralaRio.SynerelApi;
 using System.IO;
 using FenvaTix.Core.Classroom;
 using FenvaTix.DataMeta;
-using BralaRio.CSkinClasses;
 using BralaRio.Properties;
 using WinMathMLDll;
 using System.Linq;

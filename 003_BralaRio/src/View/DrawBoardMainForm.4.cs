@@ -13,7 +13,6 @@ using YxBase.Log;
 using WhiteBoardDll;
 using O2S.Components.PDFRender4NET;
 using BralaRio;
-using BralaRio.Skin;
 using System.Web;
 using BralaRio.ChatRoom;
 using System.Net.Security;

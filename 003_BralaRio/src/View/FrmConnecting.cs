@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Timers;
 using System.Drawing.Drawing2D;
 using System.Threading;
-using BralaRio.Base;
 using BralaRio.ValvoLia;
 using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;

@@ -1,3 +1,5 @@
+using BralaRio.UserCtrl;
+
 namespace BralaRio.View
 {
     partial class FrmCustomerService
@@ -31,8 +33,8 @@ namespace BralaRio.View
             this.panel_questionTitle = new System.Windows.Forms.Panel();
             this.lblTitle = new System.Windows.Forms.Label();
             this.panel_ContactRole = new System.Windows.Forms.Panel();
-            this.roleOnlineConsulting = new BralaRio.View.RoleItemControl();
-            this.roleTeacherCharge = new BralaRio.View.RoleItemControl();
+            this.roleOnlineConsulting = new BralaRio.UserCtrl.RoleItemControl();
+            this.roleTeacherCharge = new BralaRio.UserCtrl.RoleItemControl();
             this.panel_help = new System.Windows.Forms.Panel();
             this.lbl_Close = new System.Windows.Forms.Label();
             this.lbl_Title = new System.Windows.Forms.Label();

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
 using BralaRio.YxCustum;
+using BralaRio.UserCtrl;
 
 namespace BralaRio.View
 {

@@ -60,7 +60,7 @@ namespace BralaRio.View
                 // The alert and the download start only when the major version is below 9.
                 if (ieVersionNum < 9)
                 {
-                    BralaRio.Global.ShowAlertForm(this, BralaRio.AlertType.Yes, @"温馨提示", @"您的IE版本太低，请先下载IE9版本以上的IE浏览器", "", "");
+                    BralaRio.Global.ShowAlertForm(this, BralaRio.View.AlertType.Yes, @"温馨提示", @"您的IE版本太低，请先下载IE9版本以上的IE浏览器", "", "");
                     //执行IE的在线下载
                     Process.Start("IExplore.exe", "https://www.microsoft.com/zh-cn/download/internet-explorer.aspx");
                 }
