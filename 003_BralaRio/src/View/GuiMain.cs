@@ -88,7 +88,7 @@ namespace BralaRio.View
         }
     }
 
-    /// <summary>The shadow form of a GuiMain: dark, see-through, never activated.</summary>
+    /// <summary>The shadow form of a GuiMain: a dark, see-through frame around it, never activated.</summary>
     public class GuiMainSkin : Form
     {
         private const int ShadowWidth = 4;
@@ -127,6 +127,10 @@ namespace BralaRio.View
                 bounds = main.TopLevel || parent == null ? main.Bounds : parent.RectangleToScreen(main.Bounds);
             }
             Bounds = Rectangle.Inflate(bounds, ShadowWidth, ShadowWidth);
+            // Only the frame around the form is the skin's: its middle lets the form and clicks through.
+            var ring = new Region(new Rectangle(Point.Empty, Size));
+            ring.Exclude(new Rectangle(ShadowWidth, ShadowWidth, bounds.Width, bounds.Height));
+            Region = ring;
             if (!TopLevel)
                 SendToBack();
         }
