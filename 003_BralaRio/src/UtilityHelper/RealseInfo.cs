@@ -22,7 +22,9 @@ namespace BralaRio.UtilityHelper
         }
     }
 
-#if PUBLISHENV_REPEAT // a repeat of PublishEnv.cs (Pro, Test), kept out of the build
+    // PublishEnv is declared in PublishEnv.cs, whose Pro and Test the callers use; this repeat
+    // stays out of the build.
+#if false
     public enum PublishEnv
     {
         production,
