@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using CCWin;
 using CCWin.SkinControl;
-using CCWin.Win32;
 using Newtonsoft.Json;
 using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
@@ -17,6 +16,7 @@ using BralaRio.SelteToCmd;
 using BralaRio.YxMsgCmd;
 using BralaRio.ValvoLia;
 using BralaRio.Properties;
+using BralaRio.View.CustomControl;
 
 namespace BralaRio.View
 {
