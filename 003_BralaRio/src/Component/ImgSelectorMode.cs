@@ -11,5 +11,6 @@ namespace BralaRio.Component
     {
         Cut,  /*剪切图片模式*/
         Show,  /*展示图片模式*/
+        ScreenShot,  /*截图模式*/
     };
 }

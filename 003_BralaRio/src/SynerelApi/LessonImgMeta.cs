@@ -106,6 +106,17 @@ namespace BralaRio.SynerelApi
             return null;
         }
 
+        /// <summary>
+        /// Releases the pictures of the page's formulas.
+        /// </summary>
+        public void Dispose()
+        {
+            if (mLatexDataList != null)
+            {
+                mLatexDataList.ForEach(p => p.Dispose());
+            }
+        }
+
         private List<string> ImageUrls()
         {
             if (!string.IsNullOrEmpty(m_sUrl))

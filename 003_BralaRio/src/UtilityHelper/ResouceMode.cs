@@ -9,6 +9,7 @@ namespace BralaRio.UtilityHelper
         Image,
         File,
         PPT,
-        CertainPPT
+        CertainPPT,
+        UNKNOWN
     }
 }

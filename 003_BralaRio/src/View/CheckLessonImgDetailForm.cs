@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using BralaRio;
 using BralaRio.SynerelApi;
-using BralaRio.Module;
 using BralaRio.Properties;
 
 namespace BralaRio.View

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using BralaRio.UtilityHelper;
 using BralaRio.Properties;
 using BralaRio.Component;
+using BralaRio.Component;
 
 namespace BralaRio.View
 {

@@ -59,6 +59,11 @@ namespace BralaRio.View
             DrawBoard = 0,
             Chat = 1,
             Preview = 2,
+            Setting = 3,
+            Course = 4,
+            Preparation = 5,
+            Class = 6,
+            CourseWare = 7,
         }
 
         public ResourceMain.OpResourceForm CurOpResourceFormType;

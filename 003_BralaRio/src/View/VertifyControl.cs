@@ -9,6 +9,7 @@ using BralaRio.SynerelApi;
 using System.IO;
 using CCWin;
 using BralaRio.Component;
+using BralaRio.UtilityHelper;
 namespace BralaRio.View
 {
     public partial class VertifyControl : UserControl

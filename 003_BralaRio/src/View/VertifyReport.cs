@@ -7,6 +7,7 @@ using System.IO;
 using System.Windows.Forms;
 using BralaRio;
 using BralaRio.SynerelApi;
+using BralaRio.UtilityHelper;
 
 namespace BralaRio.View
 {

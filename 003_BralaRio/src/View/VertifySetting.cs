@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BralaRio.SynerelApi;
 using BralaRio.View.Template;
+using BralaRio.UtilityHelper;
 
 namespace BralaRio.View
 {
