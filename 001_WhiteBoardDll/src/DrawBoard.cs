@@ -28,10 +28,24 @@ namespace WhiteBoardDll
         public event OnFlpScroll OnFlpScrollEvent;
         public event OnMouseEventUp OnMouseEventUpEvent;
 
+        /// <summary>A page's layers are made when something is first drawn on them.</summary>
         private class Page
         {
             public Bitmap Images;
             public Bitmap Lines;
+
+            public Bitmap Layer(bool lines, Size size)
+            {
+                if (lines)
+                    return Lines ?? (Lines = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb));
+                return Images ?? (Images = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb));
+            }
+
+            public void Dispose()
+            {
+                Images?.Dispose();
+                Lines?.Dispose();
+            }
         }
 
         private readonly List<Page> pages = new List<Page>();
@@ -51,7 +65,6 @@ namespace WhiteBoardDll
         private Color penColor = Color.Black;
         private float penWidth = 2f;
         private int eraserWidth = 20;
-        private DrawOpType toolType = DrawOpType.Line;
         private List<PointF> stroke;
         private PointF selectStart, selectEnd;
 
@@ -94,6 +107,7 @@ namespace WhiteBoardDll
         /// <summary>The part of the board that is on screen, in board coordinates.</summary>
         public Rectangle VisualRect { get { return new Rectangle(0, ScrollValue, pageSize.Width, ViewHeight); } }
 
+        /// <summary>What a drag of the mouse does: Line, Eraser, RectDock or RectRotate.</summary>
         public DrawOpType CurrentDrawType { get; set; } = DrawOpType.Line;
 
         /// <summary>The top of the visible part, in server page units.</summary>
@@ -151,7 +165,6 @@ namespace WhiteBoardDll
         {
             penColor = color;
             penWidth = width;
-            toolType = DrawOpType.Line;
             CurrentDrawType = DrawOpType.Line;
             Cursor = Cursors.Cross;
         }
@@ -159,21 +172,20 @@ namespace WhiteBoardDll
         public void SwitchToEraseState(int width)
         {
             eraserWidth = Math.Max(1, width);
-            toolType = DrawOpType.Eraser;
             CurrentDrawType = DrawOpType.Eraser;
         }
 
         /// <summary>The next drag selects a region that is locked on the board.</summary>
         public void BeginToSelectDockArea()
         {
-            toolType = DrawOpType.RectDock;
+            CurrentDrawType = DrawOpType.RectDock;
             Cursor = Cursors.Cross;
         }
 
         /// <summary>The next drag selects a region to rotate.</summary>
         public void BeginToSelectRotateArea()
         {
-            toolType = DrawOpType.RectRotate;
+            CurrentDrawType = DrawOpType.RectRotate;
             Cursor = Cursors.Cross;
         }
 
@@ -240,11 +252,7 @@ namespace WhiteBoardDll
         {
             for (int i = 0; i < count; i++)
             {
-                pages.Add(new Page
-                {
-                    Images = new Bitmap(pageSize.Width, pageSize.Height, PixelFormat.Format32bppArgb),
-                    Lines = new Bitmap(pageSize.Width, pageSize.Height, PixelFormat.Format32bppArgb)
-                });
+                pages.Add(new Page());
             }
             UpdateScrollBar();
         }
@@ -263,10 +271,7 @@ namespace WhiteBoardDll
         private void ClearPages()
         {
             foreach (Page page in pages)
-            {
-                page.Images.Dispose();
-                page.Lines.Dispose();
-            }
+                page.Dispose();
             pages.Clear();
         }
 
@@ -302,7 +307,7 @@ namespace WhiteBoardDll
             EnsurePages((int)Math.Ceiling(bottom));
             for (int i = Math.Max(0, (int)top / h); i < pages.Count && i * h <= bottom; i++)
             {
-                using (Graphics g = Graphics.FromImage(lines ? pages[i].Lines : pages[i].Images))
+                using (Graphics g = Graphics.FromImage(pages[i].Layer(lines, pageSize)))
                 {
                     g.SmoothingMode = SmoothingMode.AntiAlias;
                     g.TranslateTransform(0, -i * h);
@@ -346,9 +351,9 @@ namespace WhiteBoardDll
                 for (int i = Math.Max(0, rect.Top / h); i < pages.Count && i * h < rect.Bottom; i++)
                 {
                     var at = new Point(-rect.X, i * h - rect.Y);
-                    if (level != CaptureCanvasLevel.LineLevel)
+                    if (level != CaptureCanvasLevel.LineLevel && pages[i].Images != null)
                         g.DrawImageUnscaled(pages[i].Images, at);
-                    if (level != CaptureCanvasLevel.ImageLevel && level != CaptureCanvasLevel.ImageWithWhiteBg)
+                    if (level != CaptureCanvasLevel.ImageLevel && level != CaptureCanvasLevel.ImageWithWhiteBg && pages[i].Lines != null)
                         g.DrawImageUnscaled(pages[i].Lines, at);
                 }
             }
@@ -375,15 +380,17 @@ namespace WhiteBoardDll
             for (int i = Math.Max(0, ScrollValue / h); i < pages.Count && i * h < ScrollValue + ViewHeight; i++)
             {
                 int y = i * h - ScrollValue;
-                e.Graphics.DrawImageUnscaled(pages[i].Images, padding, y);
-                e.Graphics.DrawImageUnscaled(pages[i].Lines, padding, y);
+                if (pages[i].Images != null)
+                    e.Graphics.DrawImageUnscaled(pages[i].Images, padding, y);
+                if (pages[i].Lines != null)
+                    e.Graphics.DrawImageUnscaled(pages[i].Lines, padding, y);
                 if (i > 0)
                 {
                     using (var pen = new Pen(Color.Gainsboro) { DashStyle = DashStyle.Dash })
                         e.Graphics.DrawLine(pen, padding, y, padding + pageSize.Width, y);
                 }
             }
-            if (stroke != null && (toolType == DrawOpType.RectDock || toolType == DrawOpType.RectRotate))
+            if (stroke != null && (CurrentDrawType == DrawOpType.RectDock || CurrentDrawType == DrawOpType.RectRotate))
             {
                 Rectangle r = Rectangle.Round(selectStart.getPointsRect(selectEnd));
                 r.Offset(padding, -ScrollValue);
@@ -403,7 +410,7 @@ namespace WhiteBoardDll
 
         private Pen ToolPen()
         {
-            return toolType == DrawOpType.Eraser ? DrawMeta.RoundPen(Color.Transparent, eraserWidth) : DrawMeta.RoundPen(penColor, penWidth);
+            return CurrentDrawType == DrawOpType.Eraser ? DrawMeta.RoundPen(Color.Transparent, eraserWidth) : DrawMeta.RoundPen(penColor, penWidth);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
@@ -415,10 +422,10 @@ namespace WhiteBoardDll
             PointF p = ToBoard(e.Location);
             stroke = new List<PointF> { p };
             selectStart = selectEnd = p;
-            if (toolType == DrawOpType.Line || toolType == DrawOpType.Eraser)
+            if (CurrentDrawType == DrawOpType.Line || CurrentDrawType == DrawOpType.Eraser)
             {
                 using (Pen pen = ToolPen())
-                    StrokePath(stroke, pen, toolType == DrawOpType.Eraser);
+                    StrokePath(stroke, pen, CurrentDrawType == DrawOpType.Eraser);
             }
         }
 
@@ -428,14 +435,14 @@ namespace WhiteBoardDll
             if (stroke == null)
                 return;
             PointF p = ToBoard(e.Location);
-            if (toolType == DrawOpType.Line || toolType == DrawOpType.Eraser)
+            if (CurrentDrawType == DrawOpType.Line || CurrentDrawType == DrawOpType.Eraser)
             {
                 PointF last = stroke[stroke.Count - 1];
                 if (last == p)
                     return;
                 stroke.Add(p);
                 using (Pen pen = ToolPen())
-                    StrokePath(new List<PointF> { last, p }, pen, toolType == DrawOpType.Eraser);
+                    StrokePath(new List<PointF> { last, p }, pen, CurrentDrawType == DrawOpType.Eraser);
             }
             else
             {
@@ -451,7 +458,7 @@ namespace WhiteBoardDll
                 return;
             List<PointF> points = stroke;
             stroke = null;
-            if (toolType == DrawOpType.Line || toolType == DrawOpType.Eraser)
+            if (CurrentDrawType == DrawOpType.Line || CurrentDrawType == DrawOpType.Eraser)
             {
                 var meta = new DrawMeta
                 {
@@ -459,17 +466,19 @@ namespace WhiteBoardDll
                     endPoint = points[points.Count - 1],
                     pointLsit = points,
                     drawPen = ToolPen(),
-                    drawType = toolType,
+                    drawType = CurrentDrawType,
                     dataSrc = DataFrom.Drawer,
                     pointyType = PointYType.BaseHigh
                 };
                 OnDrawLineEvent?.Invoke(meta);
                 return;
             }
+            if (CurrentDrawType != DrawOpType.RectDock && CurrentDrawType != DrawOpType.RectRotate)
+                return;
             selectEnd = ToBoard(e.Location);
             Rectangle rect = Rectangle.Round(selectStart.getPointsRect(selectEnd));
             rect.Intersect(new Rectangle(0, 0, pageSize.Width, TotalHeight));
-            DrawOpType selected = toolType;
+            DrawOpType selected = CurrentDrawType;
             SwitchToDrawLineState(penColor, penWidth);
             Invalidate();
             if (rect.Width > 0 && rect.Height > 0)

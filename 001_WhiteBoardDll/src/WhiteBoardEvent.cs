@@ -185,11 +185,6 @@ namespace WhiteBoardDll
         Perfect = 4,
         [System.ComponentModel.Description("非常好")]
         VeryGood = 5,
-        praise = ThumbsUp,
-        slideSlideSlide = Good,
-        goodStick = Stick,
-        beautiful = Perfect,
-        veryGood = VeryGood,
     }
 
     public enum ThanksStyle
@@ -205,10 +200,6 @@ namespace WhiteBoardDll
         Fantastic = 3,
         [System.ComponentModel.Description("蟹蟹老师")]
         ThanksTeacher = 4,
-        flower = Flowers,
-        love = FingerHeart,
-        areGood = Fantastic,
-        thankYou = ThanksTeacher,
     }
 
     public enum ImgPageKeepState
