@@ -5,7 +5,6 @@ using System.IO;
 using YxBase.Log;
 using BralaRio.SynerelApi;
 using fmath.controls;
-using fmath.formula.formulaiterator;
 
 namespace BralaRio.UtilityHelper
 {

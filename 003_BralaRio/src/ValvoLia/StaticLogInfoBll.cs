@@ -135,7 +135,7 @@ namespace BralaRio.ValvoLia
             // missing.
             get
             {
-                string JsonFileDir = Path.Combine(SysSettingBll.g_PelrozoRunningRootPath, "StaticlogInfo");  
+                string JsonFileDir = Path.Combine(SysSettingBll.g_AifudaoRunningRootPath, "StaticlogInfo");  
                 if (!Directory.Exists(JsonFileDir))
                 {
                     FileHelper.CreateDir(JsonFileDir);

@@ -388,8 +388,8 @@ namespace BralaRio.View
         {
             // Both the gateway and the wrapper DLL must exist in the running root for pen support
             // to count as present.
-            string robotGrpcDllPath = Path.Combine(SysSettingBll.g_PelrozoRunningRootPath, "RobotpenGateway.dll");
-            string robotWrapperPath = Path.Combine(SysSettingBll.g_PelrozoRunningRootPath, "RobotUsbWrapper.dll");
+            string robotGrpcDllPath = Path.Combine(SysSettingBll.g_AifudaoRunningRootPath, "RobotpenGateway.dll");
+            string robotWrapperPath = Path.Combine(SysSettingBll.g_AifudaoRunningRootPath, "RobotUsbWrapper.dll");
             if (File.Exists(robotGrpcDllPath) && File.Exists(robotWrapperPath))
             {
                 return true;
