@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Windows.Forms;
-using YxFudao_Application;
+using BralaRio.UtilityHelper;
 using System.Reflection;
 using System.IO;
 using System.Threading;
