@@ -107,6 +107,34 @@ namespace Tests
         }
 
         [Fact]
+        public void InsertedImageLandsAtItsRectBelowTheFirstPageAndIsKeptOnReset()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "wb-test-" + System.Guid.NewGuid());
+            using (var board = new DrawBoard(new Size(400, 300), 0, dir) { Size = new Size(418, 300) })
+            using (var image = new Bitmap(100, 50))
+            {
+                using (Graphics g = Graphics.FromImage(image))
+                    g.Clear(Color.Green);
+                board.InsertImage(new InsertImageMeta { srcImg = image, targetRect = new Rectangle(10, 500, 200, 100) }, 0);
+                Assert.Equal(600, board.DrawBottom);
+                board.ScrollTo(300);
+                using (InsertImageMeta seen = board.GetCurVisibleBoardImageMeta(CaptureCanvasLevel.ImageLevel))
+                {
+                    Assert.Equal(new Rectangle(0, 300, 400, 300), seen.targetRect);
+                    Assert.Equal(Color.Green.ToArgb(), ((Bitmap)seen.srcImg).GetPixel(200, 250).ToArgb());
+                }
+                Assert.Equal(new Size(200, 100), board.GenerateImageArea(new InsertImageMeta { srcImg = image, scaleX = 0.5 }));
+
+                // Leaving the class keeps the two pages with content; deleting removes them.
+                board.Reset(false);
+                Assert.Equal(2, System.IO.Directory.GetFiles(dir, "board_BG*.png").Length);
+                Assert.Equal(0, board.DrawBottom);
+                board.Reset(true);
+                Assert.Empty(System.IO.Directory.GetFiles(dir, "board_BG*.png"));
+            }
+        }
+
+        [Fact]
         public void RectsAndScrollAreScaledToTheServerPageAndBack()
         {
             Size local = new Size(400, 300), server = new Size(1600, 1200);

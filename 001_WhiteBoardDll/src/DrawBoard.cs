@@ -206,7 +206,7 @@ namespace WhiteBoardDll
         /// <summary>Adds count pages at the bottom and returns how many pages there are.</summary>
         public int CreateDrawPage(int count)
         {
-            CreatePages(count);
+            Ui(() => CreatePages(count));
             return pages.Count;
         }
 
@@ -278,6 +278,7 @@ namespace WhiteBoardDll
         private void UpdateScrollBar()
         {
             scrollBar.Minimum = 0;
+            scrollBar.Value = Math.Max(0, Math.Min(scrollBar.Value, TotalHeight - ViewHeight));
             scrollBar.LargeChange = ViewHeight;
             scrollBar.SmallChange = Math.Max(1, ViewHeight / 10);
             scrollBar.Maximum = Math.Max(0, TotalHeight - 1);
