@@ -45,5 +45,24 @@ namespace Tests
                 Assert.False(frm.Visible);
             }
         }
+
+        [Fact]
+        public void OpaqueCommandShowsItsLayerOverTheParentAndHidesIt()
+        {
+            using (var form = new Form { ClientSize = new Size(300, 200) })
+            {
+                var panel = new Panel { Dock = DockStyle.Fill };
+                form.Controls.Add(panel);
+                form.Show();
+                var cmd = new OpaqueCommand();
+                cmd.ShowOpaqueLayer(panel, 150, true, "正在加载文件...");
+                var layer = panel.Controls.OfType<OpaqueLayer>().Single();
+                Assert.True(layer.Visible);
+                Assert.Equal(panel.ClientRectangle, layer.Bounds);
+                Assert.Equal(0, panel.Controls.GetChildIndex(layer));
+                cmd.HideOpaqueLayer();
+                Assert.False(layer.Visible);
+            }
+        }
     }
 }
