@@ -64,9 +64,11 @@ namespace BralaRio.View
         /// <summary>A toast of the given text size and colours, over the parent or the screen.</summary>
         public static void ShowToast(ToastType type, string text, SizeF textSize, Color backColor, Color foreColor, Control parent, ShowLocation location, int seconds)
         {
-            if (parent != null && parent.InvokeRequired)
+            // Shown on the UI thread: the parent's, or the first open form's when there is no parent.
+            Control ui = parent ?? (Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null);
+            if (ui != null && ui.InvokeRequired)
             {
-                parent.BeginInvoke(new MethodInvoker(() => ShowToast(type, text, textSize, backColor, foreColor, parent, location, seconds)));
+                ui.BeginInvoke(new MethodInvoker(() => ShowToast(type, text, textSize, backColor, foreColor, parent, location, seconds)));
                 return;
             }
             var size = new Size((int)Math.Ceiling(textSize.Width) + 40, (int)Math.Ceiling(textSize.Height) + 24);
