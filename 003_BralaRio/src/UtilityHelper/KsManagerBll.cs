@@ -8,8 +8,6 @@ using System.Collections.Specialized;
 using System.Net;
 using System.Threading;
 using System.Runtime.CompilerServices;
-using YxClientProto;
-using BralaRio.msgProtocol;
 namespace BralaRio.UtilityHelper
 {
     /// <summary>
