@@ -58,25 +58,4 @@ namespace BralaRio.UtilityHelper
             get { return Path.Combine(SysSettingBll.g_AifudaoTestDataPath, string.Format("{0}_testQuestions.json", Global.g_userId)); }
         }
     }
-
-    /// <summary>
-    /// Online courseware (handouts) of the teacher.
-    /// </summary>
-    public static class CoursewareBll
-    {
-        /// <summary>
-        /// The pages of a courseware from its detail on the server, each cached under saverootpath;
-        /// an empty list when the detail can't be had.
-        /// </summary>
-        public static List<LessonImgMeta> GetImageMetaListFromCourseware(Courseware cw, string saverootpath, string imgextention = ".jpg")
-        {
-            HttpResponseResult result = TeacherFlatApi.GetOnlineCourseWareDetailById(cw.id);
-            OnlineCoursewareDetail detail = result.finaleObj as OnlineCoursewareDetail;
-            if (result.CurrentErrorType != ErrorCode.SUCCESS || detail == null)
-            {
-                return new List<LessonImgMeta>();
-            }
-            return detail.GenerateImageMetaList(saverootpath, imgextention);
-        }
-    }
 }
