@@ -15,8 +15,8 @@ namespace BralaRio.ValvoLia
             get { return instance; }
         }
 
-        /// <summary>Records one event; every caller passes isForce false, so the entry waits for the next batch.</summary>
-        public void AddNewStaticsMeta(StaticsMetaType type, string name, bool isForce)
+        /// <summary>Records one event; isForce (false when not given) is not used: the entry waits for the next batch.</summary>
+        public void AddNewStaticsMeta(StaticsMetaType type, string name, bool isForce = false)
         {
             StaticLogInfoBll.Instance.SendLogMsg(EnumHelper.GetDescription(StaticLogInfoBll.LogType.LogType_Action), type + ":" + name);
         }
