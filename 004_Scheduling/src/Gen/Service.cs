@@ -17,6 +17,8 @@ namespace Gen
     NetTest = 10,
     Common = 100,
     Channel = 200,
+    // Name the classroom core (005) uses (issue 6).
+    SERVICE_LIVEROOM = Liveroom,
   }
 
 }

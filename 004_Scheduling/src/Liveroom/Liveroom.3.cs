@@ -15,6 +15,11 @@ namespace Liveroom
     Cw180 = 2,
     [global::ProtoBuf.ProtoEnum(Name=@"CW_270")]
     Cw270 = 3,
+    // Names the classroom core (005) uses for the members above (issue 6).
+    None = Cw0,
+    ClockWiseDegree90 = Cw90,
+    ClockWiseDegree180 = Cw180,
+    AntiClockWiseDegree90 = Cw270,
   }
 
   [global::ProtoBuf.ProtoContract()]
@@ -25,6 +30,11 @@ namespace Liveroom
     Background = 2,
     AnswerPhone = 3,
     ProgramCrash = 4,
+    // Names the classroom core (005) uses for the members above (issue 6).
+    CLOUD_CLIENT_STATUS_NONE = StatusUndefined,
+    CLOUD_CLIENT_STATUS_KICKED = Foreground,
+    CLOUD_CLIENT_STATUS_OFFLINE = Background,
+    CLOUD_CLIENT_STATUS_READY = AnswerPhone,
   }
 
   /// <summary>
@@ -36,6 +46,10 @@ namespace Liveroom
     Expand = 0,
     Shrink = 1,
     Destroy = 2,
+    // Names the classroom core (005) uses for the members above (issue 6).
+    Move = Expand,
+    PageTurns = Shrink,
+    Rotate = Destroy,
   }
 
   [global::ProtoBuf.ProtoContract()]
@@ -45,6 +59,10 @@ namespace Liveroom
     Control = 1,
     Whiteboard = 2,
     RichMedia = 3,
+    // Names the classroom core (005) uses for the members above (issue 6).
+    GROUP_CONTROL = Control,
+    GROUP_WHITEBOARD = Whiteboard,
+    GROUP_RICHMEDIA = RichMedia,
   }
 
   /// <summary>
@@ -57,6 +75,8 @@ namespace Liveroom
     Jpg = 0,
     [global::ProtoBuf.ProtoEnum(Name=@"PNG")]
     Png = 1,
+    // Names the classroom core (005) uses for the members above (issue 6).
+    Jpeg = Jpg,
   }
 
   /// <summary>
@@ -74,6 +94,12 @@ namespace Liveroom
     Bottom = 16,
     [global::ProtoBuf.ProtoEnum(Name=@"ALL")]
     All = 17,
+    // Names the classroom core (005) uses for the members above (issue 6).
+    Field = Top,
+    CoursewareImageLayer = Bottom,
+    IMAGE = Bottom,
+    STUDENT_LAYER = Top,
+    MASTER_AND_FORWARD = All,
   }
 
   /// <summary>
@@ -98,6 +124,22 @@ namespace Liveroom
     OpsDockViewCreate = 300,
     [global::ProtoBuf.ProtoEnum(Name=@"Ops_DockViewControl")]
     OpsDockViewControl = 301,
+    // Names the classroom core (005) uses for the members above (issue 6).
+    OpsTypeNone = OpsUndefined,
+    Line = OpsDrawLines,
+    DrawLines = OpsDrawLines,
+    ImageURL = OpsDrawImageURL,
+    DrawImageURL = OpsDrawImageURL,
+    Image = OpsDrawImage,
+    DrawImage = OpsDrawImage,
+    Erase = OpsApplyErase,
+    ApplyErase = OpsApplyErase,
+    Rotate = OpsApplySimpleRotate,
+    ApplySimpleRotate = OpsApplySimpleRotate,
+    SimpleDockOpen = OpsDockViewCreate,
+    DockViewCreate = OpsDockViewCreate,
+    SimpleDockCtrl = OpsDockViewControl,
+    DockViewControl = OpsDockViewControl,
   }
 
   /// <summary>
@@ -140,6 +182,14 @@ namespace Liveroom
     RMSendGif = 300,
     [global::ProtoBuf.ProtoEnum(Name=@"RM_SendQuestion")]
     RMSendQuestion = 301,
+    // Names the classroom core (005) uses for the members above (issue 6).
+    TYPE_FRONT_STATUS = CTRNotifyClientStatus,
+    TYPE_CLIENT_QOS = CTRClientQoS,
+    TYPE_BOARD_OPS = WBBoardOps,
+    TYPE_SYNC_BOARD = WBSyncBoard,
+    TYPE_OPS_PATCH_REQ = WBOpsPatchReq,
+    TYPE_GIF = RMSendGif,
+    TYPE_QUESTION = RMSendQuestion,
   }
 
 }

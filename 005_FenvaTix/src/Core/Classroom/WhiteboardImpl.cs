@@ -91,6 +91,12 @@ namespace FenvaTix.Core.Classroom
         /// Draws locally, sends, or both. LOCAL returns before sending and disposes the source
         /// image; otherwise the image is disposed after sending.
         /// </summary>
+        // A picture for this board only (the local back image).
+        public void DrawImage(InsertImageMeta imageMate)
+        {
+            DrawImage(imageMate, ImageDrawType.LOCAL);
+        }
+
         public void DrawImage(InsertImageMeta imageMate,ImageDrawType drawType)
         {
             tryToFixRect(imageMate.srcImg, ref imageMate.targetRect);
