@@ -17,8 +17,12 @@ namespace Gen
     NetTest = 10,
     Common = 100,
     Channel = 200,
-    // Name the classroom core (005) uses (issue 6).
+    // The names the client's SelteToCmd uses, with the values of the members they mean.
+    SRV_GATE = Gate,
+    IM = Im,
+    SCHEDULING = Scheduling,
     SERVICE_LIVEROOM = Liveroom,
+    IMAuthConnectServerService = Im,
   }
 
 }
