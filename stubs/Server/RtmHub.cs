@@ -143,7 +143,10 @@ namespace Server
                 case "msg":
                     list = Members(ch);
                     if (list.Contains(peer))
+                    {
                         foreach (var p in list.Where(p => p != peer)) p.Send(Msg("msg", "ch", ch, "uid", peer.Uid, "text", (string)m["text"]));
+                        ClassroomApi.OnChannelMessage(ch, (string)m["text"]);
+                    }
                     peer.Send(Msg("sent", "ch", ch, "id", (long)m["id"], "code", list.Contains(peer) ? 0 : 1));
                     break;
                 case "invite":

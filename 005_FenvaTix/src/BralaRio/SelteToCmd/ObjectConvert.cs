@@ -151,7 +151,7 @@ namespace BralaRio.SelteToCmd
             rect.Bottom = imgcmd.rect.Bottom;
             drawImage.Rect = rect;
 
-            drawImage.Type = imgcmd.imgType;
+            drawImage.Type = (Liveroom.ImageType)imgcmd.imgType;
             drawImage.Layers = imgcmd.layers;
             drawImage.Data = ConvertImageToBytesNoBase64(imgcmd);
             drawImage.Range = new RangeY()
@@ -189,7 +189,7 @@ namespace BralaRio.SelteToCmd
             // The float edges are truncated toward zero, e.g. Left 10.7 becomes 10.
             Rectangle rect = Rectangle.FromLTRB((int)image.Rect.Left, (int)image.Rect.Top, (int)image.Rect.Right, (int)image.Rect.Bottom);
             simg.rect = rect;
-            simg.imgType = image.Type;
+            simg.imgType = (SyncImageType)image.Type;
             simg.layers = image.Layers;
             // Layer values other than these three combinations leave imgShowType at its default.
             if (simg.layers == Liveroom.Layers.CoursewareImageLayer)
@@ -247,7 +247,7 @@ namespace BralaRio.SelteToCmd
             // Edges are truncated to int in the same way as in ConvertNewToOldImageObject.
             Rectangle rect = Rectangle.FromLTRB((int)imageUrl.Rect.Left, (int)imageUrl.Rect.Top, (int)imageUrl.Rect.Right, (int)imageUrl.Rect.Bottom);
             simg.rect = rect;
-            simg.imgType = imageUrl.Type;
+            simg.imgType = (SyncImageType)imageUrl.Type;
             if (imageUrl.Layers == Liveroom.Layers.CoursewareImageLayer)
                 simg.imgShowType = SyncImageShowType.CoursewareImage;
             else if (imageUrl.Layers == Liveroom.Layers.Field)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using WhiteBoardDll;
+using Point = System.Drawing.Point;
 
 namespace BralaRio.UtilityHelper
 {

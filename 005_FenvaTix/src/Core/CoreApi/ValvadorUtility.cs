@@ -4,8 +4,6 @@ using System.Net.NetworkInformation;
 using System.Security.Cryptography;
 using System.Text;
 using System.Linq;
-using DSAPI;
-using FenvaTix.Core.Config;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

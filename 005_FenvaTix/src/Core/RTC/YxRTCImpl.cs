@@ -401,8 +401,7 @@ namespace FenvaTix.Core.RTC
                 RTCListener _listener = onRTCListeners.LastOrDefault();
                 if (_listener != null)
                 {
-                    // The short values are widened to int without change of value.
-                    _listener.OnRTCRemoteAudioTransportStats(uid, (int)delay, (int)lost, (int)rxKBitRate);
+                    _listener.OnRTCRemoteAudioTransportStats(uid, delay, lost, rxKBitRate);
                 }
             }
         }

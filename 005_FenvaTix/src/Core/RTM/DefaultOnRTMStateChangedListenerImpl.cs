@@ -1,19 +1,6 @@
-using FenvaTix.Core.CmdProcessor.ProcessorImp;
 using FenvaTix.Core.RTC;
-using FenvaTix.Core.RTM.YxRTMImp;
-using LorroRoProto;
-using LorroRoProto.Common;
-using LorroRoProto.DoodleTag;
-using LorroRoProto.LiveMessage;
-using LorroRoProto.LiveMessage.Body;
-using LorroRoProto.LiveRecord;
-using LorroRoProto.Tag;
-using YxRTMImp;
-using YxRTMImp.YxRTMStatsImp;
 using ProtoBuf;
 using rtmDll;
-using rtmDll.constant;
-using rtmDll.entity;
 
 namespace FenvaTix.Core.RTM
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using YxFudao_Protocol;
 
 namespace FenvaTix.Core.RTM
 {

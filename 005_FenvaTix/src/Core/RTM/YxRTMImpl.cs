@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using YxFudao_Protocol;
 
 using System.Linq;
 using System.Threading.Tasks;
