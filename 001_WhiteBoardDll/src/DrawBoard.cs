@@ -67,6 +67,7 @@ namespace WhiteBoardDll
         private int eraserWidth = 20;
         private List<PointF> stroke;
         private PointF selectStart, selectEnd;
+        private Cursor toolCursor = Cursors.Default;
 
         public DrawBoard(Size size, int padding, string backImagePath)
         {
@@ -166,7 +167,6 @@ namespace WhiteBoardDll
             penColor = color;
             penWidth = width;
             CurrentDrawType = DrawOpType.Line;
-            Cursor = Cursors.Cross;
         }
 
         public void SwitchToEraseState(int width)
@@ -179,19 +179,21 @@ namespace WhiteBoardDll
         public void BeginToSelectDockArea()
         {
             CurrentDrawType = DrawOpType.RectDock;
-            Cursor = Cursors.Cross;
+            base.Cursor = Cursors.Cross;
         }
 
         /// <summary>The next drag selects a region to rotate.</summary>
         public void BeginToSelectRotateArea()
         {
             CurrentDrawType = DrawOpType.RectRotate;
-            Cursor = Cursors.Cross;
+            base.Cursor = Cursors.Cross;
         }
 
+        /// <summary>The cursor of the drawing tools; an area selection shows a cross until it ends.</summary>
         public void SetMouseIcon(Cursor cursor)
         {
-            Cursor = cursor;
+            toolCursor = cursor;
+            base.Cursor = cursor;
         }
 
         public void SetNextFocus()
@@ -315,7 +317,7 @@ namespace WhiteBoardDll
                     draw(g);
                 }
             }
-            Invalidate();
+            Invalidate(new Rectangle(padding, (int)top - ScrollValue - 1, pageSize.Width, (int)(bottom - top) + 3));
         }
 
         private void StrokePath(List<PointF> points, Pen pen, bool erase)
@@ -481,6 +483,7 @@ namespace WhiteBoardDll
             rect.Intersect(new Rectangle(0, 0, pageSize.Width, TotalHeight));
             DrawOpType selected = CurrentDrawType;
             SwitchToDrawLineState(penColor, penWidth);
+            base.Cursor = toolCursor;
             Invalidate();
             if (rect.Width > 0 && rect.Height > 0)
             {
