@@ -7,7 +7,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Web;
 using Newtonsoft.Json.Linq;
 
 namespace Server
@@ -131,7 +130,7 @@ namespace Server
             var cs = SessionOf(req);
             if (cs.ended) throw new ApiException(2003, "课堂已结束");
             JObject header = null;
-            try { header = JObject.Parse(HttpUtility.UrlDecode(req.Headers["RT-Header"] ?? "{}")); } catch (Exception) { }
+            try { header = JObject.Parse(System.Net.WebUtility.UrlDecode(req.Headers["RT-Header"] ?? "{}")); } catch (Exception) { }
             cs.clients[me.id] = new JObject { ["device"] = (string)header?["device"] ?? "", ["model"] = (string)header?["mode"] ?? "" };
             string other = me.id == cs.lesson.teacherId ? cs.lesson.studentId : cs.lesson.teacherId;
             cs.clients.TryGetValue(other, out var otherInfo);

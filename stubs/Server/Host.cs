@@ -12,7 +12,6 @@ using System.Reflection;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
-using System.Web;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -84,6 +83,22 @@ namespace Server
         public string BaseUrl { get { return "http://127.0.0.1:" + HttpPort; } }
         /// <summary>Base URL of one API, e.g. Url("teacher") = the client's SYNEREL_TEACHER_URL.</summary>
         public string Url(string api) { return BaseUrl + "/" + api; }
+
+        /// <summary>
+        /// "a=1&amp;b=x+y" as name/value pairs. Not System.Web's HttpUtility: under Mono, loading System.Web in a process
+        /// resets its ConfigurationManager.AppSettings, so a client sharing the process (the tests) would lose its settings.
+        /// </summary>
+        public static NameValueCollection ParseQuery(string s)
+        {
+            var nv = new NameValueCollection();
+            foreach (var p in (s ?? "").TrimStart('?').Split(new[] { '&' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                int i = p.IndexOf('=');
+                Func<string, string> dec = x => Uri.UnescapeDataString(x.Replace('+', ' '));
+                nv.Add(dec(i < 0 ? p : p.Substring(0, i)), i < 0 ? "" : dec(p.Substring(i + 1)));
+            }
+            return nv;
+        }
         public TcpGate Gate;
         HttpListener listener;
         static List<Route> routes;
@@ -165,13 +180,13 @@ namespace Server
                 if (!Apis.Contains(api)) throw new ApiException(404, "no such api " + api);
                 path = path.Substring(api.Length + 1);
                 var req = new Req { Method = q.HttpMethod, Path = path, Api = api, Headers = q.Headers, State = State, Host = this };
-                req.Query = HttpUtility.ParseQueryString(q.Url.Query);
+                req.Query = ParseQuery(q.Url.Query);
                 using (var ms = new MemoryStream()) { q.InputStream.CopyTo(ms); req.RawBody = ms.ToArray(); }
                 byte[] body = req.RawBody;
                 if (body.Length > 2 && body[0] == 0x1f && body[1] == 0x8b)
                     using (var gz = new GZipStream(new MemoryStream(body), CompressionMode.Decompress)) using (var ms = new MemoryStream()) { gz.CopyTo(ms); body = ms.ToArray(); }
                 req.Text = Encoding.UTF8.GetString(body);
-                req.Form = (q.ContentType ?? "").StartsWith("application/x-www-form-urlencoded") ? HttpUtility.ParseQueryString(req.Text) : new NameValueCollection();
+                req.Form = (q.ContentType ?? "").StartsWith("application/x-www-form-urlencoded") ? ParseQuery(req.Text) : new NameValueCollection();
                 string t = req.Text.TrimStart();
                 if (t.StartsWith("{") || t.StartsWith("[")) try { req.Json = JToken.Parse(t); } catch (JsonException) { }
                 var cookie = q.Cookies[Cookie];

@@ -36,7 +36,7 @@ namespace Server
         public List<JObject> coursewares = new List<JObject>();
     }
 
-    static class Teach
+    public static class Teach
     {
         const double PassLine = 0.8;
         const long MaxUpload = 10 * 1024 * 1024;
@@ -67,7 +67,7 @@ namespace Server
             };
         }
 
-        /// <summary>Marks each answer against the seeded key (as sets of letters); the record keeps the server's accuracy.</summary>
+        /// <summary>Marks each answer against the seeded key (as sets of letters; checkResult 1 right, 3 wrong); the record keeps the server's accuracy.</summary>
         [Route("POST", "/v1/authentication/testing-questions-status", Api = "teacher", Session = true)]
         static object PostAnswers(Req req)
         {
@@ -82,7 +82,7 @@ namespace Server
                 var given = (a["teacherAnswer"] as JArray ?? new JArray()).Select(t => ((string)t).ToUpper()).Distinct().OrderBy(t => t);
                 bool ok = given.SequenceEqual(q.answers.Select(t => t.ToUpper()).Distinct().OrderBy(t => t));
                 if (ok) right++;
-                marks.Add(new { questionId = q.id, checkResult = ok ? 1 : 2 });
+                marks.Add(new { questionId = q.id, checkResult = ok ? 1 : 3 });
             }
             double accuracy = (double)right / answers.Count;
             req.State.certRecords.Add(new CertRecord { teacherId = req.User.id, accuracy = accuracy, time = State.Now() });

@@ -1504,6 +1504,9 @@ namespace BralaRio.View
         /// </summary>
         public static void SetScrollBar(IntPtr p_ControlHandle, int p_Horz, int p_Show)
         {
+            // ShowScrollBar is a Windows call (user32); elsewhere (Mono) the lists keep their own bars.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             ResourceMain.SubWindow l_SubWindow = new ResourceMain.SubWindow(p_Horz, p_Show);
             l_SubWindow.AssignHandle(p_ControlHandle);
         }

@@ -1,0 +1,139 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BralaRio;
+using BralaRio.Component;
+using BralaRio.SynerelApi;
+using BralaRio.UtilityHelper;
+using BralaRio.View;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The teacher's tabs (J16-J18): certification test, resource library, PDF viewer and image cropping.</summary>
+    public class TeacherTabsTests
+    {
+        static readonly Server.Host host = Server.Host.Shared;
+        const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        static TeacherTabsTests() { log4net.Config.XmlConfigurator.Configure(); }
+
+        public TeacherTabsTests()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Global.utype = UserType.teacher;
+            var data = new UserLoginSessionData { username = "teacher", password = "teacher123", userType = 2 };
+            Global.g_oLoginSessionData = data;
+            var resp = new LoginSessionResponseData();
+            Assert.True(TeacherFlatApi.SetTeacherFlatSession(data, ref resp));
+        }
+
+        static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
+        static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
+
+        static bool Pump(Func<bool> done, int ms = 15000)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!done() && sw.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(10); }
+            return done();
+        }
+
+        static Form Host(Control c)
+        {
+            var f = new Form { Size = new Size(1000, 800) };
+            c.Dock = DockStyle.Fill;
+            f.Controls.Add(c);
+            f.Show();
+            return f;
+        }
+
+        [Fact]
+        public void CertificationAsksToConfirmBlanksAndMarksTheWrongAnswer()
+        {
+            File.Delete(VertifyDataBll.VertifyDataTestQuestionsJsonFile);
+            var test = new VertifyControl();
+            using (Host(test))
+            {
+                Assert.True(Pump(() => test.questionMetaList.Count == 20 && Get<System.Collections.IList>(test, "_questionIdCtrlList").Count == 20));
+                var qs = test.questionMetaList;
+                qs.ForEach(q => q.teaAns = q.answers.ToList());
+                qs[1].teaAns = new[] { "A", "B", "C", "D" }.Except(qs[1].answers).Take(1).ToList();
+                qs[19].teaAns.Clear();
+                Call(test, "btnSubmit_Click", test, EventArgs.Empty);
+                var confirm = Application.OpenForms.OfType<FrmSubmitConfirm>().Single();
+                Assert.False(test.Controls.OfType<VertifyReport>().Any());
+                confirm.Close();
+
+                qs[19].teaAns = qs[19].answers.ToList();
+                int records = host.State.certRecords.Count;
+                Call(test, "btnSubmit_Click", test, EventArgs.Empty);
+                Assert.Single(test.Controls.OfType<VertifyReport>());
+                Assert.Equal(CheckQuestionResult.FAULT, qs[1].checkResult);
+                Assert.All(qs.Where(q => q != qs[1]), q => Assert.Equal(CheckQuestionResult.RIGHT, q.checkResult));
+                Assert.Equal(0.95, host.State.certRecords.Skip(records).Single().accuracy, 3);
+            }
+        }
+
+        [Fact]
+        public void FavouredDocumentShowsUnderFavourites()
+        {
+            var res = new ResourceMain(ResourceMain.OpResourceForm.Chat);
+            res.TopLevel = true;
+            res.Show();
+            var docs = Get<FlowLayoutPanel>(res, "flp_Mydoc");
+            Func<FlowLayoutPanel, string, ResourceItem> find = (flp, title) =>
+                flp.Controls.OfType<ResourceItem>().FirstOrDefault(i => Get<TeacherResource>(i, "_trRes").title == title);
+            Assert.True(Pump(() => find(docs, "Quadratic equations") != null));
+            Call(find(docs, "Quadratic equations"), "lbl_collection_Click", docs, EventArgs.Empty);
+            Call(res, "bt_mark_Click", res, EventArgs.Empty);
+            var marks = Get<FlowLayoutPanel>(res, "flp_Mark");
+            Assert.True(Pump(() => find(marks, "Quadratic equations") != null));
+            res.Close();
+        }
+
+        [Fact]
+        public void PdfOpensWithTwoRenderedPages()
+        {
+            host.State.ks3Files["/test/two.pdf"] = Server.Teach.Pdf(new[] { "Page one", "Page two" });
+            var pdfRes = new TeacherResource { id = Guid.NewGuid().ToString("N"), title = "two", type = 1, fileType = "pdf", url = host.Url("ks3") + "/object?key=/test/two.pdf" };
+            lock (host.State) host.State.resources.Add(new Server.Resource { id = pdfRes.id, ownerId = "1001", title = pdfRes.title, url = pdfRes.url });
+            var viewer = new PDFViewer(pdfRes, new ResourceMain(ResourceMain.OpResourceForm.Chat));
+            viewer.Show();
+            var item = Get<LessonImgShowItem>(viewer, "imgShowItem");
+            Assert.True(Pump(() => item.imgMetaList.Count == 2 && item.imgMetaList.All(m => File.Exists(m.m_sLocalSaveFullPath))));
+            foreach (var page in item.imgMetaList)
+                using (var bmp = new Bitmap(page.m_sLocalSaveFullPath))
+                    Assert.Contains(Enumerable.Range(0, 100).Select(i => bmp.GetPixel(bmp.Width * i / 100, bmp.Height * i / 100).ToArgb()), c => c != Color.White.ToArgb());
+            viewer.Close();
+        }
+
+        [Fact]
+        public void CropGivesTheSelectedPartOfTheImage()
+        {
+            var img = new Bitmap(400, 200);
+            using (var g = Graphics.FromImage(img)) { g.Clear(Color.Red); g.FillRectangle(Brushes.Blue, 200, 0, 200, 200); }
+            Image cut = null;
+            var sel = new FrmImgSelector { OrignalImg = img };
+            sel.selectDelegate = (i, s) => cut = i;
+            sel.Show();
+            Application.DoEvents();
+            Call(sel, "btnCut_Click", sel, EventArgs.Empty);
+            var pic = Get<PictureBox>(sel, "picBoxImg");
+            var area = sel.getImageArea(img.Size, new Rectangle(pic.Location, pic.Size));
+            var box = Get<Control>(sel, "ipb_cut");
+            Action<string, int, int> mouse = (name, x, y) => Call(box, name, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
+            mouse("OnMouseDown", area.X + area.Width / 2 + 2, area.Y + 2);
+            mouse("OnMouseMove", area.Right - 2, area.Bottom - 2);
+            mouse("OnMouseUp", area.Right - 2, area.Bottom - 2);
+            Call(sel, "btnOk_Click", sel, EventArgs.Empty);
+            Assert.NotNull(cut);
+            Assert.InRange(cut.Width, 180, 200);
+            Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)cut).GetPixel(cut.Width / 2, cut.Height / 2).ToArgb());
+            sel.Close();
+        }
+    }
+}
