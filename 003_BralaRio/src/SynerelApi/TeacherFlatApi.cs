@@ -37,11 +37,10 @@ namespace BralaRio.SynerelApi
 
         public static string GetClientLogUploadUrl()
         {
-            // The setting points the upload at another host; the built-in one is the default.
             string strUrl = ConfigurationHelper.getSetting("LOG_UPLOAD_URL");
             if (string.IsNullOrEmpty(strUrl)) strUrl = @"http://rt-log.example";
-            // Uses the same test prefix rule as GetTeacherFlatUrl. This host has no configuration
-            // override.
+            // Uses the same test prefix rule as GetTeacherFlatUrl; the setting, when given,
+            // overrides the built-in host.
             if (Global.IsTestEnv())
             {
                 strUrl = strUrl.Replace("http://", "http://test");
