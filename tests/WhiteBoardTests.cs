@@ -134,6 +134,31 @@ namespace Tests
             }
         }
 
+        private class CropBox : ImageProcessBox
+        {
+            public void Press(MouseButtons button, int x, int y, int x2, int y2)
+            {
+                OnMouseDown(new MouseEventArgs(button, 1, x, y, 0));
+                OnMouseMove(new MouseEventArgs(button, 0, x2, y2, 0));
+                OnMouseUp(new MouseEventArgs(button, 1, x2, y2, 0));
+            }
+        }
+
+        // J18: the crop box of FrmImgSelector gives the dragged rectangle, which becomes
+        // fractions of the picture; a right click clears it.
+        [Fact]
+        public void CropSelectionIsTheDraggedRectangleAsFractionsOfThePicture()
+        {
+            using (var box = new CropBox { Size = new Size(400, 300), CanReset = true, BaseImage = new Bitmap(400, 300) })
+            {
+                box.Press(MouseButtons.Left, 300, 250, 100, 50);
+                Assert.Equal(Rectangle.FromLTRB(100, 50, 300, 250), box.SelectedRectangle);
+                Assert.Equal(new RectangleF(0.25f, 0.25f, 0.5f, 1f), PointAndRectHelper.getRectPercent(box.SelectedRectangle, new Rectangle(0, 0, 400, 200)));
+                box.Press(MouseButtons.Right, 10, 10, 10, 10);
+                Assert.Equal(Rectangle.Empty, box.SelectedRectangle);
+            }
+        }
+
         [Fact]
         public void RectsAndScrollAreScaledToTheServerPageAndBack()
         {
