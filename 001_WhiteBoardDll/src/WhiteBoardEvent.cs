@@ -169,6 +169,8 @@ namespace WhiteBoardDll
         BottomRight
     }
 
+    // One name per value here and in ThanksStyle: the reward bar lists Enum.GetValues, which
+    // repeats a value for each of its names.
     public enum PraiseStyle
     {
         /// <summary>
