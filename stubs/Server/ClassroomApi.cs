@@ -1,8 +1,9 @@
 // Replaces the classroom API of 005_FenvaTix (SynerelRtcApi, base URL /rtc: /user, /room, /whiteboard,
-// /qa, /version) and the classroom token of the teacher and student APIs (GET and DELETE /v1/classroom).
-// A lesson token is the lesson's key. A class session is opened by the first /room/join of a lesson and
-// ends when the teacher deletes the classroom (heartbeats then answer 2003). The board history of a
-// session is every board op (packet head 2/2/200) sent in its RTM channel, kept here through the RTM hub.
+// /qa, /version) and the end of a class (DELETE /v1/classroom of the teacher API). A lesson token is
+// the lesson's key (GET /v1/classroom/token, Start.cs). A class session is opened by the first
+// /room/join of a lesson and ends when the teacher deletes the classroom (heartbeats then answer 2003).
+// The board history of a session is every board op (packet head 2/2/200) sent in its RTM channel,
+// kept here through the RTM hub.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -207,20 +208,7 @@ namespace Server
         [Route("POST", "/version/dispatch", Api = "rtc", Session = true)]
         static object Version(Req req) { return new { version = 2 }; }
 
-        // ---- classroom token (teacher and student APIs) ----
-
-        /// <summary>The token of the caller's lesson with the other party (teacherId or studentId) at startTime.</summary>
-        [Route("GET", "/v1/classroom/token", Session = true)]
-        static object ClassroomToken(Req req)
-        {
-            var me = Me(req);
-            long start = req.ArgLong("startTime");
-            string other = req.Arg("studentId") ?? req.Arg("teacherId");
-            var l = req.State.lessons.FirstOrDefault(x => (x.teacherId == me.id || x.studentId == me.id)
-                && (x.teacherId == other || x.studentId == other) && (start == 0 || x.startTime == start));
-            if (l == null) throw new ApiException(5001, "课程不存在");
-            return new { lessonToken = l.key };
-        }
+        // ---- end of a class (teacher API) ----
 
         /// <summary>The teacher ends the class of a lesson token.</summary>
         [Route("DELETE", "/v1/classroom", Session = true)]

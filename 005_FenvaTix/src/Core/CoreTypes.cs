@@ -240,6 +240,8 @@ namespace FenvaTix
     public static class LorroRo
     {
         public static bool isCurrentTestEnv;
+        /// <summary>The classroom API's base URL (setting SYNEREL_RTC_URL); null = the live host.</summary>
+        public static string rtcUrl = System.Configuration.ConfigurationManager.AppSettings["SYNEREL_RTC_URL"];
         public static Core.FudaoConfig fudaoConfig = new Core.FudaoConfig("", "");
     }
 }

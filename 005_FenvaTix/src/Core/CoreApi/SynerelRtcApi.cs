@@ -9,7 +9,7 @@ namespace FenvaTix.Core.CoreApi
         #region 实例化Http
         public static string GetSynerelRtcUrl()
         {
-            string url = System.Configuration.ConfigurationManager.AppSettings["SYNEREL_RTC_URL"] ?? "https://rtc.example";
+            string url = LorroRo.rtcUrl ?? "https://rtc.example";
             if (LorroRo.isCurrentTestEnv)
             {
                 url = "http://test-rtc.example";
