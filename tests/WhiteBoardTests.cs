@@ -107,6 +107,59 @@ namespace Tests
         }
 
         [Fact]
+        public void InsertedImageLandsAtItsRectBelowTheFirstPageAndIsKeptOnReset()
+        {
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "wb-test-" + System.Guid.NewGuid());
+            using (var board = new DrawBoard(new Size(400, 300), 0, dir) { Size = new Size(418, 300) })
+            using (var image = new Bitmap(100, 50))
+            {
+                using (Graphics g = Graphics.FromImage(image))
+                    g.Clear(Color.Green);
+                board.InsertImage(new InsertImageMeta { srcImg = image, targetRect = new Rectangle(10, 500, 200, 100) }, 0);
+                Assert.Equal(600, board.DrawBottom);
+                board.ScrollTo(300);
+                using (InsertImageMeta seen = board.GetCurVisibleBoardImageMeta(CaptureCanvasLevel.ImageLevel))
+                {
+                    Assert.Equal(new Rectangle(0, 300, 400, 300), seen.targetRect);
+                    Assert.Equal(Color.Green.ToArgb(), ((Bitmap)seen.srcImg).GetPixel(200, 250).ToArgb());
+                }
+                Assert.Equal(new Size(200, 100), board.GenerateImageArea(new InsertImageMeta { srcImg = image, scaleX = 0.5 }));
+
+                // Leaving the class keeps the two pages with content; deleting removes them.
+                board.Reset(false);
+                Assert.Equal(2, System.IO.Directory.GetFiles(dir, "board_BG*.png").Length);
+                Assert.Equal(0, board.DrawBottom);
+                board.Reset(true);
+                Assert.Empty(System.IO.Directory.GetFiles(dir, "board_BG*.png"));
+            }
+        }
+
+        private class CropBox : ImageProcessBox
+        {
+            public void Press(MouseButtons button, int x, int y, int x2, int y2)
+            {
+                OnMouseDown(new MouseEventArgs(button, 1, x, y, 0));
+                OnMouseMove(new MouseEventArgs(button, 0, x2, y2, 0));
+                OnMouseUp(new MouseEventArgs(button, 1, x2, y2, 0));
+            }
+        }
+
+        // J18: the crop box of FrmImgSelector gives the dragged rectangle, which becomes
+        // fractions of the picture; a right click clears it.
+        [Fact]
+        public void CropSelectionIsTheDraggedRectangleAsFractionsOfThePicture()
+        {
+            using (var box = new CropBox { Size = new Size(400, 300), CanReset = true, BaseImage = new Bitmap(400, 300) })
+            {
+                box.Press(MouseButtons.Left, 300, 250, 100, 50);
+                Assert.Equal(Rectangle.FromLTRB(100, 50, 300, 250), box.SelectedRectangle);
+                Assert.Equal(new RectangleF(0.25f, 0.25f, 0.5f, 1f), PointAndRectHelper.getRectPercent(box.SelectedRectangle, new Rectangle(0, 0, 400, 200)));
+                box.Press(MouseButtons.Right, 10, 10, 10, 10);
+                Assert.Equal(Rectangle.Empty, box.SelectedRectangle);
+            }
+        }
+
+        [Fact]
         public void RectsAndScrollAreScaledToTheServerPageAndBack()
         {
             Size local = new Size(400, 300), server = new Size(1600, 1200);
