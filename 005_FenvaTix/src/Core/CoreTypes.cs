@@ -239,7 +239,7 @@ namespace FenvaTix
     /// </summary>
     public static class LorroRo
     {
-        public static bool isCurrentTestEnv;
+        public static bool isCurrentTestEnv { get { return fudaoConfig.isCurrentTestEnv; } }
         /// <summary>The classroom API's base URL (setting SYNEREL_RTC_URL); null = the live host.</summary>
         public static string rtcUrl = System.Configuration.ConfigurationManager.AppSettings["SYNEREL_RTC_URL"];
         public static Core.FudaoConfig fudaoConfig = new Core.FudaoConfig("", "");

@@ -11,7 +11,8 @@ using YxBase.Cache;
 namespace FenvaTix.Core
 {
     /// <summary>
-    /// The core's entry: Init once on the UI thread after login, then Join (or QACall/AcceptQACall)
+    /// The core's entry: Init once on the UI thread after login (it also brings the user online),
+    /// then Join (or QACall/AcceptQACall)
     /// enters a class, NewClassSesssion runs it on a board, Test is the device check. The RTM and
     /// RTC engines and the online state are one each for the program.
     /// </summary>
@@ -49,8 +50,13 @@ namespace FenvaTix.Core
                 control.CreateControl();
                 uiThread = new UIThread(control);
             }
+            // A new login replaces the previous user's online state and RTM engine.
+            rtLogin?.Logout();
             rtm = null;
             rtLogin = null;
+            // The user goes online (heartbeat, session of the classroom API, RTM login) so that calls
+            // can reach a teacher and the class calls find their session.
+            RTLogin().Login(true);
         }
 
         private static YxRTM Rtm()
