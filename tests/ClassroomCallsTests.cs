@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using FenvaTix.Core;
+using FenvaTix.Core.ClassCall;
+using FenvaTix.Core.CoreApi;
+using FenvaTix.Core.RTM;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The Q&A call (J27) between a student and a teacher over the local server and its RTM hub.</summary>
+    public class ClassroomCallsTests
+    {
+        static readonly Server.Host host = Server.Host.Start(null, true);
+
+        // J27: the teacher (the program's YxFudao, told of calls by OnReceiveCall) accepts the first call
+        // of the student and both join the one Q&A lesson; the second call is refused and the student
+        // gets the refusal that ClientErrorHint explains.
+        [Fact]
+        public void QACallAcceptedEntersBothRefusedFails()
+        {
+            FenvaTix.LorroRo.rtcUrl = host.Url("rtc");
+            Environment.SetEnvironmentVariable("RTM_HUB", "127.0.0.1:" + host.RtmPort);
+            lock (host.State)
+            {
+                host.State.tokens["qa-t"] = host.State.UserByName("teacher");
+                host.State.tokens["qa-s"] = host.State.UserByName("student");
+            }
+            var control = new Control();
+            control.CreateControl();
+            string dir = Path.Combine(Path.GetTempPath(), "callstests-" + Guid.NewGuid().ToString("N"));
+            YxFudao.Init(new UserInfo(UserTypeCore.Teacher, "teacher", "qa-t", "T"), new FudaoConfig(dir, dir), null);
+            var online = new Online();
+            YxFudao.RTLogin().AddOnRTLoginListener(online);
+            Assert.True(Until(() => online.Ok, 15000));
+
+            bool accept = true;
+            string content = null;
+            JoinRoomResult teacherRoom = null;
+            YxFudao.OnReceiveCall((caller, text) =>
+            {
+                content = text;
+                SynerelRtcApi.PostUserOnline("qa-t");
+                IClassCall answer = YxFudao.AcceptQACall(caller);
+                if (!accept)
+                {
+                    answer.Stop();
+                    return;
+                }
+                answer.SetOnStartSuccess(r => teacherRoom = r);
+                answer.Start(20000);
+            });
+
+            JoinRoomResult studentRoom = null;
+            ClassCallStartErrorCode? error = null;
+            StudentCall(control, r => studentRoom = r, (code, reason) => error = code);
+            Assert.True(Until(() => studentRoom != null && teacherRoom != null, 20000), "error " + error);
+            Assert.Equal(teacherRoom.sessionId, studentRoom.sessionId);
+            Assert.Equal("student", studentRoom.lessonInfo.studentUsername);
+            Assert.Contains("\"S\"", content);
+
+            accept = false;
+            StudentCall(control, r => studentRoom = null, (code, reason) => error = code);
+            Assert.True(Until(() => error != null, 20000));
+            Assert.Equal(ClassCallStartErrorCode.TeacherRefuse, error);
+        }
+
+        static void StudentCall(Control control, OnSuccess success, OnFail fail)
+        {
+            SynerelRtcApi.PostUserOnline("qa-s");
+            var student = new UserInfo(UserTypeCore.Student, "student", "qa-s", "S");
+            var call = new QAClassCall(new YxRTMImpl("fudao", student), new UIThread(control), student, "teacher");
+            call.SetOnStartSuccess(success);
+            call.SetOnStartFail(fail);
+            call.Start(20000);
+        }
+
+        static bool Until(Func<bool> cond, int ms)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (!cond())
+            {
+                if (DateTime.Now > end) return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        class Online : OnRTStateChangedListener
+        {
+            public volatile bool Ok;
+            public void OnRTLoginSuccess() { Ok = true; }
+            public void OnRTLoginFail(LoginErrorCode errorCode, int reason) { }
+            public void OnRTReconnected() { }
+            public void OnRTDisconnected() { }
+            public void OnRTBanned() { }
+            public void OnRTKickout() { }
+        }
+    }
+}
