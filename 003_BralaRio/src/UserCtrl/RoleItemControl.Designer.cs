@@ -1,4 +1,4 @@
-namespace BralaRio.UserCtrl
+namespace BralaRio.View
 {
     partial class RoleItemControl
     {

@@ -8,7 +8,7 @@ using BralaRio.UtilityHelper;
 using BralaRio.Properties;
 using System.Drawing.Drawing2D;
 
-namespace BralaRio.UserCtrl
+namespace BralaRio.View
 {
     /// <summary>
     /// 反馈界面的条目控件

@@ -1,12 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BralaRio.Tool;
-using BralaRio.ConfigSys;
 using BralaRio.SynerelApi;
 using Newtonsoft.Json;
 using log4net;
-using LorroRo.Net.ProtoDefine;
 using System.ComponentModel;
 
 namespace BralaRio.View

@@ -11,9 +11,7 @@ using CCWin.SkinControl;
 using Newtonsoft.Json;
 using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
-using BralaRio.YxChannel;
 using BralaRio.SelteToCmd;
-using BralaRio.YxMsgCmd;
 using BralaRio.ValvoLia;
 using BralaRio.Properties;
 

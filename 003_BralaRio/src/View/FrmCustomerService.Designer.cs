@@ -37,7 +37,7 @@ namespace BralaRio.View
             this.lbl_Close = new System.Windows.Forms.Label();
             this.lbl_Title = new System.Windows.Forms.Label();
             this.fly_questionBody = new System.Windows.Forms.FlowLayoutPanel();
-            this.onlineConsult = new BralaRio.UtilityHelper.OnlineConsulting();
+            this.onlineConsult = new BralaRio.View.OnlineConsulting();
             this.panel_tipInfo = new System.Windows.Forms.Panel();
             this.lbl_contactInfo = new System.Windows.Forms.Label();
             this.panel_questionTitle.SuspendLayout();
@@ -249,7 +249,7 @@ namespace BralaRio.View
         private RoleItemControl roleOnlineConsulting;//在线咨询控件
         private System.Windows.Forms.Panel panel_questionTitle;
         private System.Windows.Forms.Label lblTitle;
-        private BralaRio.UtilityHelper.OnlineConsulting onlineConsult;
+        private BralaRio.View.OnlineConsulting onlineConsult;
         private System.Windows.Forms.Panel panel_tipInfo;
         private System.Windows.Forms.Label lbl_contactInfo;
     }

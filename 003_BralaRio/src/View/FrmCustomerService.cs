@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
-using BralaRio.YxCustum;
 
 namespace BralaRio.View
 {
