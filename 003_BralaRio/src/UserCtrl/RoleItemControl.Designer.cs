@@ -1,4 +1,4 @@
-namespace BralaRio.View
+namespace BralaRio.UserCtrl
 {
     partial class RoleItemControl
     {

@@ -14,6 +14,7 @@ using BralaRio.UtilityHelper;
 using BralaRio.SelteToCmd;
 using BralaRio.ValvoLia;
 using BralaRio.Properties;
+using BralaRio.View.CustomControl;
 
 namespace BralaRio.View
 {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
+using BralaRio.UserCtrl;
 
 namespace BralaRio.View
 {
