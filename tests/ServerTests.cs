@@ -60,7 +60,7 @@ namespace Tests
             Assert.Equal(107, Read(teacher).Item1);
         }
 
-        static void Send(Stream s, byte service, byte group, int type, object body)
+        internal static void Send(Stream s, byte service, byte group, int type, object body)
         {
             var ms = new MemoryStream();
             Serializer.NonGeneric.Serialize(ms, body);
@@ -70,7 +70,7 @@ namespace Tests
         }
 
         /// <summary>Reads one frame: its type and body.</summary>
-        static Tuple<int, byte[]> Read(Stream s)
+        internal static Tuple<int, byte[]> Read(Stream s)
         {
             var h = new byte[8];
             Fill(s, h);

@@ -13,6 +13,13 @@ namespace BralaRio.Component
     /// </summary>
     public class PanelEx : System.Windows.Forms.Panel
     {
+        /// <summary>
+        /// Values of BorderSideVisual by side.
+        /// </summary>
+        public static class BordInfo
+        {
+            public const int Top = 4;
+        }
 
         [DllImport("user32.dll")]
         private static extern IntPtr GetWindowDC(IntPtr hwnd);

@@ -5,6 +5,7 @@ namespace BralaRio.SynerelApi
     /// <summary>
     /// A page request of /v1/payments/study-beans/records and its reply: start and limit go out;
     /// total, remainValue and records come back and are copied into the caller's object.
+    /// records starts empty, so a first page without records is a reply (the empty-list hint), not an error.
     /// </summary>
     public class AccountDoudouDataRequestParam
     {
@@ -12,7 +13,7 @@ namespace BralaRio.SynerelApi
         public int limit;
         public int total;
         public int remainValue;
-        public List<AccountDoudourecords> records;
+        public List<AccountDoudourecords> records = new List<AccountDoudourecords>();
 
         public AccountDoudouDataRequestParam() { }
         public AccountDoudouDataRequestParam(int start, int limit)
@@ -47,7 +48,7 @@ namespace BralaRio.SynerelApi
         public int limit;
         public int total;
         public int remainValue;
-        public List<AccountCreditrecords> records;
+        public List<AccountCreditrecords> records = new List<AccountCreditrecords>();
 
         public AccountCreditDataRequestParam() { }
         public AccountCreditDataRequestParam(int start, int limit)
@@ -78,7 +79,7 @@ namespace BralaRio.SynerelApi
         public int limit;
         public int total;
         public int remainValue;
-        public List<AccountFeesrecords> records;
+        public List<AccountFeesrecords> records = new List<AccountFeesrecords>();
 
         public AccountFeesDataRequestParam() { }
         public AccountFeesDataRequestParam(int start, int limit)
@@ -111,7 +112,7 @@ namespace BralaRio.SynerelApi
         public int total;
         public int remainValue;
         public int otherRemainPeriod;
-        public List<AccountClassrecords> records;
+        public List<AccountClassrecords> records = new List<AccountClassrecords>();
         public List<StandardClassPackage> standardClassPackagePeriod = new List<StandardClassPackage>();
 
         public AccountClasstDataRequestParam() { }

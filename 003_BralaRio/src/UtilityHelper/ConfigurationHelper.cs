@@ -6,10 +6,13 @@ namespace BralaRio.UtilityHelper
     /// <summary>The appSettings of the program's config file (BralaRio.exe.config).</summary>
     public static class ConfigurationHelper
     {
-        /// <summary>The value of key, or "" when it is not set.</summary>
+        /// <summary>The value of key, or "" when it is not set. Read from the file: under Mono, the first use of
+        /// System.Web (HttpUtility) replaces the configuration system, and ConfigurationManager.AppSettings then
+        /// no longer reads this file.</summary>
         public static string getSetting(string key)
         {
-            return ConfigurationManager.AppSettings[key] ?? "";
+            KeyValueConfigurationElement e = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings[key];
+            return e != null && e.Value != null ? e.Value : "";
         }
 
         /// <summary>Sets key (adding it when missing) and saves the config file.</summary>

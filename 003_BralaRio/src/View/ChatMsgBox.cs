@@ -824,13 +824,13 @@ namespace BralaRio.View
             switch (item.m_Type)
             {
                 case MsgType.text:
-                    tmp.Type = Im.MsgItem.ContentType.text;
+                    tmp.Type = Im.MsgItem.ContentType.Text;
                     break;
                 case MsgType.image:
-                    tmp.Type = Im.MsgItem.ContentType.image;
+                    tmp.Type = Im.MsgItem.ContentType.Image;
                     break;
                 case MsgType.doc:
-                    tmp.Type = Im.MsgItem.ContentType.doc;
+                    tmp.Type = Im.MsgItem.ContentType.Document;
                     break;
             }
             // Seconds since 1970-01-01, taken from the local clock and truncated to int.

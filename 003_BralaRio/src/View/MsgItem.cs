@@ -1,5 +1,6 @@
 using System;
 using BralaRio.View;
+using BralaRio.UtilityHelper;
 
 namespace BralaRio.View
 {

@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 using BralaRio.Properties;
 using BralaRio.Component;
+using BralaRio.UtilityHelper;
 using Newtonsoft.Json.Linq;
 
 namespace BralaRio.View

@@ -150,7 +150,7 @@ namespace BralaRio.View
             {
                 SynerelApi.TeacherDataRequestParam param = e.Argument as SynerelApi.TeacherDataRequestParam;
                 SynerelApi.HttpResponseResult result = SynerelApi.FudaoBeApi.GetTeacherDataList(param);
-                if (result.CurrentErrorType == SyteNor.HttpApiCore.ErrorTypeEnum.NoError
+                if (result.CurrentErrorType == HttpErrorType.NoError
                     && result.finaleObj != null)
                 {
                     // Left null on API error or exception; the completed handler treats null as
