@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
 using BralaRio.View;
+using FenvaTix.Core;
 
 namespace BralaRio
 {
@@ -201,10 +202,25 @@ namespace BralaRio
                 tb_Password.Text = "";
             }
 
+            InitClassCore(responseData);
             Global.g_frmMain = new FrmMain();
             Global.g_frmMain.Show();
             Hide();
             return true;
+        }
+
+        /// <summary>Hands the logged-in user, the device and the uploader to the classroom core.</summary>
+        private static void InitClassCore(LoginSessionResponseData responseData)
+        {
+            UserInfo user = new UserInfo(Global.utype == UserType.teacher ? UserTypeCore.Teacher : UserTypeCore.Student, Global.g_userName, Global.g_token, responseData.RealName_ADD);
+            FudaoConfig config = new FudaoConfig(SysSettingBll.g_AifudaoInfoRootPath, AppDomain.CurrentDomain.BaseDirectory);
+            config.device = 3;
+            config.hardwareID = Global.g_deviceinfo.hardwareId;
+            config.systemVersion = Global.g_deviceinfo.systemVersion;
+            config.appVersion = Global.g_deviceinfo.appVersion;
+            config.mode = Global.g_deviceinfo.Model;
+            config.isCurrentTestEnv = Global.IsTestEnv();
+            YxFudao.Init(user, config, new IFileUploaderImpl());
         }
 
         private static string Md5(string text)

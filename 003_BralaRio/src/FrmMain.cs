@@ -162,6 +162,13 @@ namespace BralaRio
                 board.Dock = DockStyle.Fill;
                 pages[ShowFrmType.ClassForm].Controls.Add(board);
                 Global.g_CurDrawBoard = board;
+                // Leaving the class shows the calendar again; a kick-out from the class logs out.
+                board.CloseNewDrwaBoardMainFormHandler = () => ShowTargetForm(ShowFrmType.Calendar);
+                board.KickOutNewDrwaBoardMainFormHandler = () =>
+                {
+                    isLogout = true;
+                    CloseOrReconnect();
+                };
                 board.SetServerinfo(roomInfo);
             });
             call.Start(60000);
