@@ -111,7 +111,6 @@ namespace BralaRio
             this.tb_Password.UseSystemPasswordChar = true;
             this.tb_Password.WaterText = "密码";
             this.tb_Password.TextChanged += new System.EventHandler(this.tb_Password_TextChanged);
-            this.tb_Password.KeyDown += new System.Windows.Forms.KeyEventHandler(this.tb_Password_KeyDown);
             // 
             // cb_RemPwd
             // 
@@ -163,8 +162,7 @@ namespace BralaRio
             // FrmLogin
             // 
             this.AcceptButton = this.bt_Login;
-            this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 15F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             this.ClientSize = new System.Drawing.Size(360, 290);
             this.ControlBox = false;

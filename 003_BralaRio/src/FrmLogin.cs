@@ -55,11 +55,15 @@ namespace BralaRio
 
         private void FrmLogin_Shown(object sender, EventArgs e)
         {
-            CheckUpdate();
-            if (Global.b_autoLogin && tb_UserName.Text != "" && tb_Password.Text != "")
+            // Once the window is up, so the update dialog comes over it.
+            BeginInvoke(new MethodInvoker(() =>
             {
-                Login();
-            }
+                CheckUpdate();
+                if (Global.b_autoLogin && tb_UserName.Text != "" && tb_Password.Text != "")
+                {
+                    Login();
+                }
+            }));
         }
 
         /// <summary>
@@ -80,6 +84,7 @@ namespace BralaRio
                 return;
             }
             InformNewVersionForm frm = new InformNewVersionForm(last);
+            frm.Shown += (s, e) => frm.BeginInvoke(new MethodInvoker(frm.BringSkinToFront));
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 string updater = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Constants.UpdateAppExeName);
@@ -111,14 +116,6 @@ namespace BralaRio
         private void bt_Login_Click(object sender, EventArgs e)
         {
             Login();
-        }
-
-        private void tb_Password_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter)
-            {
-                Login();
-            }
         }
 
         private void tb_Password_TextChanged(object sender, EventArgs e)

@@ -17,7 +17,9 @@ namespace BralaRio.UtilityHelper
         {
             get
             {
-                string url = "http://fd-update.example";
+                // The setting points the update check at another host; the built-in one is the default.
+                string url = ConfigurationHelper.getSetting("UPDATE_URL");
+                if (string.IsNullOrEmpty(url)) url = "http://fd-update.example";
                 if (Global.IsTestEnv())
                 {
                     url = url.Replace("http://", "http://test");

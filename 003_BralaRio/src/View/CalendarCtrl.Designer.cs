@@ -128,8 +128,7 @@ namespace BralaRio.View
             // 
             // CalendarCtrl
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.lbl_NoLesson);
             this.Controls.Add(this.flp_Lessons);

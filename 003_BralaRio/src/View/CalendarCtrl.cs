@@ -100,7 +100,7 @@ namespace BralaRio.View
         {
             Panel row = new Panel();
             row.Size = new Size(flp_Lessons.Width - 25, 60);
-            row.BackColor = UIThemeColor.FrmMain_leftBarBackColor;
+            row.BackColor = Color.FromArgb(245, 245, 245);
             row.Margin = new Padding(0, 0, 0, 10);
             Font font = new Font("微软雅黑", 15F, FontStyle.Regular, GraphicsUnit.Pixel);
             string[] texts = { lesson.StartTime.ToString("HH:mm") + "-" + lesson.EndTime.ToString("HH:mm"), lesson.DisplayName, lesson.LessonTypeDesription, lesson.OnlineStatusDescription };
