@@ -15,6 +15,7 @@ namespace BralaRio.Component
     {
         style0 = 0,
         style1 = 1,
-        style2 = 2
+        style2 = 2,
+        styleOld = 3
     }
 }
