@@ -217,6 +217,8 @@ namespace BralaRio
             config.appVersion = Global.g_deviceinfo.appVersion;
             config.mode = Global.g_deviceinfo.Model;
             config.isCurrentTestEnv = Global.IsTestEnv();
+            // The core's statistics log lines go to the program's statistics log.
+            FenvaTixStaticLog.SetStaticLog(new ValvoLia.FenvaTixStaticLog());
             YxFudao.Init(user, config, new IFileUploaderImpl());
         }
 

@@ -45,6 +45,7 @@ namespace BralaRio
             {
                 AddTab(type);
             }
+            InitCalls();
         }
 
         /// <summary>The screens of the role, in tab order.</summary>
@@ -155,23 +156,26 @@ namespace BralaRio
             Global.g_lessonToken = lessonToken;
             IClassCall call = YxFudao.Join(lessonToken);
             call.SetOnStartFail((errorCode, reason) => ClientErrorHint.ShowClassCallStartErrorFrm(errorCode, reason));
-            call.SetOnStartSuccess(roomInfo =>
-            {
-                ShowTargetForm(ShowFrmType.ClassForm);
-                DrawBoardMainForm board = new DrawBoardMainForm(Global.utype, Path.Combine(SysSettingBll.g_AifudaoInfoRootPath, "agora.log"));
-                board.Dock = DockStyle.Fill;
-                pages[ShowFrmType.ClassForm].Controls.Add(board);
-                Global.g_CurDrawBoard = board;
-                // Leaving the class shows the calendar again; a kick-out from the class logs out.
-                board.CloseNewDrwaBoardMainFormHandler = () => ShowTargetForm(ShowFrmType.Calendar);
-                board.KickOutNewDrwaBoardMainFormHandler = () =>
-                {
-                    isLogout = true;
-                    CloseOrReconnect();
-                };
-                board.SetServerinfo(roomInfo);
-            });
+            call.SetOnStartSuccess(OpenClassBoard);
             call.Start(60000);
+        }
+
+        /// <summary>Sets the board of the class tab going with the room a class call joined.</summary>
+        private void OpenClassBoard(FenvaTix.Core.CoreApi.JoinRoomResult roomInfo)
+        {
+            ShowTargetForm(ShowFrmType.ClassForm);
+            DrawBoardMainForm board = new DrawBoardMainForm(Global.utype, Path.Combine(SysSettingBll.g_AifudaoInfoRootPath, "agora.log"));
+            board.Dock = DockStyle.Fill;
+            pages[ShowFrmType.ClassForm].Controls.Add(board);
+            Global.g_CurDrawBoard = board;
+            // Leaving the class shows the calendar again; a kick-out from the class logs out.
+            board.CloseNewDrwaBoardMainFormHandler = () => ShowTargetForm(ShowFrmType.Calendar);
+            board.KickOutNewDrwaBoardMainFormHandler = () =>
+            {
+                isLogout = true;
+                CloseOrReconnect();
+            };
+            board.SetServerinfo(roomInfo);
         }
 
         private void FrmMain_Load(object sender, EventArgs e)
