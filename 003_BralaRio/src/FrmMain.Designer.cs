@@ -21,6 +21,8 @@ namespace BralaRio
             this.lbl_Title = new System.Windows.Forms.Label();
             this.lbl_UserName = new System.Windows.Forms.Label();
             this.bt_Logout = new System.Windows.Forms.Button();
+            this.bt_help = new System.Windows.Forms.Button();
+            this.bt_feedback = new System.Windows.Forms.Button();
             this.bt_min = new System.Windows.Forms.Button();
             this.bt_close = new System.Windows.Forms.Button();
             this.flp_Tabs = new System.Windows.Forms.FlowLayoutPanel();
@@ -34,6 +36,8 @@ namespace BralaRio
             this.p_topBar.Controls.Add(this.lbl_Title);
             this.p_topBar.Controls.Add(this.lbl_UserName);
             this.p_topBar.Controls.Add(this.bt_Logout);
+            this.p_topBar.Controls.Add(this.bt_help);
+            this.p_topBar.Controls.Add(this.bt_feedback);
             this.p_topBar.Controls.Add(this.bt_min);
             this.p_topBar.Controls.Add(this.bt_close);
             this.p_topBar.Dock = System.Windows.Forms.DockStyle.Top;
@@ -81,6 +85,38 @@ namespace BralaRio
             this.bt_Logout.Text = "退出登录";
             this.bt_Logout.UseVisualStyleBackColor = false;
             this.bt_Logout.Click += new System.EventHandler(this.bt_Logout_Click);
+            // 
+            // bt_help
+            // 
+            this.bt_help.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.bt_help.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.bt_help.FlatAppearance.BorderSize = 0;
+            this.bt_help.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.bt_help.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            this.bt_help.ForeColor = System.Drawing.Color.White;
+            this.bt_help.Location = new System.Drawing.Point(630, 5);
+            this.bt_help.Name = "bt_help";
+            this.bt_help.Size = new System.Drawing.Size(80, 30);
+            this.bt_help.TabStop = false;
+            this.bt_help.Text = "咨询帮助";
+            this.bt_help.UseVisualStyleBackColor = false;
+            this.bt_help.Click += new System.EventHandler(this.bt_help_Click);
+            // 
+            // bt_feedback
+            // 
+            this.bt_feedback.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.bt_feedback.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.bt_feedback.FlatAppearance.BorderSize = 0;
+            this.bt_feedback.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.bt_feedback.Font = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            this.bt_feedback.ForeColor = System.Drawing.Color.White;
+            this.bt_feedback.Location = new System.Drawing.Point(715, 5);
+            this.bt_feedback.Name = "bt_feedback";
+            this.bt_feedback.Size = new System.Drawing.Size(80, 30);
+            this.bt_feedback.TabStop = false;
+            this.bt_feedback.Text = "上报问题";
+            this.bt_feedback.UseVisualStyleBackColor = false;
+            this.bt_feedback.Click += new System.EventHandler(this.bt_feedback_Click);
             // 
             // bt_min
             // 
@@ -163,6 +199,8 @@ namespace BralaRio
         private System.Windows.Forms.Label lbl_Title;
         private System.Windows.Forms.Label lbl_UserName;
         private System.Windows.Forms.Button bt_Logout;
+        private System.Windows.Forms.Button bt_help;
+        private System.Windows.Forms.Button bt_feedback;
         private System.Windows.Forms.Button bt_min;
         private System.Windows.Forms.Button bt_close;
         internal System.Windows.Forms.FlowLayoutPanel flp_Tabs;

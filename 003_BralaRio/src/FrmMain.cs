@@ -95,6 +95,20 @@ namespace BralaRio
             {
                 case ShowFrmType.Calendar:
                     return _CanlendarCtrl = new CalendarCtrl();
+                case ShowFrmType.TeacherListForStu:
+                    TeacherList teacherList = new TeacherList();
+                    teacherList.SetSearch(TeacherList.SearchTeachType.Other);
+                    return teacherList;
+                case ShowFrmType.Subscribe:
+                    return new SubscribeFrm();
+                case ShowFrmType.ChatForm:
+                    return new ChatForm();
+                case ShowFrmType.PlayBackForm:
+                    return new PlayBackFrm();
+                case ShowFrmType.MyAccount:
+                    MyAccountMain account = new MyAccountMain();
+                    account.SetAccountSearch(MyAccountMain.ItemSearchType.MyClass);
+                    return account;
                 default:
                     // The class tab holds the classroom board while a lesson runs.
                     return new Panel();
@@ -120,6 +134,12 @@ namespace BralaRio
             }
             page.Show();
             page.BringToFront();
+            // Booking asks each time it is shown: trial page, no-teacher hint, guide, rules or teacher choice.
+            SubscribeFrm subscribe = page as SubscribeFrm;
+            if (subscribe != null)
+            {
+                subscribe.CheckShowFrmHint();
+            }
             foreach (KeyValuePair<ShowFrmType, Button> tab in tabButtons)
             {
                 tab.Value.BackColor = tab.Key == type ? UIThemeColor.MainUIColor : Color.Transparent;
@@ -253,6 +273,25 @@ namespace BralaRio
             {
                 Global.g_frmLogin.Close();
             }
+        }
+
+        /// <summary>Consult and help (FAQ, online consulting, head teacher); closing its FAQ view only hides it.</summary>
+        private FrmCustomerService frmCustomerService;
+
+        private void bt_help_Click(object sender, EventArgs e)
+        {
+            if (frmCustomerService == null || frmCustomerService.IsDisposed)
+            {
+                frmCustomerService = new FrmCustomerService();
+            }
+            frmCustomerService.Show();
+            frmCustomerService.BringToFront();
+        }
+
+        /// <summary>Report a problem: the recent logs are zipped and uploaded.</summary>
+        private void bt_feedback_Click(object sender, EventArgs e)
+        {
+            new FrmFeedback().ShowDialog(this);
         }
 
         private void bt_Logout_Click(object sender, EventArgs e)

@@ -129,6 +129,8 @@ namespace BralaRio.View
         /// </summary>
         public static void SetScrollBar(IntPtr p_ControlHandle, int p_Horz, int p_Show)
         {
+            // Mono has no user32 ShowScrollBar: every message of the panel would throw before it is handled.
+            if (Type.GetType("Mono.Runtime") != null) return;
             SubWindow m_SubWindow = new SubWindow(p_Horz, p_Show);
             m_SubWindow.AssignHandle(p_ControlHandle);
         }
