@@ -110,6 +110,11 @@ namespace BralaRio
                     MyAccountMain account = new MyAccountMain();
                     account.SetAccountSearch(MyAccountMain.ItemSearchType.MyClass);
                     return account;
+                case ShowFrmType.QuestionTest:
+                    return new VertifySetting();
+                case ShowFrmType.TeacherResource:
+                    // Preview is the library in a page of its own: no top bar of a popup.
+                    return new ResourceMain(ResourceMain.OpResourceForm.Preview);
                 default:
                     // The class tab holds the classroom board while a lesson runs.
                     return new Panel();
