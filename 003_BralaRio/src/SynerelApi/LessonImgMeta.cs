@@ -19,7 +19,16 @@ namespace BralaRio.SynerelApi
         public string key;
         public int type;
         public string categoryId;
-        public string CategoryStr;
+        /// <summary>
+        /// The category (考法) of a question page. A knowledge card has none and is filed under
+        /// "definition", the key under which the handout viewer lists and finds it.
+        /// </summary>
+        public string CategoryStr
+        {
+            get { return categoryStr == null && m_eImgType == LessonImgType.KnowledgePoint ? "definition" : categoryStr; }
+            set { categoryStr = value; }
+        }
+        private string categoryStr;
         public string ShowTitle;
         public LessonImgType m_eImgType;
         public string m_sUrl;
