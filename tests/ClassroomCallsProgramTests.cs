@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BralaRio;
+using BralaRio.UtilityHelper;
+using BralaRio.View;
+using FenvaTix.Core.Classroom.QosReport;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The device check (J15) and the background logs (J28) through the program's classes.</summary>
+    public class ClassroomCallsProgramTests
+    {
+        static readonly Server.Host host = Server.Host.Shared;
+
+        // J15: the device check of the settings site runs the echo test to "can you hear it?"; the
+        // answer shows the report with the network quality, and its button closes the check.
+        [Fact]
+        public void DeviceCheckEndsWithItsReport()
+        {
+            var presenter = new DeviceDetectorPresenter(DetectSite.SETTINGS_SITE);
+            string voice = null, net = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            DateTime end = DateTime.Now.AddSeconds(20);
+            timer.Tick += (s, e) =>
+            {
+                var form = Application.OpenForms.OfType<DeviceDetection>().FirstOrDefault();
+                if (form == null) return;
+                Func<string, Control> find = name => form.Controls.Find(name, true)[0];
+                if (find("panel_middle").Visible) ((Button)find("btn_canHear")).PerformClick();
+                else if (find("panel_result").Visible || DateTime.Now > end)
+                {
+                    voice = find("label1").Text;
+                    net = find("label2").Text;
+                    ((Button)find("btn_sure")).PerformClick();
+                }
+            };
+            timer.Start();
+            presenter.ShowDetector();
+            timer.Stop();
+            Assert.Equal("音频正常", voice);
+            Assert.Contains(net, new[] { "很好", "一般" });
+        }
+
+        // J28: a line of the classroom core's statistics log reaches the log server in its batch, and
+        // the core's QoS report reaches the QoS server through the program's uploader.
+        [Fact]
+        public void StatisticsAndQosLogsReachTheServer()
+        {
+            lock (host.State) host.State.tokens["calls-log"] = host.State.UserByName("teacher");
+            Global.g_token = "calls-log";
+            FenvaTix.Core.FenvaTixStaticLog.SetStaticLog(new BralaRio.ValvoLia.FenvaTixStaticLog());
+            string line = "calls test " + Guid.NewGuid().ToString("N");
+            FenvaTix.Core.FenvaTixStaticLog.Log(line);
+
+            var qos = new QosReportImpl(200, 7, "teacher", new IFileUploaderImpl());
+            qos.Open();
+            qos.SaveLastmileQuality(2);
+            Assert.True(Until(() => host.State.qosLogs.Any(b => (string)b["user"] == "teacher" && b["entries"].Any()), 5000));
+            qos.Close();
+
+            // The tick (10 s) moves the line into the current batch; a closed batch goes up at the next tick.
+            Thread.Sleep(10500);
+            BralaRio.ValvoLia.StaticLogInfoBll.Instance.CreateNewBaseLogStaticsMeta();
+            Assert.True(Until(() => host.State.statLogs.Any(b => (string)b["user"] == "teacher" && b["log"].Any(l => (string)l["msg"] == line)), 12000));
+        }
+
+        static bool Until(Func<bool> cond, int ms)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (true)
+            {
+                lock (host.State) if (cond()) return true;
+                if (DateTime.Now > end) return false;
+                Thread.Sleep(50);
+            }
+        }
+    }
+}
