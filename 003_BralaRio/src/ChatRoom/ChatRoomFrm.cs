@@ -442,7 +442,7 @@ namespace BralaRio.ChatRoom
             _item.Sender = Global.g_userName;
             _item.Receiver = curChatUser.account;
             _item.Content = item.Content;
-            _item.Type = Im.MsgItem.ContentType.TEXT;
+            _item.Type = Im.MsgItem.ContentType.Text;
             // Seconds since 1970 taken from local time, unlike msgTime below, which comes from
             // TimeHelper.
             _item.serverTimestamp =

@@ -167,7 +167,7 @@ namespace BralaRio.View
 			else
 			{
 				bitmap = ImageHelper.CaptureImage(base.BackgroundImage, rectAccordCntPoints);
-				TalveLix.Log.YxLogger.Error("【ERROR】:快捷图形发送异常");
+				YxBase.Log.YxLogger.Error("【ERROR】:快捷图形发送异常");
 			}
 			InsertImageMeta insertImageMeta = new InsertImageMeta();
 			insertImageMeta.srcImg = bitmap;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Drawing.Text;
 using System.Drawing.Imaging;
 using System.IO;
-using FenvaTix.Debug;
 using WhiteBoardDll;
 using BralaRio.UtilityHelper;
 using BralaRio.Properties;

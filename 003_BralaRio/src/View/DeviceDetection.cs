@@ -466,7 +466,7 @@ namespace BralaRio.View
             SetButtonStyle(btn_canHear);
             SetButtonStyle(btn_sure);
             // Any other site keeps the designer text "退出检测".
-            if (site == DetectSite.HOME_SITE)
+            if (site == DetectSite.SETTINGS_SITE)
             {
                 this.btn_sure.Text = "退出检测";
             }

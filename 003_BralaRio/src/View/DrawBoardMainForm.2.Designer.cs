@@ -26,7 +26,7 @@ namespace BralaRio.View
             this.pictureBox_timeIcon = new System.Windows.Forms.PictureBox();
             this.picChartShow = new System.Windows.Forms.PictureBox();
             this.lbl_TodayCourseTotalMin = new CCWin.SkinControl.SkinLabel();
-            this.loadCourseImgComp = new BralaRio.Component.LoadCwComponent();
+            this.loadCourseImgComp = new LoadCwComponent();
             this.panel_left = new BralaRio.Component.PanelEx();
             this.flp_LeftTool = new System.Windows.Forms.FlowLayoutPanel();
             this.btnBlack = new System.Windows.Forms.Button();
@@ -98,6 +98,7 @@ namespace BralaRio.View
             this.Toast_scoreGuide.Location = new System.Drawing.Point(744, 471);
             this.Toast_scoreGuide.Margin = new System.Windows.Forms.Padding(5);
             this.Toast_scoreGuide.Name = "Toast_scoreGuide";
+            this.Toast_scoreGuide.PictureType = BralaRio.Component.ToastShowImgControlType.scoreGuide;
             this.Toast_scoreGuide.ShowImg = global::BralaRio.Properties.Resources.connectclass_icon_score;
             this.Toast_scoreGuide.ShowSeconds = 2000;
             this.Toast_scoreGuide.Size = new System.Drawing.Size(320, 75);
@@ -178,6 +179,7 @@ namespace BralaRio.View
             this.Toast_ChooseAnswerGuide.Location = new System.Drawing.Point(415, 148);
             this.Toast_ChooseAnswerGuide.Margin = new System.Windows.Forms.Padding(5);
             this.Toast_ChooseAnswerGuide.Name = "Toast_ChooseAnswerGuide";
+            this.Toast_ChooseAnswerGuide.PictureType = BralaRio.Component.ToastShowImgControlType.ansGuide;
             this.Toast_ChooseAnswerGuide.ShowImg = global::BralaRio.Properties.Resources.connectclass_tost_tj;
             this.Toast_ChooseAnswerGuide.ShowSeconds = 20000;
             this.Toast_ChooseAnswerGuide.Size = new System.Drawing.Size(307, 75);
@@ -190,6 +192,7 @@ namespace BralaRio.View
             this.Toast_ThanksGuide.Location = new System.Drawing.Point(500, 271);
             this.Toast_ThanksGuide.Margin = new System.Windows.Forms.Padding(5);
             this.Toast_ThanksGuide.Name = "Toast_ThanksGuide";
+            this.Toast_ThanksGuide.PictureType = BralaRio.Component.ToastShowImgControlType.thanksGuide;
             this.Toast_ThanksGuide.ShowImg = global::BralaRio.Properties.Resources.connectclass_icon_remind;
             this.Toast_ThanksGuide.ShowSeconds = 2;
             this.Toast_ThanksGuide.Size = new System.Drawing.Size(192, 75);
@@ -202,6 +205,7 @@ namespace BralaRio.View
             this.Toast_PraiseGuide.Location = new System.Drawing.Point(415, 400);
             this.Toast_PraiseGuide.Margin = new System.Windows.Forms.Padding(5);
             this.Toast_PraiseGuide.Name = "Toast_PraiseGuide";
+            this.Toast_PraiseGuide.PictureType = BralaRio.Component.ToastShowImgControlType.praiseGuide;
             this.Toast_PraiseGuide.ShowImg = global::BralaRio.Properties.Resources.connectclass_icon_praise_guide;
             this.Toast_PraiseGuide.ShowSeconds = 2;
             this.Toast_PraiseGuide.Size = new System.Drawing.Size(356, 75);
@@ -575,6 +579,7 @@ namespace BralaRio.View
             this.BackColor = System.Drawing.SystemColors.ButtonHighlight;
             this.Controls.Add(this.panelDraw);
             this.Margin = new System.Windows.Forms.Padding(0);
+            this.DoubleBuffered = true;
             this.Name = "DrawBoardMainForm";
             this.Size = new System.Drawing.Size(1259, 875);
             this.Load += new System.EventHandler(this.DrawBoardMainForm_Load);
@@ -593,5 +598,38 @@ namespace BralaRio.View
             this.ResumeLayout(false);
 
         }
+        private System.Windows.Forms.Panel panelDraw;
+        private System.Windows.Forms.Panel panelDish;
+        private System.Windows.Forms.Button btnSelect;
+        private System.Windows.Forms.Button btnUpload;
+        private System.Windows.Forms.FlowLayoutPanel flp_LeftTool;
+        private System.Windows.Forms.Button btnBlack;
+        private PanelEx panel_left;
+        private System.Windows.Forms.Button btnClose;
+        private System.Windows.Forms.FlowLayoutPanel flp_LeftDown;
+        private System.Windows.Forms.Button btn_CourseExtenInfo;
+        private LoadCwComponent loadCourseImgComp;
+        private System.Windows.Forms.Button btnUploadImg;
+        private System.Windows.Forms.Button btnChart;
+        private System.Windows.Forms.PictureBox picChartShow;
+        private System.Windows.Forms.Button btnEraser;
+        private System.Windows.Forms.PictureBox pictureBox_timeIcon;
+        private CCWin.SkinControl.SkinLabel lbl_TodayCourseTotalMin;
+        private System.Windows.Forms.Button btnShieldEye;
+        private System.Windows.Forms.Button btnAddRes;
+        private System.Windows.Forms.Button btnEraserRect;
+        private System.Windows.Forms.Panel panelIM;
+        private System.Windows.Forms.Button btn_IMForm;
+        private System.Windows.Forms.Button btnVideo;
+        private System.Windows.Forms.PictureBox picVideoShow;
+        private ToastShowImgInfoControl Toast_PraiseGuide;
+        private ToastShowImgInfoControl Toast_ThanksGuide;
+        private ToastShowImgInfoControl Toast_ChooseAnswerGuide;
+        private EllipsePicBox btn_Score;
+        private System.Windows.Forms.Button btn_Thanks;
+        private System.Windows.Forms.Button btn_Praise;
+        private ToastShowImgInfoControl Toast_scoreGuide;
+        private System.Windows.Forms.PictureBox picSetShow;
+        private System.ComponentModel.IContainer components;
     }
 }

@@ -6,34 +6,18 @@ using System.Windows.Forms;
 using YxBase;
 using YxBase.Log;
 using BralaRio.Component;
-using BralaRio.Component.ToolBox;
-using BralaRio.Component.Whiteboard;
-using BralaRio.DAO;
-using BralaRio.Helper;
 using BralaRio.SynerelApi;
-using BralaRio.LogServices;
-using BralaRio.Model;
-using BralaRio.Model.Global;
 using BralaRio.Properties;
 using BralaRio.UtilityHelper;
 using BralaRio.ValvoLia;
-using BralaRio.YxMsgServices;
-using BralaRio.YxQuestion;
-using FenvaTix.Model.SchoolTimeClassInfo;
-using BralaRio.YxServices;
 using WhiteBoardDll;
 using System.Runtime.InteropServices;
 using System.IO;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using FenvaTix.Core.Classroom;
-using FenvaTix.Core.Interface;
-using FenvaTix.Core.Common;
-using FenvaTix.Interface;
 using FenvaTix.Core;
 using BralaRio.View;
-using YxFrm.Base.Common;
-using FenvaTix.Core.HttpClient;
 
 namespace BralaRio.View
 {

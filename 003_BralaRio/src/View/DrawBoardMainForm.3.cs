@@ -7,13 +7,10 @@ using System.Collections.Generic;
 using BralaRio.SynerelApi;
 using System.IO;
 using FenvaTix.Core.Classroom;
-using FenvaTix.DataMeta;
 using BralaRio.Properties;
-using WinMathMLDll;
 using System.Linq;
 using System.Threading.Tasks;
 using BralaRio.ValvoLia;
-using FenvaTix.Core.Classroom.agora_api_9002;
 using YxBase;
 using YxBase.Log;
 
@@ -419,7 +416,7 @@ namespace BralaRio.View
                 iHeight = this.Parent.Height;
             }
             Size sizeDrawBoard = new Size(whiteBoard.RealPageSize.Width + iTransBtnWidth, iHeight);
-            if (datameta.ePenStatus == PenStatus.Disable)
+            if (datameta.ePenStatus == PenStatus.Disabled)
             {
                 curRobotPenPointData = datameta;
                 FrmAlert toast = new FrmAlert(AlertType.Toast, "罗伯特手写笔-P1", "手写笔不可用", "", "");

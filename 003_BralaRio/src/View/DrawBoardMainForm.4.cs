@@ -7,7 +7,6 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 
-using YxBase.Gateway.Robotpen;
 using YxBase.Log;
 
 using WhiteBoardDll;
@@ -16,17 +15,12 @@ using BralaRio;
 using System.Web;
 using BralaRio.ChatRoom;
 using System.Net.Security;
-using YxClientProto;
-using YxBase.fvr;
 using System.Net.Sockets;
-using System.Xml.Extensions;
 using BralaRio.View;
 using static BralaRio.ChatRoom.ChatRoomFrm;
 using WMPLib;
 using AxWMPLib;
 using BralaRio.ValvoLia;
-using BralaRio.VideoUnds;
-using BralaRio.EdHardwareUtils;
 using FenvaTix.Core.Classroom;
 
 namespace BralaRio.View

@@ -6,21 +6,13 @@ using Util = BralaRio.UtilityHelper.UtilityMethod;
 using BralaRio.UtilityHelper;
 using AxWMPLib;
 using BralaRio.ValvoLia;
-using YxBase.Interface;
 using BralaRio.SynerelApi;
 using FenvaTix.Core;
-using BralaRio.UtilityHelper.Http;
-using BralaRio.View.InvestigatQuestion;
 using FenvaTix.Core.Classroom;
 using System.ComponentModel;
 using BralaRio.Component;
-using RobotpenGateway.Command;
 using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
-using YxBase.DataBase;
-using RobotpenGateway.Dcodec;
-using BralaRio.Component.Models;
-using YxBase.Utility;
 using YxBase.Log;
 
 namespace BralaRio.View
@@ -494,7 +486,7 @@ namespace BralaRio.View
                 string info = string.Format("已表扬学生{0}", gifitem.discripition);
                 ShadowGif(rewardImg, info, font, foreColor, this.pageBackGroundColor, sz, gifSz, nameSz, ShowLocation.CenterParent, 2);
                 AFDSessionIdPraise sessionPraise = new AFDSessionIdPraise();
-                sessionPraise.afdSessionId = BralaRio.SynerelApi.Global.g_afdId;
+                sessionPraise.afdSessionId = Global.g_afdId;
                 sessionPraise.rewardType = gifitem.rewardType;
                 // The praise record is posted on a background worker so the UI is not held up; its
                 // result is not read.

@@ -11,16 +11,10 @@ using BralaRio.Properties;
 using WhiteBoardDll;
 using System.Collections.Generic;
 using System.Linq;
-using BralaRio.Tools;
 using Liveroom;
-using FenvaTix.Core.Classroom.Audio;
-using FenvaTix.Core.NotityMessage;
-using FenvaTix.Networking;
-using Windows = BralaRio.LessonPlayer.Windows;
+using Point = System.Drawing.Point;
 
-using O2S.Components.PDFRender4NET.Printing;
 using YxBase.Log;
-using System.Device.Location;
 using YxBase;
 using KS3;
 

@@ -8,7 +8,6 @@ using FenvaTix.Core.Classroom;
 using FenvaTix.Core.CoreApi;
 using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
-using BralaRio.View.ClassRoom.NetQuality;
 using BralaRio.ValvoLia;
 
 namespace BralaRio.View
@@ -125,9 +124,9 @@ namespace BralaRio.View
             //获取上课时长；
             updateClassTotalTime(classTotalSecond);
             showEndClassTip(curTotalMinutes);
-            if (je != null)
+            if (UpdateCourseDetaiFrm != null)
             {
-                je(roomState, otherReallyCorrectJoinClass);
+                UpdateCourseDetaiFrm(roomState, otherReallyCorrectJoinClass);
             }
 
         }
@@ -162,7 +161,7 @@ namespace BralaRio.View
             {
                 AlertType type = AlertType.Yes;
 
-                string text = YxErrorCode.GetClassErrorDescription(errorCoder, reason, out type);
+                string text = YxErrorCode.GetClassErrorDescription(errorCoder, reason, ref type);
                 // An empty description means this error code shows nothing.
                 if (String.IsNullOrEmpty(text))
                 {
@@ -345,7 +344,7 @@ namespace BralaRio.View
             }
             return n;
         }
-        private NetQuality.NetAudioQuality getQueueElm(Queue<AudioQuality> queue, object lockobject)
+        private ClassRoom.NetQuality.NetAudioQuality getQueueElm(Queue<AudioQuality> queue, object lockobject)
         {
             // The count is read under the lock, and one sample is removed per call. An empty queue
             // gives Default, not the last known value.
@@ -353,10 +352,10 @@ namespace BralaRio.View
             {
                 lock (lockobject)
                 {
-                   return NetQuality.AudioQuality2NetQuality(queue.Dequeue());
+                   return ClassRoom.NetQuality.AudioQuality2NetQuality(queue.Dequeue());
                 }
             }
-            else { return NetQuality.NetAudioQuality.Default; }
+            else { return ClassRoom.NetQuality.NetAudioQuality.Default; }
             
         }
 
@@ -366,28 +365,28 @@ namespace BralaRio.View
         /// </summary>
         private void updateNetQuality(object sender, System.Timers.ElapsedEventArgs e)
         {
-            NetQuality.NetAudioQuality myNetQuality = NetQuality.NetAudioQuality.Good;
-            NetQuality.NetAudioQuality otherNetQuality = NetQuality.NetAudioQuality.Good;
+            ClassRoom.NetQuality.NetAudioQuality myNetQuality = ClassRoom.NetQuality.NetAudioQuality.Good;
+            ClassRoom.NetQuality.NetAudioQuality otherNetQuality = ClassRoom.NetQuality.NetAudioQuality.Good;
 
             myNetQuality = getQueueElm(myQualityQueue, lockmyQueue);
             otherNetQuality = getQueueElm(otherQualityQueue, lockotherQueue);
 
-            if (jf != null)
+            if (UpdateNetQuality != null)
             {
                 float myNetQualityFloat = 0;
                 float otherNetQualityFloat = 0;
-                myNetQualityFloat = NetQuality.enum2Float(myNetQuality);
-                otherNetQualityFloat = NetQuality.enum2Float(otherNetQuality);
+                myNetQualityFloat = ClassRoom.NetQuality.enum2Float(myNetQuality);
+                otherNetQualityFloat = ClassRoom.NetQuality.enum2Float(otherNetQuality);
                 // jf always receives the teacher's quality first and the student's second,
                 // whichever side this client is.
                 if (mUserType == SynerelApi.UserType.teacher)
                 {
-                    jf(myNetQualityFloat, otherNetQualityFloat);
+                    UpdateNetQuality(myNetQualityFloat, otherNetQualityFloat);
 
                 }
                 else
                 {
-                    jf(otherNetQualityFloat, myNetQualityFloat);
+                    UpdateNetQuality(otherNetQualityFloat, myNetQualityFloat);
                 }
             }
             
@@ -410,7 +409,7 @@ namespace BralaRio.View
             {
                 AlertType type = AlertType.Yes;
 
-                string text = YxErrorCode.ClassVideoErrorCode(errorCoder, reason, out type);
+                string text = YxErrorCode.ClassVideoErrorCode(errorCoder, reason, ref type);
 
                 if (String.IsNullOrEmpty(text))
                 {

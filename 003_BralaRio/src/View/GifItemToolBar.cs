@@ -148,19 +148,19 @@ namespace BralaRio.View
                     temacherTempItem = new GifShowItem();
                     switch (e1)
                     {
-                        case PraiseStyle.praise:
+                        case PraiseStyle.ThumbsUp:
                             temacherTempItem.gifimage = Resources.学生点赞ICON;
                             break;
-                        case PraiseStyle.slideSlideSlide:
+                        case PraiseStyle.Good:
                             temacherTempItem.gifimage = Resources.学生溜溜溜ICON;
                             break;
-                        case PraiseStyle.goodStick:
+                        case PraiseStyle.Stick:
                             temacherTempItem.gifimage = Resources.学生棒棒哒ICON;
                             break;
-                        case PraiseStyle.beautiful:
+                        case PraiseStyle.Perfect:
                             temacherTempItem.gifimage = Resources.学生完美ICON;
                             break;
-                        case PraiseStyle.veryGood:
+                        case PraiseStyle.VeryGood:
                             temacherTempItem.gifimage = Resources.学生非常好ICON;
                             break;
                         default:
@@ -191,17 +191,17 @@ namespace BralaRio.View
                     studTempItem = new GifShowItem();
                     switch (e2)
                     {
-                        case ThanksStyle.flower:
+                        case ThanksStyle.Flowers:
                             studTempItem.gifimage = Resources.老师送花ICON;
                             break;
-                        case ThanksStyle.love:
+                        case ThanksStyle.FingerHeart:
                             studTempItem.gifimage = Resources.老师比心ICON;
                             break;
-                        case ThanksStyle.areGood:
+                        case ThanksStyle.Fantastic:
                             studTempItem.gifimage = Resources.老师太棒啦ICON;
                             break;
 
-                        case ThanksStyle.thankYou:
+                        case ThanksStyle.ThanksTeacher:
                             studTempItem.gifimage = Resources.老师谢谢ICON;
                             break;
                         default:

@@ -14,6 +14,12 @@ namespace BralaRio.View
 
         image,
 
-        doc
+        doc,
+
+        voice,
+
+        video,
+
+        message_time
     }
 }

@@ -1,7 +1,5 @@
 using System.Drawing;
 
-using BralaRio.Common;
-using BralaRio.Common.NetWork_Lib;
 
 namespace BralaRio.View
 {

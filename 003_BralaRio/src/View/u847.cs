@@ -65,7 +65,8 @@ namespace BralaRio.View
 	{
 		Default,
 		CenterScreen,
-		CenterParent
+		CenterParent,
+		ShowEqualWithParent
 	}
 	public enum TeacherAuthStatus
 	{

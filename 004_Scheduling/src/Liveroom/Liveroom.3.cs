@@ -100,6 +100,7 @@ namespace Liveroom
     IMAGE = Bottom,
     STUDENT_LAYER = Top,
     MASTER_AND_FORWARD = All,
+    L4 = Top,
   }
 
   /// <summary>
