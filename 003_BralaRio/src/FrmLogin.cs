@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
 using BralaRio.View;
+using FenvaTix.Core;
 
 namespace BralaRio
 {
@@ -54,11 +55,15 @@ namespace BralaRio
 
         private void FrmLogin_Shown(object sender, EventArgs e)
         {
-            CheckUpdate();
-            if (Global.b_autoLogin && tb_UserName.Text != "" && tb_Password.Text != "")
+            // Once the window is up, so the update dialog comes over it.
+            BeginInvoke(new MethodInvoker(() =>
             {
-                Login();
-            }
+                CheckUpdate();
+                if (Global.b_autoLogin && tb_UserName.Text != "" && tb_Password.Text != "")
+                {
+                    Login();
+                }
+            }));
         }
 
         /// <summary>
@@ -79,6 +84,7 @@ namespace BralaRio
                 return;
             }
             InformNewVersionForm frm = new InformNewVersionForm(last);
+            frm.Shown += (s, e) => frm.BeginInvoke(new MethodInvoker(frm.BringSkinToFront));
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 string updater = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Constants.UpdateAppExeName);
@@ -110,14 +116,6 @@ namespace BralaRio
         private void bt_Login_Click(object sender, EventArgs e)
         {
             Login();
-        }
-
-        private void tb_Password_KeyDown(object sender, KeyEventArgs e)
-        {
-            if (e.KeyCode == Keys.Enter)
-            {
-                Login();
-            }
         }
 
         private void tb_Password_TextChanged(object sender, EventArgs e)
@@ -201,10 +199,27 @@ namespace BralaRio
                 tb_Password.Text = "";
             }
 
+            InitClassCore(responseData);
             Global.g_frmMain = new FrmMain();
             Global.g_frmMain.Show();
             Hide();
             return true;
+        }
+
+        /// <summary>Hands the logged-in user, the device and the uploader to the classroom core.</summary>
+        private static void InitClassCore(LoginSessionResponseData responseData)
+        {
+            UserInfo user = new UserInfo(Global.utype == UserType.teacher ? UserTypeCore.Teacher : UserTypeCore.Student, Global.g_userName, Global.g_token, responseData.RealName_ADD);
+            FudaoConfig config = new FudaoConfig(SysSettingBll.g_AifudaoInfoRootPath, AppDomain.CurrentDomain.BaseDirectory);
+            config.device = 3;
+            config.hardwareID = Global.g_deviceinfo.hardwareId;
+            config.systemVersion = Global.g_deviceinfo.systemVersion;
+            config.appVersion = Global.g_deviceinfo.appVersion;
+            config.mode = Global.g_deviceinfo.Model;
+            config.isCurrentTestEnv = Global.IsTestEnv();
+            // The core's statistics log lines go to the program's statistics log.
+            FenvaTixStaticLog.SetStaticLog(new ValvoLia.FenvaTixStaticLog());
+            YxFudao.Init(user, config, new IFileUploaderImpl());
         }
 
         private static string Md5(string text)

@@ -45,6 +45,7 @@ namespace BralaRio
             {
                 AddTab(type);
             }
+            InitCalls();
         }
 
         /// <summary>The screens of the role, in tab order.</summary>
@@ -95,6 +96,20 @@ namespace BralaRio
             {
                 case ShowFrmType.Calendar:
                     return _CanlendarCtrl = new CalendarCtrl();
+                case ShowFrmType.TeacherListForStu:
+                    TeacherList teacherList = new TeacherList();
+                    teacherList.SetSearch(TeacherList.SearchTeachType.Other);
+                    return teacherList;
+                case ShowFrmType.Subscribe:
+                    return new SubscribeFrm();
+                case ShowFrmType.ChatForm:
+                    return new ChatForm();
+                case ShowFrmType.PlayBackForm:
+                    return new PlayBackFrm();
+                case ShowFrmType.MyAccount:
+                    MyAccountMain account = new MyAccountMain();
+                    account.SetAccountSearch(MyAccountMain.ItemSearchType.MyClass);
+                    return account;
                 default:
                     // The class tab holds the classroom board while a lesson runs.
                     return new Panel();
@@ -120,6 +135,12 @@ namespace BralaRio
             }
             page.Show();
             page.BringToFront();
+            // Booking asks each time it is shown: trial page, no-teacher hint, guide, rules or teacher choice.
+            SubscribeFrm subscribe = page as SubscribeFrm;
+            if (subscribe != null)
+            {
+                subscribe.CheckShowFrmHint();
+            }
             foreach (KeyValuePair<ShowFrmType, Button> tab in tabButtons)
             {
                 tab.Value.BackColor = tab.Key == type ? UIThemeColor.MainUIColor : Color.Transparent;
@@ -155,16 +176,26 @@ namespace BralaRio
             Global.g_lessonToken = lessonToken;
             IClassCall call = YxFudao.Join(lessonToken);
             call.SetOnStartFail((errorCode, reason) => ClientErrorHint.ShowClassCallStartErrorFrm(errorCode, reason));
-            call.SetOnStartSuccess(roomInfo =>
-            {
-                ShowTargetForm(ShowFrmType.ClassForm);
-                DrawBoardMainForm board = new DrawBoardMainForm(Global.utype, Path.Combine(SysSettingBll.g_AifudaoInfoRootPath, "agora.log"));
-                board.Dock = DockStyle.Fill;
-                pages[ShowFrmType.ClassForm].Controls.Add(board);
-                Global.g_CurDrawBoard = board;
-                board.SetServerinfo(roomInfo);
-            });
+            call.SetOnStartSuccess(OpenClassBoard);
             call.Start(60000);
+        }
+
+        /// <summary>Sets the board of the class tab going with the room a class call joined.</summary>
+        private void OpenClassBoard(FenvaTix.Core.CoreApi.JoinRoomResult roomInfo)
+        {
+            ShowTargetForm(ShowFrmType.ClassForm);
+            DrawBoardMainForm board = new DrawBoardMainForm(Global.utype, Path.Combine(SysSettingBll.g_AifudaoInfoRootPath, "agora.log"));
+            board.Dock = DockStyle.Fill;
+            pages[ShowFrmType.ClassForm].Controls.Add(board);
+            Global.g_CurDrawBoard = board;
+            // Leaving the class shows the calendar again; a kick-out from the class logs out.
+            board.CloseNewDrwaBoardMainFormHandler = () => ShowTargetForm(ShowFrmType.Calendar);
+            board.KickOutNewDrwaBoardMainFormHandler = () =>
+            {
+                isLogout = true;
+                CloseOrReconnect();
+            };
+            board.SetServerinfo(roomInfo);
         }
 
         private void FrmMain_Load(object sender, EventArgs e)
@@ -246,6 +277,25 @@ namespace BralaRio
             {
                 Global.g_frmLogin.Close();
             }
+        }
+
+        /// <summary>Consult and help (FAQ, online consulting, head teacher); closing its FAQ view only hides it.</summary>
+        private FrmCustomerService frmCustomerService;
+
+        private void bt_help_Click(object sender, EventArgs e)
+        {
+            if (frmCustomerService == null || frmCustomerService.IsDisposed)
+            {
+                frmCustomerService = new FrmCustomerService();
+            }
+            frmCustomerService.Show();
+            frmCustomerService.BringToFront();
+        }
+
+        /// <summary>Report a problem: the recent logs are zipped and uploaded.</summary>
+        private void bt_feedback_Click(object sender, EventArgs e)
+        {
+            new FrmFeedback().ShowDialog(this);
         }
 
         private void bt_Logout_Click(object sender, EventArgs e)
