@@ -42,21 +42,25 @@ namespace Tests
             return done();
         }
 
-        static Form Host(Control c)
+        /// <summary>The page FrmMain makes for the tab, shown in a window of its own (FrmMain itself would start the gate).</summary>
+        static T Tab<T>(ShowFrmType type) where T : Control
         {
+            var main = new FrmMain();
+            main.ShowTargetForm(type);
+            var page = (T)Get<System.Collections.IDictionary>(main, "pages")[type];
             var f = new Form { Size = new Size(1000, 800) };
-            c.Dock = DockStyle.Fill;
-            f.Controls.Add(c);
+            f.Controls.Add(page);
             f.Show();
-            return f;
+            return page;
         }
 
         [Fact]
         public void CertificationAsksToConfirmBlanksAndMarksTheWrongAnswer()
         {
             File.Delete(VertifyDataBll.VertifyDataTestQuestionsJsonFile);
-            var test = new VertifyControl();
-            using (Host(test))
+            var setting = Tab<VertifySetting>(ShowFrmType.QuestionTest);
+            Get<Button>(Get<StartTestList>(setting, "startTestList"), "btn_start").PerformClick();
+            var test = setting.Controls.OfType<VertifyControl>().Single();
             {
                 Assert.True(Pump(() => test.questionMetaList.Count == 20 && Get<System.Collections.IList>(test, "_questionIdCtrlList").Count == 20));
                 var qs = test.questionMetaList;
@@ -75,15 +79,14 @@ namespace Tests
                 Assert.Equal(CheckQuestionResult.FAULT, qs[1].checkResult);
                 Assert.All(qs.Where(q => q != qs[1]), q => Assert.Equal(CheckQuestionResult.RIGHT, q.checkResult));
                 Assert.Equal(0.95, host.State.certRecords.Skip(records).Single().accuracy, 3);
+                setting.FindForm().Close();
             }
         }
 
         [Fact]
         public void FavouredDocumentShowsUnderFavourites()
         {
-            var res = new ResourceMain(ResourceMain.OpResourceForm.Chat);
-            res.TopLevel = true;
-            res.Show();
+            var res = Tab<ResourceMain>(ShowFrmType.TeacherResource);
             var docs = Get<FlowLayoutPanel>(res, "flp_Mydoc");
             Func<FlowLayoutPanel, string, ResourceItem> find = (flp, title) =>
                 flp.Controls.OfType<ResourceItem>().FirstOrDefault(i => Get<TeacherResource>(i, "_trRes").title == title);
@@ -92,23 +95,27 @@ namespace Tests
             Call(res, "bt_mark_Click", res, EventArgs.Empty);
             var marks = Get<FlowLayoutPanel>(res, "flp_Mark");
             Assert.True(Pump(() => find(marks, "Quadratic equations") != null));
-            res.Close();
+            res.FindForm().Close();
         }
 
         [Fact]
         public void PdfOpensWithTwoRenderedPages()
         {
             host.State.ks3Files["/test/two.pdf"] = Server.Teach.Pdf(new[] { "Page one", "Page two" });
-            var pdfRes = new TeacherResource { id = Guid.NewGuid().ToString("N"), title = "two", type = 1, fileType = "pdf", url = host.Url("ks3") + "/object?key=/test/two.pdf" };
-            lock (host.State) host.State.resources.Add(new Server.Resource { id = pdfRes.id, ownerId = "1001", title = pdfRes.title, url = pdfRes.url });
-            var viewer = new PDFViewer(pdfRes, new ResourceMain(ResourceMain.OpResourceForm.Chat));
-            viewer.Show();
-            var item = Get<LessonImgShowItem>(viewer, "imgShowItem");
-            Assert.True(Pump(() => item.imgMetaList.Count == 2 && item.imgMetaList.All(m => File.Exists(m.m_sLocalSaveFullPath))));
-            foreach (var page in item.imgMetaList)
+            lock (host.State) host.State.resources.Add(new Server.Resource { id = Guid.NewGuid().ToString("N"), ownerId = "1001", title = "two pages",
+                createTime = Server.State.Now(), url = host.Url("ks3") + "/object?key=/test/two.pdf" });
+            var res = Tab<ResourceMain>(ShowFrmType.TeacherResource);
+            var docs = Get<FlowLayoutPanel>(res, "flp_Mydoc");
+            Func<ResourceItem> item = () => docs.Controls.OfType<ResourceItem>().FirstOrDefault(i => Get<TeacherResource>(i, "_trRes").title == "two pages");
+            Assert.True(Pump(() => item() != null));
+            Call(item(), "ResourceItem_Click", item(), EventArgs.Empty);
+            var viewer = res.Controls.OfType<PDFViewer>().Single();
+            var pages = Get<LessonImgShowItem>(viewer, "imgShowItem").imgMetaList;
+            Assert.True(Pump(() => pages.Count == 2 && pages.All(m => File.Exists(m.m_sLocalSaveFullPath))));
+            foreach (var page in pages)
                 using (var bmp = new Bitmap(page.m_sLocalSaveFullPath))
                     Assert.Contains(Enumerable.Range(0, 100).Select(i => bmp.GetPixel(bmp.Width * i / 100, bmp.Height * i / 100).ToArgb()), c => c != Color.White.ToArgb());
-            viewer.Close();
+            res.FindForm().Close();
         }
 
         [Fact]
