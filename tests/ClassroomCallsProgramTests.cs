@@ -14,6 +14,7 @@ namespace Tests
     public class ClassroomCallsProgramTests
     {
         static readonly Server.Host host = Server.Host.Shared;
+        static ClassroomCallsProgramTests() { log4net.Config.XmlConfigurator.Configure(); }
 
         // J15: the device check of the settings site runs the echo test to "can you hear it?"; the
         // answer shows the report with the network quality, and its button closes the check.
