@@ -5,13 +5,31 @@ using BralaRio;
 using BralaRio.SynerelApi;
 using Xunit;
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
+}
+
 namespace Tests
 {
+    static class ProgramSetup
+    {
+        /// <summary>
+        /// As Program.Main does first, log4net is set up before any test touches the program
+        /// (LogManager takes its first appender when first used). It reads the config file itself:
+        /// under Mono, once System.Web is loaded, ConfigurationManager no longer reads the file.
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void ConfigureLog()
+        {
+            log4net.Config.XmlConfigurator.Configure(new FileInfo(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile));
+        }
+    }
+
     /// <summary>The API layer against the local server and the remembered login (J03).</summary>
     public class ApiProgramTests
     {
-        static ApiProgramTests() { log4net.Config.XmlConfigurator.Configure(); }
-
         static UserLoginSessionData Session(string user, string pwd, int userType)
         {
             return new UserLoginSessionData { username = user, password = pwd, userType = userType, deviceType = 3 };
