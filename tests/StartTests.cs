@@ -7,6 +7,11 @@ using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
 using BralaRio.View;
 using Xunit;
+using Xunit.Abstractions;
+using Xunit.Sdk;
+
+// Before any test, as Program.Main does first: the program's log (BralaRio.LogManager) needs the appenders of its config.
+[assembly: TestFramework("Tests.ProgramLogSetup", "Tests")]
 
 namespace Tests
 {
@@ -14,8 +19,6 @@ namespace Tests
     public class StartTests : IDisposable
     {
         static readonly Server.Host host = Server.Host.Shared;
-        // As Program.Main does first: the program's log writes to the appenders of its config.
-        static StartTests() { log4net.Config.XmlConfigurator.Configure(); }
 
         public void Dispose()
         {
@@ -83,5 +86,10 @@ namespace Tests
             Assert.Null(Global.g_frmMain);
             Assert.True(frm.Visible);
         }
+    }
+
+    public class ProgramLogSetup : XunitTestFramework
+    {
+        public ProgramLogSetup(IMessageSink sink) : base(sink) { log4net.Config.XmlConfigurator.Configure(); }
     }
 }
