@@ -13,8 +13,6 @@ namespace Tests
     /// <summary>The device check (J15) and the background logs (J28) through the program's classes.</summary>
     public class ClassroomCallsProgramTests
     {
-        static readonly Server.Host host = Server.Host.Shared;
-
         // J15: the device check of the settings site runs the echo test to "can you hear it?"; the
         // answer shows the report with the network quality, and its button closes the check.
         [Fact]
@@ -49,6 +47,7 @@ namespace Tests
         [Fact]
         public void StatisticsAndQosLogsReachTheServer()
         {
+            var host = Server.Host.Shared;
             lock (host.State) host.State.tokens["calls-log"] = host.State.UserByName("teacher");
             Global.g_token = "calls-log";
             FenvaTix.Core.FenvaTixStaticLog.SetStaticLog(new BralaRio.ValvoLia.FenvaTixStaticLog());
@@ -58,16 +57,16 @@ namespace Tests
             var qos = new QosReportImpl(200, 7, "teacher", new IFileUploaderImpl());
             qos.Open();
             qos.SaveLastmileQuality(2);
-            Assert.True(Until(() => host.State.qosLogs.Any(b => (string)b["user"] == "teacher" && b["entries"].Any()), 5000));
+            Assert.True(Until(host, () => host.State.qosLogs.Any(b => (string)b["user"] == "teacher" && b["entries"].Any()), 5000));
             qos.Close();
 
             // The tick (10 s) moves the line into the current batch; a closed batch goes up at the next tick.
             Thread.Sleep(10500);
             BralaRio.ValvoLia.StaticLogInfoBll.Instance.CreateNewBaseLogStaticsMeta();
-            Assert.True(Until(() => host.State.statLogs.Any(b => (string)b["user"] == "teacher" && b["log"].Any(l => (string)l["msg"] == line)), 12000));
+            Assert.True(Until(host, () => host.State.statLogs.Any(b => (string)b["user"] == "teacher" && b["log"].Any(l => (string)l["msg"] == line)), 12000));
         }
 
-        static bool Until(Func<bool> cond, int ms)
+        static bool Until(Server.Host host, Func<bool> cond, int ms)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
             while (true)
