@@ -49,7 +49,10 @@ namespace AxWMPLib
         public IWMPMedia currentMedia { get; private set; }
         public WMPPlayState playState { get; private set; }
 
-        /// <summary>Opening a URL goes through Transitioning and Ready, then plays when autoStart is on.</summary>
+        /// <summary>
+        /// Opening a URL goes through Transitioning and Ready, then plays (autoStart, or play() called
+        /// meanwhile) or stays paused (pause() called meanwhile).
+        /// </summary>
         public string URL
         {
             get { return url; }
@@ -58,15 +61,22 @@ namespace AxWMPLib
                 url = value ?? "";
                 Ctlcontrols.Reset();
                 currentMedia = new IWMPMedia { sourceURL = url };
+                Opening = url != "";
+                WantPlay = settings.autoStart;
                 SetState(WMPPlayState.wmppsTransitioning);
+                string opened = url;
                 Post(() =>
                 {
-                    if (playState != WMPPlayState.wmppsTransitioning) return;
+                    if (!Opening || opened != url) return;
+                    Opening = false;
                     SetState(WMPPlayState.wmppsReady);
-                    if (settings.autoStart && url != "") Ctlcontrols.play();
+                    if (WantPlay) Ctlcontrols.play(); else Ctlcontrols.pause();
                 });
             }
         }
+
+        /// <summary>While a URL opens, play and pause only choose the state it opens into.</summary>
+        internal bool Opening, WantPlay;
 
         internal void SetState(WMPPlayState state)
         {
@@ -128,6 +138,7 @@ namespace WMPLib
         public void play()
         {
             if (player.URL == "") return;
+            if (player.Opening) { player.WantPlay = true; return; }
             if (player.playState == WMPPlayState.wmppsMediaEnded) start = 0;
             clock.Start();
             player.SetState(WMPPlayState.wmppsPlaying);
@@ -136,12 +147,14 @@ namespace WMPLib
         public void pause()
         {
             start = currentPosition; clock.Reset();
+            if (player.Opening) { player.WantPlay = false; return; }
             if (player.URL != "") player.SetState(WMPPlayState.wmppsPaused);
         }
 
         public void stop()
         {
             clock.Reset(); start = 0;
+            player.Opening = false;
             if (player.URL != "") player.SetState(WMPPlayState.wmppsStopped);
         }
     }
