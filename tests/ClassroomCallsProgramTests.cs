@@ -3,8 +3,10 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using BralaRio;
+using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
 using BralaRio.View;
+using FenvaTix.Core;
 using FenvaTix.Core.Classroom.QosReport;
 using Xunit;
 
@@ -40,6 +42,40 @@ namespace Tests
             timer.Stop();
             Assert.Equal("音频正常", voice);
             Assert.Contains(net, new[] { "很好", "一般" });
+        }
+
+        // J27, the teacher's side as the program joins it: a student's call rings on the teacher's main
+        // window (FrmConnecting); refusing it fails the student's call with the refusal ClientErrorHint explains.
+        [Fact]
+        public void TeacherRefusesQACallOnTheMainWindow()
+        {
+            var host = Server.Host.Shared;
+            FenvaTix.LorroRo.rtcUrl = host.Url("rtc");
+            Environment.SetEnvironmentVariable("RTM_HUB", "127.0.0.1:" + host.RtmPort);
+            lock (host.State) host.State.tokens["calls-s"] = host.State.UserByName("student");
+            var login = new FrmLogin();
+            Global.utype = UserType.teacher;
+            login.tb_UserName.Text = "teacher";
+            login.tb_Password.Text = "teacher123";
+            Assert.True(login.Login());
+            try
+            {
+                ClassroomCallsTests.Until(() => false, 2000);
+                ClassCallStartErrorCode? error = null;
+                var control = new Control();
+                control.CreateControl();
+                ClassroomCallsTests.StudentCall(control, "calls-s", r => { }, (code, reason) => error = code);
+                Assert.True(ClassroomCallsTests.Until(() => Global.g_frmConnecting != null && Global.g_frmConnecting.Visible, 10000));
+                ((Button)Global.g_frmConnecting.Controls.Find("btn_Reject", true)[0]).PerformClick();
+                Assert.True(ClassroomCallsTests.Until(() => error != null, 10000));
+                Assert.Equal(ClassCallStartErrorCode.TeacherRefuse, error);
+            }
+            finally
+            {
+                Global.g_frmMain.isLogout = true;
+                Global.g_frmMain.Close();
+                login.Close();
+            }
         }
 
         // J28: a line of the classroom core's statistics log reaches the log server in its batch, and

@@ -15,11 +15,10 @@ namespace Tests
     {
         static readonly Server.Host host = Server.Host.Start(null, true);
 
-        // J27: the teacher (the program's YxFudao, told of calls by OnReceiveCall) accepts the first call
-        // of the student and both join the one Q&A lesson; the second call is refused and the student
-        // gets the refusal that ClientErrorHint explains.
+        // J27: the teacher (YxFudao, told of calls by OnReceiveCall) accepts the student's call and both
+        // join the one Q&A lesson.
         [Fact]
-        public void QACallAcceptedEntersBothRefusedFails()
+        public void QACallAcceptedEntersBoth()
         {
             FenvaTix.LorroRo.rtcUrl = host.Url("rtc");
             Environment.SetEnvironmentVariable("RTM_HUB", "127.0.0.1:" + host.RtmPort);
@@ -36,7 +35,6 @@ namespace Tests
             YxFudao.RTLogin().AddOnRTLoginListener(online);
             Assert.True(Until(() => online.Ok, 15000));
 
-            bool accept = true;
             string content = null;
             JoinRoomResult teacherRoom = null;
             YxFudao.OnReceiveCall((caller, text) =>
@@ -44,40 +42,31 @@ namespace Tests
                 content = text;
                 SynerelRtcApi.PostUserOnline("qa-t");
                 IClassCall answer = YxFudao.AcceptQACall(caller);
-                if (!accept)
-                {
-                    answer.Stop();
-                    return;
-                }
                 answer.SetOnStartSuccess(r => teacherRoom = r);
                 answer.Start(20000);
             });
 
             JoinRoomResult studentRoom = null;
             ClassCallStartErrorCode? error = null;
-            StudentCall(control, r => studentRoom = r, (code, reason) => error = code);
+            StudentCall(control, "qa-s", r => studentRoom = r, (code, reason) => error = code);
             Assert.True(Until(() => studentRoom != null && teacherRoom != null, 20000), "error " + error);
             Assert.Equal(teacherRoom.sessionId, studentRoom.sessionId);
             Assert.Equal("student", studentRoom.lessonInfo.studentUsername);
             Assert.Contains("\"S\"", content);
 
-            accept = false;
-            StudentCall(control, r => studentRoom = null, (code, reason) => error = code);
-            Assert.True(Until(() => error != null, 20000));
-            Assert.Equal(ClassCallStartErrorCode.TeacherRefuse, error);
         }
 
-        static void StudentCall(Control control, OnSuccess success, OnFail fail)
+        internal static void StudentCall(Control control, string token, OnSuccess success, OnFail fail)
         {
-            SynerelRtcApi.PostUserOnline("qa-s");
-            var student = new UserInfo(UserTypeCore.Student, "student", "qa-s", "S");
+            SynerelRtcApi.PostUserOnline(token);
+            var student = new UserInfo(UserTypeCore.Student, "student", token, "S");
             var call = new QAClassCall(new YxRTMImpl("fudao", student), new UIThread(control), student, "teacher");
             call.SetOnStartSuccess(success);
             call.SetOnStartFail(fail);
             call.Start(20000);
         }
 
-        static bool Until(Func<bool> cond, int ms)
+        internal static bool Until(Func<bool> cond, int ms)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
             while (!cond())
