@@ -41,6 +41,9 @@ namespace BralaRio
             {
             }
         }
+        // log4net is set up from the config file (log4net section) before the loggers below are read, when nothing set it up yet:
+        // under Mono, once System.Web is loaded ConfigurationManager no longer hands out that section.
+        private static readonly bool _configured = log4net.LogManager.GetRepository().GetAppenders().Length > 0 || log4net.Config.XmlConfigurator.Configure(new FileInfo(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)).Count >= 0;
         private static readonly log4net.ILog _Iloginfo = log4net.LogManager.GetLogger("loginfo");
         private static readonly log4net.ILog _IlogError = log4net.LogManager.GetLogger("logerror");
         public  static readonly log4net.Appender.FileAppender _fileappender = (log4net.Appender.FileAppender)log4net.LogManager.GetRepository().GetAppenders()[0];
