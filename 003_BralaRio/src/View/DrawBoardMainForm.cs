@@ -434,6 +434,10 @@ namespace BralaRio.View
          int scrollBarWidth = 18;
          int borderWidth = 1;
          drawBoardSize = new Size(panelDish.Width - padding * 2 - scrollBarWidth - borderWidth, panelDish.Height);
+         // The session of the room: its board folder, playback id (praise, ratings) and start time.
+         Global.g_sessionId = roomInfo.sessionId.ToString();
+         Global.g_afdId = Global.g_sessionId;
+         Global.g_startTime = roomInfo.startTime;
          string backImagePath = GetBackImageSaveFullPath();
          // The board is built here, not in the constructor, because its size depends on the
          // laid-out panel and its image folder depends on the session.

@@ -1,0 +1,250 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BralaRio;
+using BralaRio.SynerelApi;
+using BralaRio.UtilityHelper;
+using BralaRio.View;
+using FenvaTix.Core;
+using FenvaTix.Core.Classroom;
+using FenvaTix.Core.CoreApi;
+using FenvaTix.Core.RTC;
+using FenvaTix.Core.RTM;
+using WhiteBoardDll;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The classroom (J19-J26) through the program's DrawBoardMainForm: the student's board is the program's,
+    /// entered as the class tab enters it; the teacher is a classroom core session in the same lesson.
+    /// </summary>
+    public class ClassroomTests
+    {
+        static readonly Server.Host host = Server.Host.Shared;
+
+        static ClassroomTests() { log4net.Config.XmlConfigurator.Configure(); }
+
+        // J19 + J20: a stroke drawn before the student enters reaches the student's board by /whiteboard/sync;
+        // one drawn afterwards arrives live over the RTM channel.
+        [Fact]
+        public void StrokesReachTheStudentBySyncAndLive()
+        {
+            var teacher = new Teacher(NewRoom());
+            teacher.Draw(20);
+            var student = EnterStudent(teacher.Room, out _);
+            DrawBoard board = FindAll<DrawBoard>(student).Single();
+            Assert.True(Until(() => Ink(board, 0, 150) > 0, 15000));
+            Assert.Equal(0, Ink(board, 200, 400));
+            Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 10000));
+            teacher.Draw(100);
+            Assert.True(Until(() => Ink(board, 200, 400) > 0, 10000));
+            Leave(student, teacher);
+        }
+
+        // J23 + J21: the teacher's praise reaches the student's side, which posts its credit task (2001) and
+        // shows the animation; a question's answer chosen by the student goes back to the teacher.
+        [Fact]
+        public void PraiseAndAnswerReachTheOtherSide()
+        {
+            var teacher = new Teacher(NewRoom());
+            var student = EnterStudent(teacher.Room, out _);
+            Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
+            int before = TaskCount("2001");
+            teacher.Session.RichMedia().SendGif(new SyncSendReward { sendFrom = RewardSendRole.teacher, rewardType = 2, text = "666" });
+            Assert.True(Until(() => TaskCount("2001") == before + 1, 10000));
+
+            teacher.Session.RichMedia().SendQuestion(new SyncSendQuestion { questionId = "q1", options = "A,B,C,D", answers = "B" });
+            AnswerSelectedComponent answer = null;
+            Assert.True(Until(() => (answer = Application.OpenForms.OfType<AnswerSelectedComponent>().FirstOrDefault(a => a.Visible)) != null, 10000));
+            Raise(FindAll<Control>(answer).First(c => c.Name == "btnOption_B"), "OnClick", EventArgs.Empty);
+            var press = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+            Control submit = FindAll<Control>(answer).First(c => c.Name == "btn_Submit");
+            Raise(submit, "OnMouseDown", press);
+            Raise(submit, "OnMouseUp", press);
+            Assert.True(Until(() => teacher.Answers.Any(q => q.questionId == "q1" && q.stuanswers == "B"), 10000));
+            Leave(student, teacher);
+        }
+
+        // J26: "下课" (DELETE classroom) ends the lesson: the student's heartbeat gets 2003 and the board says the
+        // class is over; leaving then closes the board through the host's handler.
+        [Fact]
+        public void EndedClassTellsTheStudentAndLeaves()
+        {
+            var teacher = new Teacher(NewRoom());
+            bool closed = false;
+            var student = EnterStudent(teacher.Room, out DrawBoardMainForm board);
+            board.CloseNewDrwaBoardMainFormHandler = () => closed = true;
+            Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
+            TeacherFlatApi.DeleteClassroom(teacher.Room.lessonToken);
+            string over = EnumHelper.GetDescription(StudentToastText.TextClassOver);
+            Assert.True(Until(() => board.classToastFrm.Controls.Find("lb_Toast", true)[0].Text == over, 20000));
+            board.CloseClassShow();
+            Assert.True(closed);
+            Leave(student, teacher);
+        }
+
+        static JoinRoomResult NewRoom()
+        {
+            FenvaTix.LorroRo.rtcUrl = host.Url("rtc");
+            Environment.SetEnvironmentVariable("RTM_HUB", "127.0.0.1:" + host.RtmPort);
+            var lesson = new Server.Lesson { key = Guid.NewGuid().ToString("N"), teacherId = "1001", studentId = "2001", lessonType = 2 };
+            lock (host.State) host.State.lessons.Add(lesson);
+            // The student logs in as the program does: the session, the client config, then the core.
+            Global.utype = UserType.student;
+            var data = new UserLoginSessionData { username = "student", password = "student123", userType = 1 };
+            Global.g_oLoginSessionData = data;
+            var resp = new LoginSessionResponseData();
+            Assert.True(FudaoBeApi.SetSession(data, ref resp));
+            Global.g_oLoginResponseData = resp;
+            Global.g_BpConfig = FudaoBeApi.GetBeClientServerConfig();
+            Global.g_lessonType = SchedulingLessonType.NORMALLESSON;
+            string dir = Path.Combine(Path.GetTempPath(), "classroom-" + Guid.NewGuid().ToString("N"));
+            YxFudao.Init(new UserInfo(UserTypeCore.Student, "student", Global.g_token, "S"), new FudaoConfig(dir, dir), new IFileUploaderImpl());
+            Assert.NotNull(SynerelRtcApi.PostUserOnline(Global.g_token).finaleObj);
+            var join = (JoinRoomResult)SynerelRtcApi.PostJoinRoom(lesson.key).finaleObj;
+            Assert.Equal("student", join.lessonInfo.studentUsername);
+            return join;
+        }
+
+        /// <summary>The class tab's board, entered with the room as FrmMain enters it, shown in a window.</summary>
+        static Form EnterStudent(JoinRoomResult room, out DrawBoardMainForm board)
+        {
+            var window = new Form { Size = new Size(1280, 900) };
+            board = new DrawBoardMainForm(UserType.student, Path.Combine(Path.GetTempPath(), "agora.log")) { Dock = DockStyle.Fill };
+            window.Controls.Add(board);
+            Global.g_CurDrawBoard = board;
+            window.Show();
+            board.SetServerinfo(room);
+            return window;
+        }
+
+        static void Leave(Form student, Teacher teacher)
+        {
+            student.Close();
+            teacher.Session.Close();
+        }
+
+        static int TaskCount(string op)
+        {
+            lock (host.State) return host.State.taskLog.Count(x => x[0] == "2001" && x[1] == op);
+        }
+
+        /// <summary>Raises a control's event as the user's mouse would.</summary>
+        static void Raise(Control c, string method, EventArgs e)
+        {
+            typeof(Control).GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(c, new object[] { e });
+        }
+
+        static IEnumerable<T> FindAll<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T t) yield return t;
+                foreach (T d in FindAll<T>(c)) yield return d;
+            }
+        }
+
+        /// <summary>Inked pixels of the board's visible lines between two heights.</summary>
+        static int Ink(DrawBoard board, int top, int bottom)
+        {
+            using (InsertImageMeta meta = board.GetCurVisibleBoardImageMeta(CaptureCanvasLevel.LineLevel))
+            {
+                var bmp = (Bitmap)meta.srcImg;
+                int n = 0;
+                for (int y = top; y < Math.Min(bottom, bmp.Height); y++)
+                    for (int x = 0; x < bmp.Width; x += 2)
+                        if (bmp.GetPixel(x, y).A > 0) n++;
+                return n;
+            }
+        }
+
+        /// <summary>Pumps this thread's messages (the core and the board post to it) until cond holds.</summary>
+        static bool Until(Func<bool> cond, int ms)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (!cond())
+            {
+                if (DateTime.Now > end) return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        class TeacherBoard : DrawBoard
+        {
+            public TeacherBoard() : base(new Size(400, 300), 0, null) { Size = new Size(418, 300); }
+
+            public void Drag(params Point[] points)
+            {
+                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, points[0].X, points[0].Y, 0));
+                foreach (Point p in points)
+                    OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, p.X, p.Y, 0));
+                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, points[points.Length - 1].X, points[points.Length - 1].Y, 0));
+            }
+        }
+
+        /// <summary>The teacher's side: a core session on its own board and RTM login, and what it was told.</summary>
+        class Teacher : ClassSessionListener
+        {
+            public readonly ConcurrentQueue<string> Events = new ConcurrentQueue<string>();
+            public readonly ConcurrentQueue<SyncSendQuestion> Answers = new ConcurrentQueue<SyncSendQuestion>();
+            public readonly TeacherBoard Board = new TeacherBoard();
+            public readonly ClassSession Session;
+            public readonly JoinRoomResult Room;
+
+            public Teacher(JoinRoomResult room)
+            {
+                Room = room;
+                var user = new UserInfo(UserTypeCore.Teacher, "teacher", "", "T");
+                string dir = Path.Combine(Path.GetTempPath(), "classroom-t-" + Guid.NewGuid().ToString("N"));
+                var config = new FudaoConfig(dir, dir);
+                var cache = new CacheConfig(config.cacheDirPath);
+                cache.Init();
+                var rtm = new YxRTMImpl("fudao", user);
+                rtm.LoginManager().Login();
+                Assert.True(Until(() => rtm.IsOnline(), 10000));
+                var control = new Control();
+                control.CreateControl();
+                Session = new ClassSessionImpl(Board, room, user, config, new YxBase.Cache.KVCache(Path.Combine(dir, "kv.json")),
+                    rtm, new YxRTCImpl("fudao"), new FenvaTix.Core.UIThread(control), cache, new IFileUploaderImpl(), this);
+                Session.Open();
+                Assert.True(Until(() => Events.Contains("SyncCompleted"), 15000));
+            }
+
+            public void Draw(int y)
+            {
+                Board.SwitchToDrawLineState(Color.Red, 3f);
+                Board.Drag(new Point(10, y), new Point(100, y), new Point(200, y));
+            }
+
+            void Add(string e) { Events.Enqueue(e); }
+            public void OnClassSessionError(FenvaTix.Core.ClassSessionErrorCode code, int reason) { Add("Error " + code); }
+            public void OnClassSessionWarning(ClassSessionWarningCode code, int reason) { }
+            public void OnClassSessionRefreshRoomState(RoomStatusResult state) { }
+            public void OnClassSessionClassFinished() { Add("ClassFinished"); }
+            public void OnClassSessionOtherJoinRoom(bool first) { Add("OtherJoinRoom"); }
+            public void OnClassSessionOtherLeaveRoom() { Add("OtherLeaveRoom"); }
+            public void OnClassSessionReconnected() { }
+            public void OnClassSessionDisconnected() { }
+            public void OnClassSessionOtherEnableVideo(bool enabled) { }
+            public void OnClassSessionOtherEnableCamera(bool enabled) { }
+            public void OnClassSessionLocalAudioQuality(AudioQuality quality) { }
+            public void OnClassSessionRemoteAudioQuality(AudioQuality quality) { }
+            public void OnClassSessionWillExpire() { }
+            public void OnClassSessionSyncStart() { }
+            public void OnClassSessionSyncProgress(int curr, int total) { }
+            public void OnClassSessionSyncCompleted() { Add("SyncCompleted"); }
+            public void OnClassSessionSyncError() { Add("SyncError"); }
+            public void OnClassSessionReceiveQuestion(SyncSendQuestion question) { Answers.Enqueue(question); }
+            public void OnClassSessionReceiveGif(SyncSendReward gif) { }
+            public void OnClassSessionOtherStateChanged(Liveroom.ClientStatus status) { }
+        }
+    }
+}
