@@ -37,13 +37,13 @@ namespace Tests
         {
             var teacher = new Teacher(NewRoom());
             teacher.Draw(20);
-            var student = EnterStudent(teacher.Room, out _);
-            DrawBoard board = FindAll<DrawBoard>(student).Single();
-            Assert.True(Until(() => Ink(board, 0, 150) > 0, 15000));
-            Assert.Equal(0, Ink(board, 200, 400));
+            var student = EnterStudent(teacher.Room);
+            DrawBoard lines = FindAll<DrawBoard>(student).Single();
+            Assert.True(Until(() => Ink(lines, 0, 150) > 0, 15000));
+            Assert.Equal(0, Ink(lines, 200, 400));
             Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 10000));
             teacher.Draw(100);
-            Assert.True(Until(() => Ink(board, 200, 400) > 0, 10000));
+            Assert.True(Until(() => Ink(lines, 200, 400) > 0, 10000));
             Leave(student, teacher);
         }
 
@@ -53,11 +53,13 @@ namespace Tests
         public void PraiseAndAnswerReachTheOtherSide()
         {
             var teacher = new Teacher(NewRoom());
-            var student = EnterStudent(teacher.Room, out _);
+            var student = EnterStudent(teacher.Room);
             Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
             int before = TaskCount("2001");
             teacher.Session.RichMedia().SendGif(new SyncSendReward { sendFrom = RewardSendRole.teacher, rewardType = 2, text = "666" });
             Assert.True(Until(() => TaskCount("2001") == before + 1, 10000));
+            DateTime shown = DateTime.Now;
+            Until(() => DateTime.Now > shown.AddSeconds(2.5), 3000);   // the animation closes itself after 2 s
 
             teacher.Session.RichMedia().SendQuestion(new SyncSendQuestion { questionId = "q1", options = "A,B,C,D", answers = "B" });
             AnswerSelectedComponent answer = null;
@@ -78,15 +80,17 @@ namespace Tests
         {
             var teacher = new Teacher(NewRoom());
             bool closed = false;
-            var student = EnterStudent(teacher.Room, out DrawBoardMainForm board);
+            var board = EnterStudent(teacher.Room);
             board.CloseNewDrwaBoardMainFormHandler = () => closed = true;
             Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
             TeacherFlatApi.DeleteClassroom(teacher.Room.lessonToken);
             string over = EnumHelper.GetDescription(StudentToastText.TextClassOver);
             Assert.True(Until(() => board.classToastFrm.Controls.Find("lb_Toast", true)[0].Text == over, 20000));
+            Form window = board.ParentForm;
             board.CloseClassShow();
             Assert.True(closed);
-            Leave(student, teacher);
+            window.Close();
+            teacher.Session.Close();
         }
 
         static JoinRoomResult NewRoom()
@@ -113,20 +117,23 @@ namespace Tests
         }
 
         /// <summary>The class tab's board, entered with the room as FrmMain enters it, shown in a window.</summary>
-        static Form EnterStudent(JoinRoomResult room, out DrawBoardMainForm board)
+        static DrawBoardMainForm EnterStudent(JoinRoomResult room)
         {
             var window = new Form { Size = new Size(1280, 900) };
-            board = new DrawBoardMainForm(UserType.student, Path.Combine(Path.GetTempPath(), "agora.log")) { Dock = DockStyle.Fill };
+            var board = new DrawBoardMainForm(UserType.student, Path.Combine(Path.GetTempPath(), "agora.log")) { Dock = DockStyle.Fill };
             window.Controls.Add(board);
             Global.g_CurDrawBoard = board;
             window.Show();
             board.SetServerinfo(room);
-            return window;
+            return board;
         }
 
-        static void Leave(Form student, Teacher teacher)
+        /// <summary>Both leave: the student's board as its leave confirms it, then the teacher's session.</summary>
+        static void Leave(DrawBoardMainForm student, Teacher teacher)
         {
-            student.Close();
+            Form window = student.ParentForm;
+            student.CloseClassShow();
+            window.Close();
             teacher.Session.Close();
         }
 

@@ -23,7 +23,8 @@ namespace PopupTool
             Size = content.Size;
             host.Size = content.Size;
             content.SizeChanged += (s, e) => { host.Size = content.Size; Size = content.Size; };
-            content.Disposed += (s, e) => Close();
+            // A popup already disposed (its content finalized later) has nothing left to close.
+            content.Disposed += (s, e) => { if (!IsDisposed) Close(); };
         }
 
         /// <summary>Shows the popup under the control, aligned with its left edge.</summary>

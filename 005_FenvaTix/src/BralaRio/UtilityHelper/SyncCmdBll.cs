@@ -45,7 +45,8 @@ namespace BralaRio.UtilityHelper
             // Marks the points as already in server page coordinates.
             synclinecmd.pointType = CoordinateType.FixedPlatformPageSize;
             synclinecmd.drawtype = meta.drawType;
-            synclinecmd.width = meta.drawPen.Width;
+            // The width goes in server page units, as the points do; the receiver scales it back to its page.
+            synclinecmd.width = meta.drawPen.Width * serversize.Width / localsize.Width;
             return synclinecmd;
         }
 
