@@ -503,6 +503,19 @@ namespace BralaRio.ChatRoom
         /// 打印一条聊天消息
         /// </summary>
         /// <param name="item"></param>
+        /// <summary>An IM text of the chat partner, received over the gate while in class, printed in the room.</summary>
+        public void ReciveImMsg(Im.MsgItem msg)
+        {
+            MsgItem item = new MsgItem();
+            item.msgId = msg.serverMsgID;
+            item.sender = msg.Sender;
+            item.receiver = msg.Receiver;
+            item.msgType = MsgType.text.ToString();
+            item.Content = msg.Content;
+            item.msgTime = (msg.serverTimestamp * 1000L).ToString();
+            PrintOneIMMsg(item);
+        }
+
         public void PrintOneIMMsg(MsgItem item)
         {
             // Items with empty Content are skipped before any thread switch.

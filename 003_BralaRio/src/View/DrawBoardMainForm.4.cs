@@ -609,6 +609,8 @@ namespace BralaRio.View
                 if (Global.g_chatRoomFrm == null)
                 {
                     Global.g_chatRoomFrm = new ChatRoomFrm(account);
+                    // The in-class chat goes out over the gate connection (IM).
+                    Global.g_chatRoomFrm.SetSendMsgHandler(BralaRio.SelteToCmd.SocketChannelManager.Instance.SendMsgDirectly);
                     Global.g_chatRoomFrm.IMReloginEvent -= ImRelogin;
                     Global.g_chatRoomFrm.IMReloginEvent += ImRelogin;
                 }

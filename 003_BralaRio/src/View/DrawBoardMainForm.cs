@@ -462,6 +462,15 @@ namespace BralaRio.View
          lastPenRecord = new System.Drawing.Pen(GetCurrentSelectedPenColor(), penWidth);
          whiteBoard.SwitchToDrawLineState(lastPenRecord.Color, lastPenRecord.Width);
          Global.g_isInClassRooom = true;
+         // IM texts that come in during the class: the board hints at them, the chat room prints them.
+         ChatForm.drawBoardReciveNewMsg = drawBoardReciveNewMsg;
+         ChatForm.reciveNewMsg = msg =>
+         {
+            if (Global.g_chatRoomFrm != null)
+            {
+               Global.g_chatRoomFrm.ReciveImMsg(msg);
+            }
+         };
          loadCourseImgComp.HandleLoadNextImgItemCallBack += new LoadCwComponent.LoadNextImgItemHandle(loadCourseImgComp_HandleLoadNextImgItemCallBack);
          loadCourseImgComp.Visible = false;
          btn_CourseExtenInfo.Visible = true;
