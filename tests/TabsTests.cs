@@ -21,7 +21,8 @@ namespace Tests
     public class TabsTests
     {
         static readonly Server.Host host = Server.Host.Shared;
-        static TabsTests() { log4net.Config.XmlConfigurator.Configure(); }
+        // From the file: once System.Web is loaded (the server in this process) the configuration system no longer reads it.
+        static TabsTests() { log4net.Config.XmlConfigurator.Configure(new FileInfo(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)); }
 
         public TabsTests()
         {
@@ -127,6 +128,7 @@ namespace Tests
         {
             Login("student", UserType.student);
             Global.g_frmMain = new FrmMain();
+            Global.b_NeedShowGuide = false;
             Func<int> lessons = () => { lock (host.State) return host.State.lessons.Count(l => l.studentId == "2001" && l.teacherId == "1001"); };
             int before = lessons();
             var page = new SubscribeFrm { Dock = DockStyle.Fill };
@@ -137,6 +139,11 @@ namespace Tests
             // Nothing picked: nothing is sent.
             Call(page, "bt_upload_Click", null, EventArgs.Empty);
             page.CheckShowFrmHint();
+            // The bound teacher's timetable and free periods load, then the second bookable day is picked (the first may be taken).
+            var teacherLoad = Get<System.ComponentModel.BackgroundWorker>(page, "bgGetTeaDicWorker");
+            Assert.True(Pump(() => !teacherLoad.IsBusy && Get<System.Collections.IDictionary>(page, "TeaFreeTimeDic").Count > 0));
+            var day = Get<TableLayoutPanel>(page, "tlp_DateFLow").Controls.OfType<DateItem>().ElementAt(1);
+            Call(day, "DateItem_Click", day, EventArgs.Empty);
             var cells = Get<TableLayoutPanel>(page, "tableTimes").Controls.OfType<CourseItem>();
             Assert.True(Pump(() => cells.Any(c => c.isAppropriate)));
             var picked = new System.Collections.Generic.List<DateTime>();
