@@ -3,8 +3,10 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using BralaRio;
+using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
 using BralaRio.View;
+using FenvaTix.Core;
 using FenvaTix.Core.Classroom.QosReport;
 using Xunit;
 
@@ -13,8 +15,6 @@ namespace Tests
     /// <summary>The device check (J15) and the background logs (J28) through the program's classes.</summary>
     public class ClassroomCallsProgramTests
     {
-        static readonly Server.Host host = Server.Host.Shared;
-
         // J15: the device check of the settings site runs the echo test to "can you hear it?"; the
         // answer shows the report with the network quality, and its button closes the check.
         [Fact]
@@ -44,11 +44,46 @@ namespace Tests
             Assert.Contains(net, new[] { "很好", "一般" });
         }
 
+        // J27, the teacher's side as the program joins it: a student's call rings on the teacher's main
+        // window (FrmConnecting); refusing it fails the student's call with the refusal ClientErrorHint explains.
+        [Fact]
+        public void TeacherRefusesQACallOnTheMainWindow()
+        {
+            var host = Server.Host.Shared;
+            FenvaTix.LorroRo.rtcUrl = host.Url("rtc");
+            Environment.SetEnvironmentVariable("RTM_HUB", "127.0.0.1:" + host.RtmPort);
+            lock (host.State) host.State.tokens["calls-s"] = host.State.UserByName("student");
+            var login = new FrmLogin();
+            Global.utype = UserType.teacher;
+            login.tb_UserName.Text = "teacher";
+            login.tb_Password.Text = "teacher123";
+            Assert.True(login.Login());
+            try
+            {
+                ClassroomCallsTests.Until(() => false, 2000);
+                ClassCallStartErrorCode? error = null;
+                var control = new Control();
+                control.CreateControl();
+                ClassroomCallsTests.StudentCall(control, "calls-s", r => { }, (code, reason) => error = code);
+                Assert.True(ClassroomCallsTests.Until(() => Global.g_frmConnecting != null && Global.g_frmConnecting.Visible, 10000));
+                ((Button)Global.g_frmConnecting.Controls.Find("btn_Reject", true)[0]).PerformClick();
+                Assert.True(ClassroomCallsTests.Until(() => error != null, 10000));
+                Assert.Equal(ClassCallStartErrorCode.TeacherRefuse, error);
+            }
+            finally
+            {
+                Global.g_frmMain.isLogout = true;
+                Global.g_frmMain.Close();
+                login.Close();
+            }
+        }
+
         // J28: a line of the classroom core's statistics log reaches the log server in its batch, and
         // the core's QoS report reaches the QoS server through the program's uploader.
         [Fact]
         public void StatisticsAndQosLogsReachTheServer()
         {
+            var host = Server.Host.Shared;
             lock (host.State) host.State.tokens["calls-log"] = host.State.UserByName("teacher");
             Global.g_token = "calls-log";
             FenvaTix.Core.FenvaTixStaticLog.SetStaticLog(new BralaRio.ValvoLia.FenvaTixStaticLog());
@@ -58,16 +93,16 @@ namespace Tests
             var qos = new QosReportImpl(200, 7, "teacher", new IFileUploaderImpl());
             qos.Open();
             qos.SaveLastmileQuality(2);
-            Assert.True(Until(() => host.State.qosLogs.Any(b => (string)b["user"] == "teacher" && b["entries"].Any()), 5000));
+            Assert.True(Until(host, () => host.State.qosLogs.Any(b => (string)b["user"] == "teacher" && b["entries"].Any()), 5000));
             qos.Close();
 
             // The tick (10 s) moves the line into the current batch; a closed batch goes up at the next tick.
             Thread.Sleep(10500);
             BralaRio.ValvoLia.StaticLogInfoBll.Instance.CreateNewBaseLogStaticsMeta();
-            Assert.True(Until(() => host.State.statLogs.Any(b => (string)b["user"] == "teacher" && b["log"].Any(l => (string)l["msg"] == line)), 12000));
+            Assert.True(Until(host, () => host.State.statLogs.Any(b => (string)b["user"] == "teacher" && b["log"].Any(l => (string)l["msg"] == line)), 12000));
         }
 
-        static bool Until(Func<bool> cond, int ms)
+        static bool Until(Server.Host host, Func<bool> cond, int ms)
         {
             var end = DateTime.Now.AddMilliseconds(ms);
             while (true)
