@@ -158,6 +158,8 @@ namespace Tests
             Assert.True(Pump(() => lessons() == before + 2));
             timer.Stop();
             form.Close();
+            Global.g_frmMain.Dispose();
+            Global.g_frmMain = null;
             lock (host.State)
                 Assert.All(picked, t => Assert.Contains(host.State.lessons, l => l.studentId == "2001" && l.startTime == Server.State.Ms(t)));
         }
@@ -204,6 +206,8 @@ namespace Tests
             Assert.Equal("同学你好", got.Content);
             closer.Stop();
             form.Close();
+            SocketChannelManager.Instance.Dispose();
+            Global.g_isImAuthSuccess = false;
         }
 
         [Fact]
