@@ -178,9 +178,8 @@ namespace BralaRio.SynerelApi
                             top += part.Height;
                         }
                     }
-                    FileHelper.SafetySaveImg(whole, path);
+                    return FileHelper.SafetySaveImg(whole, path, true);
                 }
-                return File.Exists(path);
             }
             catch (Exception ex)
             {
