@@ -9,11 +9,11 @@ namespace BralaRio.SynerelApi
         FORMAL_LESSON = 2,
         QA_LESSON = 3,
         /// <summary>
-        /// The names of the past-lessons list: free and fixed lessons are the two kinds above,
-        /// a course lesson belongs to a course plan.
+        /// The names of the past-lessons list: a fixed lesson and a lesson of a course plan are
+        /// both formal lessons.
         /// </summary>
         freelesson = FREE_LESSON,
         fixedlesson = FORMAL_LESSON,
-        courselesson = 4
+        courselesson = FORMAL_LESSON
     }
 }
