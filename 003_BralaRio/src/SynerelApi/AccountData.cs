@@ -3,20 +3,20 @@ using System.Collections.Generic;
 namespace BralaRio.SynerelApi
 {
     /// <summary>
-    /// A page request of /v1/payments/study-beans/records and its reply: start and limit go out;
-    /// total, remainValue and records come back and are copied into the caller's object.
+    /// A page request of one of the /v1/payments/.../records lists and its reply: start and limit
+    /// go out; total, remainValue and records come back and are copied into the caller's object.
     /// records starts empty, so a first page without records is a reply (the empty-list hint), not an error.
     /// </summary>
-    public class AccountDoudouDataRequestParam
+    public class AccountPageRequest<TRecord>
     {
         public int start;
         public int limit;
         public int total;
         public int remainValue;
-        public List<AccountDoudourecords> records = new List<AccountDoudourecords>();
+        public List<TRecord> records = new List<TRecord>();
 
-        public AccountDoudouDataRequestParam() { }
-        public AccountDoudouDataRequestParam(int start, int limit)
+        public AccountPageRequest() { }
+        public AccountPageRequest(int start, int limit)
         {
             this.start = start;
             this.limit = limit;
@@ -32,6 +32,15 @@ namespace BralaRio.SynerelApi
         }
     }
 
+    /// <summary>
+    /// /v1/payments/study-beans/records.
+    /// </summary>
+    public class AccountDoudouDataRequestParam : AccountPageRequest<AccountDoudourecords>
+    {
+        public AccountDoudouDataRequestParam() { }
+        public AccountDoudouDataRequestParam(int start, int limit) : base(start, limit) { }
+    }
+
     public class AccountDoudourecords
     {
         public string remark;
@@ -40,27 +49,12 @@ namespace BralaRio.SynerelApi
     }
 
     /// <summary>
-    /// A page of /v1/payments/credits/records.
+    /// /v1/payments/credits/records.
     /// </summary>
-    public class AccountCreditDataRequestParam
+    public class AccountCreditDataRequestParam : AccountPageRequest<AccountCreditrecords>
     {
-        public int start;
-        public int limit;
-        public int total;
-        public int remainValue;
-        public List<AccountCreditrecords> records = new List<AccountCreditrecords>();
-
         public AccountCreditDataRequestParam() { }
-        public AccountCreditDataRequestParam(int start, int limit)
-        {
-            this.start = start;
-            this.limit = limit;
-        }
-
-        public bool HasQueryAll
-        {
-            get { return records != null && start + records.Count >= total; }
-        }
+        public AccountCreditDataRequestParam(int start, int limit) : base(start, limit) { }
     }
 
     public class AccountCreditrecords
@@ -71,27 +65,12 @@ namespace BralaRio.SynerelApi
     }
 
     /// <summary>
-    /// A page of /v1/payments/fees/records.
+    /// /v1/payments/fees/records.
     /// </summary>
-    public class AccountFeesDataRequestParam
+    public class AccountFeesDataRequestParam : AccountPageRequest<AccountFeesrecords>
     {
-        public int start;
-        public int limit;
-        public int total;
-        public int remainValue;
-        public List<AccountFeesrecords> records = new List<AccountFeesrecords>();
-
         public AccountFeesDataRequestParam() { }
-        public AccountFeesDataRequestParam(int start, int limit)
-        {
-            this.start = start;
-            this.limit = limit;
-        }
-
-        public bool HasQueryAll
-        {
-            get { return records != null && start + records.Count >= total; }
-        }
+        public AccountFeesDataRequestParam(int start, int limit) : base(start, limit) { }
     }
 
     public class AccountFeesrecords
@@ -102,30 +81,16 @@ namespace BralaRio.SynerelApi
     }
 
     /// <summary>
-    /// A page of /v1/payments/periods/records: lesson hours, with the hours left per standard
-    /// package level and the other hours.
+    /// /v1/payments/periods/records: lesson hours, with the hours left per standard package level
+    /// and the other hours.
     /// </summary>
-    public class AccountClasstDataRequestParam
+    public class AccountClasstDataRequestParam : AccountPageRequest<AccountClassrecords>
     {
-        public int start;
-        public int limit;
-        public int total;
-        public int remainValue;
         public int otherRemainPeriod;
-        public List<AccountClassrecords> records = new List<AccountClassrecords>();
         public List<StandardClassPackage> standardClassPackagePeriod = new List<StandardClassPackage>();
 
         public AccountClasstDataRequestParam() { }
-        public AccountClasstDataRequestParam(int start, int limit)
-        {
-            this.start = start;
-            this.limit = limit;
-        }
-
-        public bool HasQueryAll
-        {
-            get { return records != null && start + records.Count >= total; }
-        }
+        public AccountClasstDataRequestParam(int start, int limit) : base(start, limit) { }
     }
 
     public class AccountClassrecords
