@@ -168,6 +168,7 @@ namespace Tests
         [Fact]
         public void GateAndImAuthenticateAndASecondLoginElsewhereKicksOut()
         {
+            FrmAlert before = Global.g_frmAlert;
             var frm = Login(UserType.teacher, "teacher", "teacher123");
             Assert.True(Until(() => Global.g_isGateAuthSuccess && Global.g_isImAuthSuccess));
 
@@ -177,7 +178,7 @@ namespace Tests
             using (var elsewhere = new System.Net.Sockets.TcpClient("127.0.0.1", host.GatePort))
             {
                 ServerTests.Send(elsewhere.GetStream(), 4, 1, 101, new Gate.Auth { Token = token });
-                Assert.True(Until(() => Global.g_frmAlert != null && Global.g_frmAlert.Visible));
+                Assert.True(Until(() => Global.g_frmAlert is FrmAlert a && a != before && a.Visible));
                 FrmAlert alert = Global.g_frmAlert;
                 string texts = null;
                 alert.Invoke(new MethodInvoker(() =>
