@@ -14,7 +14,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Server
 {
-    /// <summary>A certification question: its text and options are drawn into its picture; answers is the key.</summary>
+    /// <summary>A certification question: its text and options are drawn into its picture, analysis into another; answers is the key.</summary>
     public class CertQuestion { public string id, text, analysis = ""; public List<string> options = new List<string>(), answers = new List<string>(); public int style = 1, difficulty = 1; }
     /// <summary>One submitted test of a teacher, marked by the server.</summary>
     public class CertRecord { public string teacherId; public double accuracy; public long time; }
@@ -63,7 +63,7 @@ namespace Server
             var picked = req.State.certQuestions.OrderBy(q => rnd.Next()).Take(n);
             return new
             {
-                questions = picked.Select(q => new { id = q.id, url = File(req, "question", q.id), answers = q.answers, alternativeAnswers = new string[0], difficulty = q.difficulty, style = q.style, analysis = q.analysis }).ToList()
+                questions = picked.Select(q => new { id = q.id, url = File(req, "question", q.id), answers = q.answers, alternativeAnswers = new string[0], difficulty = q.difficulty, style = q.style, analysis = File(req, "text", q.analysis) }).ToList()
             };
         }
 
