@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 using BralaRio.SynerelApi;
+using BralaRio.UtilityHelper;
 
 namespace BralaRio.View.Lesson
 {
