@@ -24,7 +24,7 @@ namespace Tests
     /// The classroom (J19-J26) through the program's DrawBoardMainForm: the student's board is the program's,
     /// entered as the class tab enters it; the teacher is a classroom core session in the same lesson.
     /// </summary>
-    public class ClassroomTests
+    public partial class ClassroomTests
     {
         static readonly Server.Host host = Server.Host.Shared;
 
