@@ -206,10 +206,10 @@ namespace Tests
             public readonly ClassSession Session;
             public readonly JoinRoomResult Room;
 
-            public Teacher(JoinRoomResult room)
+            public Teacher(JoinRoomResult room, UserTypeCore role = UserTypeCore.Teacher)
             {
                 Room = room;
-                var user = new UserInfo(UserTypeCore.Teacher, "teacher", "", "T");
+                var user = new UserInfo(role, role == UserTypeCore.Teacher ? "teacher" : "student", "", "T");
                 string dir = Path.Combine(Path.GetTempPath(), "classroom-t-" + Guid.NewGuid().ToString("N"));
                 var config = new FudaoConfig(dir, dir);
                 var cache = new CacheConfig(config.cacheDirPath);

@@ -570,6 +570,8 @@ namespace WhiteBoardDll
                 rect.Offset(0, offsetTop);
                 DrawOnPages(false, rect.Top, rect.Bottom, g =>
                 {
+                    // Under libgdiplus a copied image clears the whole layer outside it unless clipped.
+                    g.SetClip(rect);
                     g.CompositingMode = CompositingMode.SourceCopy;
                     g.DrawImage(image, rect);
                 });

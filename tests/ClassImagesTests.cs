@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BralaRio;
+using BralaRio.SynerelApi;
+using BralaRio.UtilityHelper;
+using BralaRio.View;
+using FenvaTix.Core;
+using FenvaTix.Core.CoreApi;
+using WhiteBoardDll;
+using Xunit;
+
+namespace Tests
+{
+    public partial class ClassroomTests
+    {
+        // J20: the student's eraser (its width picked in FrmEraserTool) rubs a stroke out on the teacher's
+        // board live; a teacher who enters again gets the board by /whiteboard/sync, still without it.
+        [Fact]
+        public void ErasedStrokeIsGoneLiveAndAfterEnteringAgain()
+        {
+            var teacher = new Teacher(NewRoom());
+            var student = EnterStudent(teacher.Room);
+            DrawBoard lines = FindAll<DrawBoard>(student).Single();
+            Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
+            teacher.Draw(20);
+            teacher.Draw(100);
+            float k = lines.RealPageSize.Width / (float)teacher.Board.RealPageSize.Width;
+            Assert.True(Until(() => Ink(lines, 0, (int)(60 * k)) > 0 && Ink(lines, (int)(80 * k), (int)(120 * k)) > 0, 10000));
+
+            Raise(FindAll<Button>(student).First(b => b.Name == "btnEraser"), "OnClick", EventArgs.Empty);
+            FrmEraserTool tool = Application.OpenForms.OfType<FrmEraserTool>().First(f => f.Visible);
+            Raise(tool.Controls["Eraser50"], "OnClick", EventArgs.Empty);
+            int y = (int)(20 * k);
+            Raise(lines, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, y, 0));
+            for (int x = 0; x <= 220 * k; x += 10)
+                Raise(lines, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, x, y, 0));
+            Raise(lines, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, (int)(220 * k), y, 0));
+            Assert.Equal(0, Ink(lines, 0, (int)(60 * k)));
+            Assert.True(Until(() => Ink(teacher.Board, 0, 60) == 0, 10000));
+            Assert.True(Ink(teacher.Board, 80, 120) > 0);
+
+            teacher.Session.Close();
+            var again = new Teacher(teacher.Room);
+            Assert.True(Ink(again.Board, 80, 120) > 0);
+            Assert.Equal(0, Ink(again.Board, 0, 60));
+            Leave(student, again);
+        }
+
+        // J21: a picture the teacher picks (as FrmImgSelector hands it on) goes up to KS3 and reaches the
+        // student's board as a URL op.
+        [Fact]
+        public void TeachersPictureReachesTheStudent()
+        {
+            DrawBoardMainForm board = EnterTeacher(out JoinRoomResult room);
+            var student = new Teacher(room, UserTypeCore.Student);
+            Assert.True(Until(() => student.Events.Contains("OtherJoinRoom") && Button(board, "btnEraser").Enabled, 15000));
+            var picture = new Bitmap(300, 200);
+            using (Graphics g = Graphics.FromImage(picture))
+                g.Clear(Color.Red);
+            board.SelectImgCallback(picture);
+            Assert.True(Until(() => Red(student.Board) > 8000, 15000));
+            Leave(board, student);
+        }
+
+        // J21: the student's answers come back to the teacher's board, which says whether each is right.
+        [Fact]
+        public void TeacherSeesWhetherTheAnswerIsRight()
+        {
+            DrawBoardMainForm board = EnterTeacher(out JoinRoomResult room);
+            var student = new Teacher(room, UserTypeCore.Student);
+            Assert.True(Until(() => student.Events.Contains("OtherJoinRoom") && Button(board, "btnEraser").Enabled, 15000));
+            var seen = new List<FrmAlert>();
+            Func<FrmAlert, string> text = a => string.Join("|", a.Controls.OfType<Label>().Select(l => l.Text));
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (FrmAlert alert in Application.OpenForms.OfType<FrmAlert>().Where(a => a.Visible && !seen.Contains(a) && text(a).Contains("学生作答结果")).ToList())
+                {
+                    seen.Add(alert);
+                    ((Button)alert.Controls.Find("bt_Yes", true)[0]).PerformClick();
+                }
+            };
+            timer.Start();
+            foreach (string answer in new[] { "B", "C" })
+            {
+                int before = seen.Count;
+                student.Session.RichMedia().SendQuestion(new SyncSendQuestion { questionId = "q1", options = "A,B,C,D", answers = "B", stuanswers = answer });
+                Assert.True(Until(() => seen.Count == before + 1, 10000));
+            }
+            timer.Stop();
+            Assert.Contains("学生作正确", text(seen[0]));
+            Assert.Contains("学生作答错误", text(seen[1]));
+            Leave(board, student);
+        }
+
+        /// <summary>The teacher logs in as the program does and enters a new lesson on the class tab's board.</summary>
+        static DrawBoardMainForm EnterTeacher(out JoinRoomResult room)
+        {
+            FenvaTix.LorroRo.rtcUrl = host.Url("rtc");
+            Environment.SetEnvironmentVariable("RTM_HUB", "127.0.0.1:" + host.RtmPort);
+            var lesson = new Server.Lesson { key = Guid.NewGuid().ToString("N"), teacherId = "1001", studentId = "2001", lessonType = 2 };
+            lock (host.State) host.State.lessons.Add(lesson);
+            Global.utype = UserType.teacher;
+            var data = new UserLoginSessionData { username = "teacher", password = "teacher123", userType = 2 };
+            Global.g_oLoginSessionData = data;
+            var resp = new LoginSessionResponseData();
+            Assert.True(TeacherFlatApi.SetTeacherFlatSession(data, ref resp));
+            Global.g_oLoginResponseData = resp;
+            Global.g_BpConfig = TeacherFlatApi.GetTeacherClientConfig();
+            Global.g_lessonType = SchedulingLessonType.NORMALLESSON;
+            string dir = Path.Combine(Path.GetTempPath(), "classroom-" + Guid.NewGuid().ToString("N"));
+            YxFudao.Init(new UserInfo(UserTypeCore.Teacher, "teacher", Global.g_token, "T"), new FudaoConfig(dir, dir), new IFileUploaderImpl());
+            Assert.NotNull(SynerelRtcApi.PostUserOnline(Global.g_token).finaleObj);
+            room = (JoinRoomResult)SynerelRtcApi.PostJoinRoom(lesson.key).finaleObj;
+            var window = new Form { Size = new Size(1280, 900) };
+            var board = new DrawBoardMainForm(UserType.teacher, Path.Combine(Path.GetTempPath(), "agora.log")) { Dock = DockStyle.Fill };
+            window.Controls.Add(board);
+            Global.g_CurDrawBoard = board;
+            window.Show();
+            board.SetServerinfo(room);
+            return board;
+        }
+
+        static Button Button(Control root, string name)
+        {
+            return FindAll<Button>(root).First(b => b.Name == name);
+        }
+
+        /// <summary>Red pixels of the board's visible pictures.</summary>
+        static int Red(DrawBoard board)
+        {
+            using (InsertImageMeta meta = board.GetCurVisibleBoardImageMeta(CaptureCanvasLevel.ImageLevel))
+            {
+                var bmp = (Bitmap)meta.srcImg;
+                int n = 0;
+                for (int y = 0; y < bmp.Height; y += 2)
+                    for (int x = 0; x < bmp.Width; x += 2)
+                    {
+                        Color c = bmp.GetPixel(x, y);
+                        if (c.A > 200 && c.R > 200 && c.G < 80 && c.B < 80) n++;
+                    }
+                return n;
+            }
+        }
+    }
+}
