@@ -1,95 +1,13 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace BralaRio.View
 {
     /*学费余额*/
-    public class AccountInformationFees : UserControl
+    public class AccountInformationFees : AccountInformationDoudou
     {
-        private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.Panel panel_StartTestList;
-        private System.Windows.Forms.Label lbl_NameTitle;
-        private System.Windows.Forms.Label lbl_Num;
-
         public AccountInformationFees()
         {
-            InitializeComponent();
-        }
-
-        /// <summary>
-        /// A null num shows as empty text. The label has a fixed width and does not auto-size.
-        /// </summary>
-        public void SetAccountNum(string num) {
-            this.lbl_Num.Text = String.Format("{0}",num);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-
-        private void InitializeComponent()
-        {
-            this.panel_StartTestList = new System.Windows.Forms.Panel();
-            this.lbl_Num = new System.Windows.Forms.Label();
-            this.lbl_NameTitle = new System.Windows.Forms.Label();
-            this.panel_StartTestList.SuspendLayout();
-            this.SuspendLayout();
-            // 
-            // panel_StartTestList
-            // 
-            this.panel_StartTestList.Controls.Add(this.lbl_Num);
-            this.panel_StartTestList.Controls.Add(this.lbl_NameTitle);
-            this.panel_StartTestList.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.panel_StartTestList.Location = new System.Drawing.Point(0, 0);
-            this.panel_StartTestList.Margin = new System.Windows.Forms.Padding(0);
-            this.panel_StartTestList.Name = "panel_StartTestList";
-            this.panel_StartTestList.Size = new System.Drawing.Size(780, 130);
-            this.panel_StartTestList.TabIndex = 0;
-            // 
-            // lbl_Num
-            // 
-            this.lbl_Num.Font = new System.Drawing.Font("Microsoft YaHei UI", 40F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.lbl_Num.ForeColor = System.Drawing.Color.White;
-            this.lbl_Num.Location = new System.Drawing.Point(117, 35);
-            this.lbl_Num.Name = "lbl_Num";
-            this.lbl_Num.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.lbl_Num.Size = new System.Drawing.Size(647, 49);
-            this.lbl_Num.TabIndex = 2;
-            this.lbl_Num.Text = "0";
-            this.lbl_Num.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // lbl_NameTitle
-            // 
-            this.lbl_NameTitle.Font = new System.Drawing.Font("Microsoft YaHei UI", 20F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.lbl_NameTitle.ForeColor = System.Drawing.Color.White;
-            this.lbl_NameTitle.Location = new System.Drawing.Point(26, 46);
-            this.lbl_NameTitle.Name = "lbl_NameTitle";
-            this.lbl_NameTitle.RightToLeft = System.Windows.Forms.RightToLeft.No;
-            this.lbl_NameTitle.Size = new System.Drawing.Size(105, 34);
-            this.lbl_NameTitle.TabIndex = 0;
-            this.lbl_NameTitle.Text = "学费余额";
-            this.lbl_NameTitle.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // AccountInformationFees
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.Transparent;
+            Controls.Find("lbl_NameTitle", true)[0].Text = "学费余额";
             this.BackgroundImage = global::BralaRio.Properties.Resources.学费余额;
-            this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
-            this.Controls.Add(this.panel_StartTestList);
-            this.DoubleBuffered = true;
-            this.Margin = new System.Windows.Forms.Padding(0);
             this.Name = "AccountInformationFees";
-            this.Size = new System.Drawing.Size(780, 130);
-            this.panel_StartTestList.ResumeLayout(false);
-            this.ResumeLayout(false);
         }
     }
 }
