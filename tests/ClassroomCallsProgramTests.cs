@@ -7,6 +7,7 @@ using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
 using BralaRio.View;
 using FenvaTix.Core;
+using FenvaTix.Core.ClassCall;
 using FenvaTix.Core.Classroom.QosReport;
 using Xunit;
 
@@ -46,6 +47,7 @@ namespace Tests
 
         // J27, the teacher's side as the program joins it: a student's call rings on the teacher's main
         // window (FrmConnecting); refusing it fails the student's call with the refusal ClientErrorHint explains.
+        // A call that the student hangs up before the answer closes the teacher's window.
         [Fact]
         public void TeacherRefusesQACallOnTheMainWindow()
         {
@@ -69,6 +71,12 @@ namespace Tests
                 ((Button)Global.g_frmConnecting.Controls.Find("btn_Reject", true)[0]).PerformClick();
                 Assert.True(ClassroomCallsTests.Until(() => error != null, 10000));
                 Assert.Equal(ClassCallStartErrorCode.TeacherRefuse, error);
+
+                IClassCall call = ClassroomCallsTests.StudentCall(control, "calls-s", r => { }, (code, reason) => { });
+                FrmConnecting ringing = null;
+                Assert.True(ClassroomCallsTests.Until(() => (ringing = Global.g_frmConnecting) != null && ringing.Visible, 10000));
+                call.Stop();
+                Assert.True(ClassroomCallsTests.Until(() => ringing.IsDisposed && Global.g_frmConnecting == null, 10000));
             }
             finally
             {

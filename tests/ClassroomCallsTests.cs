@@ -56,7 +56,7 @@ namespace Tests
 
         }
 
-        internal static void StudentCall(Control control, string token, OnSuccess success, OnFail fail)
+        internal static IClassCall StudentCall(Control control, string token, OnSuccess success, OnFail fail)
         {
             SynerelRtcApi.PostUserOnline(token);
             var student = new UserInfo(UserTypeCore.Student, "student", token, "S");
@@ -64,6 +64,7 @@ namespace Tests
             call.SetOnStartSuccess(success);
             call.SetOnStartFail(fail);
             call.Start(20000);
+            return call;
         }
 
         internal static bool Until(Func<bool> cond, int ms)

@@ -44,19 +44,25 @@ namespace BralaRio
             BeginInvoke(new MethodInvoker(() =>
             {
                 Global.PlayMedia(SysSettingBll.Instance.fudaoRingMusicFullPath);
-                IClassCall call = null;
+                // The call listens from now on, so a student who hangs up before the answer
+                // (StudentQAIsCanceled) closes the window and stops the ring.
+                IClassCall call = YxFudao.AcceptQACall(callerId);
                 FrmConnecting frm = new FrmConnecting(UserType.teacher, callerId, "答疑请求", "{0}同学申请答疑");
+                SetQAClassCallResult(call, frm, (code, reason) =>
+                {
+                    Global.StopPlay();
+                    ClientErrorHint.ShowAcceptQACallErrorFrm(code, reason);
+                });
                 frm.CloseFrmCallBack += type =>
                 {
                     if (type == FrmConnecting.CloseType.OK)
                     {
-                        call = YxFudao.AcceptQACall(callerId);
-                        StartQAClassCall(call, frm, ClientErrorHint.ShowAcceptQACallErrorFrm);
+                        call.Start(60000);
                         return;
                     }
                     // Refused or hung up: stopping the call answers the student with a refusal.
                     Global.StopPlay();
-                    (call ?? YxFudao.AcceptQACall(callerId)).Stop();
+                    call.Stop();
                 };
                 Global.g_frmConnecting = frm;
                 frm.Show();
@@ -71,10 +77,11 @@ namespace BralaRio
             frm.CloseFrmCallBack += type => call.Stop();
             Global.g_frmConnecting = frm;
             frm.Show();
-            StartQAClassCall(call, frm, ClientErrorHint.ShowQACallErrorFrm);
+            SetQAClassCallResult(call, frm, ClientErrorHint.ShowQACallErrorFrm);
+            call.Start(60000);
         }
 
-        private void StartQAClassCall(IClassCall call, FrmConnecting frm, OnFail showError)
+        private void SetQAClassCallResult(IClassCall call, FrmConnecting frm, OnFail showError)
         {
             call.SetOnStartFail((errorCode, reason) =>
             {
@@ -87,7 +94,6 @@ namespace BralaRio
                 Global.g_lessonToken = roomInfo.lessonToken;
                 OpenClassBoard(roomInfo);
             });
-            call.Start(60000);
         }
 
         private static void CloseConnecting(FrmConnecting frm)
