@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -56,6 +57,36 @@ namespace Tests
             room.Dispose();
             SocketChannelManager.Instance.Dispose();
             Global.g_isImAuthSuccess = false;
+        }
+    }
+}
+
+namespace Tests
+{
+    public partial class ClassroomTests
+    {
+        // J24: a text the teacher sends over IM during the class appears in the class chat room of the student's
+        // board; the main window, which keeps the gate connection, hands it on.
+        [Fact]
+        public void ATextFromTheTeacherAppearsInTheClassChatRoom()
+        {
+            var teacher = new Teacher(NewRoom());
+            var main = new FrmMain();
+            main.Show();
+            Assert.True(Until(() => Global.g_isImAuthSuccess, 20000));
+            Global.g_peerUserName = "teacher";   // as the calendar sets it when the lesson is entered
+            var student = EnterStudent(teacher.Room);
+            string token;
+            using (var wc = new System.Net.WebClient())
+                token = (string)JObject.Parse(wc.UploadString(host.Url("teacher") + "/v1/users/sessions", "{\"username\":\"teacher\",\"password\":\"teacher123\"}"))["data"]["token"];
+            var gate = new System.Net.Sockets.TcpClient("127.0.0.1", host.GatePort).GetStream();
+            ServerTests.Send(gate, 4, 1, 101, new Gate.Auth { Token = token });
+            ServerTests.Send(gate, 3, 1, 100, new Im.Auth { Token = token, Version = 1 });
+            ServerTests.Send(gate, 3, 2, 1, new Im.MsgItem { Receiver = "student", Content = "同学们好", clientMsgID = "c1", Type = Im.MsgItem.ContentType.Text });
+            Assert.True(Until(() => FindAll<Control>(Global.g_chatRoomFrm).Any(c => c.Name == "tb_history" && c.Text.Contains("同学们好")), 10000));
+            Leave(student, teacher);
+            main.Close();
+            gate.Close();
         }
     }
 }

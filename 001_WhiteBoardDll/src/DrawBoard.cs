@@ -570,6 +570,8 @@ namespace WhiteBoardDll
                 rect.Offset(0, offsetTop);
                 DrawOnPages(false, rect.Top, rect.Bottom, g =>
                 {
+                    // Clipped: under libgdiplus a SourceCopy DrawImage clears the whole layer outside the image.
+                    g.SetClip(rect);
                     g.CompositingMode = CompositingMode.SourceCopy;
                     g.DrawImage(image, rect);
                 });

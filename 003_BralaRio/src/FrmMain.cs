@@ -205,6 +205,9 @@ namespace BralaRio
 
         private void FrmMain_Load(object sender, EventArgs e)
         {
+            // The chat page is made at the start: its Load takes the IM texts that come in (unread
+            // counts, and the class chat room during a lesson) whether or not its tab was opened.
+            ShowTargetForm(ShowFrmType.ChatForm);
             ShowTargetForm(ShowFrmType.Calendar);
             // The gate and IM connection: SocketChannelSyncConn connects, authenticates, sends the
             // heartbeat and reconnects; it runs on a pool thread, one tick at a time.
