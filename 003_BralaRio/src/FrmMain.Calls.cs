@@ -92,6 +92,8 @@ namespace BralaRio
             {
                 CloseConnecting(frm);
                 Global.g_lessonToken = roomInfo.lessonToken;
+                // The class chat's partner, as the calendar names it for a lesson.
+                Global.g_peerUserName = Global.utype == UserType.teacher ? roomInfo.lessonInfo.studentUsername : roomInfo.lessonInfo.teacherUsername;
                 OpenClassBoard(roomInfo);
             });
         }
