@@ -499,10 +499,6 @@ namespace BralaRio.ChatRoom
             }
         }
 
-        /// <summary>
-        /// 打印一条聊天消息
-        /// </summary>
-        /// <param name="item"></param>
         /// <summary>An IM text of the chat partner, received over the gate while in class, printed in the room.</summary>
         public void ReciveImMsg(Im.MsgItem msg)
         {
@@ -516,6 +512,10 @@ namespace BralaRio.ChatRoom
             PrintOneIMMsg(item);
         }
 
+        /// <summary>
+        /// 打印一条聊天消息
+        /// </summary>
+        /// <param name="item"></param>
         public void PrintOneIMMsg(MsgItem item)
         {
             // Items with empty Content are skipped before any thread switch.
