@@ -570,7 +570,7 @@ namespace WhiteBoardDll
                 rect.Offset(0, offsetTop);
                 DrawOnPages(false, rect.Top, rect.Bottom, g =>
                 {
-                    // Under libgdiplus a copied image clears the whole layer outside it unless clipped.
+                    // Clipped: under libgdiplus a SourceCopy DrawImage clears the whole layer outside the image.
                     g.SetClip(rect);
                     g.CompositingMode = CompositingMode.SourceCopy;
                     g.DrawImage(image, rect);
