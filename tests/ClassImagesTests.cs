@@ -57,12 +57,12 @@ namespace Tests
         {
             DrawBoardMainForm board = EnterTeacher(out JoinRoomResult room);
             var student = new Teacher(room, UserTypeCore.Student);
-            Assert.True(Until(() => student.Events.Contains("OtherJoinRoom") && Button(board, "btnEraser").Enabled, 15000));
+            Assert.True(Until(() => student.Events.Contains("OtherJoinRoom") && FindAll<Button>(board).First(b => b.Name == "btnEraser").Enabled, 15000));
             var picture = new Bitmap(300, 200);
             using (Graphics g = Graphics.FromImage(picture))
-                g.Clear(Color.Red);
+                g.Clear(Color.Black);
             board.SelectImgCallback(picture);
-            Assert.True(Until(() => Red(student.Board) > 8000, 15000));
+            Assert.True(Until(() => Outline(student.Board) > 8000, 15000));
             Leave(board, student);
         }
 
@@ -72,7 +72,7 @@ namespace Tests
         {
             DrawBoardMainForm board = EnterTeacher(out JoinRoomResult room);
             var student = new Teacher(room, UserTypeCore.Student);
-            Assert.True(Until(() => student.Events.Contains("OtherJoinRoom") && Button(board, "btnEraser").Enabled, 15000));
+            Assert.True(Until(() => student.Events.Contains("OtherJoinRoom") && FindAll<Button>(board).First(b => b.Name == "btnEraser").Enabled, 15000));
             var seen = new List<FrmAlert>();
             Func<FrmAlert, string> text = a => string.Join("|", a.Controls.OfType<Label>().Select(l => l.Text));
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -123,28 +123,6 @@ namespace Tests
             window.Show();
             board.SetServerinfo(room);
             return board;
-        }
-
-        static Button Button(Control root, string name)
-        {
-            return FindAll<Button>(root).First(b => b.Name == name);
-        }
-
-        /// <summary>Red pixels of the board's visible pictures.</summary>
-        static int Red(DrawBoard board)
-        {
-            using (InsertImageMeta meta = board.GetCurVisibleBoardImageMeta(CaptureCanvasLevel.ImageLevel))
-            {
-                var bmp = (Bitmap)meta.srcImg;
-                int n = 0;
-                for (int y = 0; y < bmp.Height; y += 2)
-                    for (int x = 0; x < bmp.Width; x += 2)
-                    {
-                        Color c = bmp.GetPixel(x, y);
-                        if (c.A > 200 && c.R > 200 && c.G < 80 && c.B < 80) n++;
-                    }
-                return n;
-            }
         }
     }
 }
