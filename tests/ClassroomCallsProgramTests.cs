@@ -77,6 +77,11 @@ namespace Tests
                 Assert.True(ClassroomCallsTests.Until(() => (ringing = Global.g_frmConnecting) != null && ringing.Visible, 10000));
                 call.Stop();
                 Assert.True(ClassroomCallsTests.Until(() => ringing.IsDisposed && Global.g_frmConnecting == null, 10000));
+                // Its hint ("学生取消了答疑") is a dialog on a thread of its own; closed here, so no second UI thread outlives the test.
+                FrmAlert hint = null;
+                Assert.True(ClassroomCallsTests.Until(() => (hint = Application.OpenForms.OfType<FrmAlert>().FirstOrDefault(a => a.Visible && a.Controls.OfType<Label>().Any(l => l.Text == "学生取消了答疑"))) != null, 10000));
+                hint.InvokeClose();
+                Assert.True(ClassroomCallsTests.Until(() => !hint.Visible, 10000));
             }
             finally
             {
