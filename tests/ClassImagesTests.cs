@@ -66,7 +66,8 @@ namespace Tests
             Leave(board, student);
         }
 
-        // J21: the student's answers come back to the teacher's board, which says whether each is right.
+        // J21: a choice question the teacher puts on the board (as LoadCwComponent hands it on) reaches the
+        // student; the student's answers come back, and the teacher's board says whether each is right.
         [Fact]
         public void TeacherSeesWhetherTheAnswerIsRight()
         {
@@ -78,6 +79,8 @@ namespace Tests
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
+                foreach (FrmImportantTips tips in Application.OpenForms.OfType<FrmImportantTips>().Where(f => f.Visible).ToList())
+                    tips.DialogResult = DialogResult.OK;
                 foreach (FrmAlert alert in Application.OpenForms.OfType<FrmAlert>().Where(a => a.Visible && !seen.Contains(a) && text(a).Contains("学生作答结果")).ToList())
                 {
                     seen.Add(alert);
@@ -85,10 +88,20 @@ namespace Tests
                 }
             };
             timer.Start();
+            var question = new LessonImgMeta
+            {
+                originId = "q1", m_eImgType = LessonImgType.PdfImg,
+                questionObj = new WithinLessonQuestion { id = "q1", type = 1, style = (int)QuestionStyle.SINGLE_CHOICE, options = new List<string> { "A", "B", "C", "D" }, answers = new List<string> { "B" } },
+                insertImgMeta = new InsertImageMeta { srcImg = new Bitmap(300, 200), scaleX = 0.6 }
+            };
+            typeof(DrawBoardMainForm).GetMethod("loadCourseImgComp_HandleLoadNextImgItemCallBack", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(board, new object[] { question });
+            SyncSendQuestion sent = null;
+            Assert.True(Until(() => (sent = student.Answers.FirstOrDefault()) != null, 15000));
+            Assert.Equal("A,B,C,D", sent.options);
             foreach (string answer in new[] { "B", "C" })
             {
                 int before = seen.Count;
-                student.Session.RichMedia().SendQuestion(new SyncSendQuestion { questionId = "q1", options = "A,B,C,D", answers = "B", stuanswers = answer });
+                student.Session.RichMedia().SendQuestion(new SyncSendQuestion { questionId = sent.questionId, options = sent.options, answers = sent.answers, stuanswers = answer });
                 Assert.True(Until(() => seen.Count == before + 1, 10000));
             }
             timer.Stop();

@@ -1,6 +1,6 @@
 // Replaces the backends' endpoints the classroom screens call beyond the classroom API (issue 13): praise and
 // thanks of a class, the ratings of both sides, the beans a Q&A lesson pays, the coursewares used, the
-// student's credits of today, the free lesson hours of a student and the score of a collected picture.
+// student's credits of today, the free lesson hours of a student, the pictures shown in a class and their scores.
 // A class's record is the playback of its session id (made from the class session when there is none yet).
 using System.Collections.Generic;
 using System.Linq;
@@ -111,6 +111,16 @@ namespace Server
                 boundPeriod = st == null ? new object[0] : s.bindings.Where(b => b.studentId == st.id).Select(b => (object)new { b.teacherId, value = a?.other ?? 0 }).ToArray(),
                 standardClassPackagePeriod = (a?.standard ?? new List<int>()).Select((v, i) => new { level = i + 1, value = v, freezeValue = 0 }).ToList(),
             };
+        }
+
+        /// <summary>A picture shown in a class (from the question or card library, a file, ...): collected under a new id.</summary>
+        [Route("POST", "/v1/playbacks/{id}/used-picture", Session = true)]
+        static object UsedPicture(Req req)
+        {
+            PlaybackOf(req, req.Params["id"]);
+            string id = System.Guid.NewGuid().ToString("N");
+            req.State.collectedPictures[id] = (JObject)req.Body?.DeepClone() ?? new JObject();
+            return new { id };
         }
 
         /// <summary>The teacher's score and mark, or the student's answer, of a collected picture.</summary>
