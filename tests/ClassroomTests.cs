@@ -11,6 +11,7 @@ using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
 using BralaRio.View;
 using FenvaTix.Core;
+using FenvaTix.Core.ClassCall;
 using FenvaTix.Core.Classroom;
 using FenvaTix.Core.CoreApi;
 using FenvaTix.Core.RTC;
@@ -45,6 +46,37 @@ namespace Tests
             teacher.Draw(100);
             Assert.True(Until(() => Ink(lines, 200, 400) > 0, 10000));
             Leave(student, teacher);
+        }
+
+        // J19: a student who leaves and enters again finds the board: the pages kept on leaving come back
+        // (the sync only brings the ops since the last one seen).
+        [Fact]
+        public void StudentWhoEntersAgainFindsTheBoard()
+        {
+            var teacher = new Teacher(NewRoom());
+            var student = EnterStudent(teacher.Room);
+            Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
+            teacher.Draw(20);
+            Assert.True(Until(() => Ink(FindAll<DrawBoard>(student).Single(), 0, 150) > 0, 10000));
+            Form window = student.ParentForm;
+            student.CloseClassShow();
+            window.Close();
+
+            JoinRoomResult back = null;
+            IClassCall call = YxFudao.Join(teacher.Room.lessonToken);
+            call.SetOnStartSuccess(room => back = room);
+            call.Start(60000);
+            Assert.True(Until(() => back != null, 20000));
+            var again = EnterStudent(back);
+            Assert.True(Until(() => teacher.Events.Count(e => e == "OtherJoinRoom") == 2, 15000));
+            using (InsertImageMeta meta = FindAll<DrawBoard>(again).Single().GetCurVisibleBoardImageMeta(CaptureCanvasLevel.ImageLevel))
+            {
+                var bmp = (Bitmap)meta.srcImg;
+                int y = 20 * bmp.Width / 400;
+                Func<int, Color> at = i => bmp.GetPixel(i % bmp.Width, y - 3 + i / bmp.Width);
+                Assert.Contains(Enumerable.Range(0, bmp.Width * 7), i => at(i).A > 0 && at(i).G < 100);
+            }
+            Leave(again, teacher);
         }
 
         // J23 + J21: the teacher's praise reaches the student's side, which posts its credit task (2001) and

@@ -250,13 +250,37 @@ namespace WhiteBoardDll
             });
         }
 
-        private void CreatePages(int count)
+        private void CreatePages(int count, bool saved = true)
         {
             for (int i = 0; i < count; i++)
             {
-                pages.Add(new Page());
+                var page = new Page();
+                if (saved)
+                    LoadSavedPage(page, pages.Count + 1);
+                pages.Add(page);
             }
             UpdateScrollBar();
+        }
+
+        /// <summary>
+        /// A page that Reset kept (board_BG&lt;n&gt;.png) is the background of page n when the class
+        /// is entered again; the ops drawn since come by sync.
+        /// </summary>
+        private void LoadSavedPage(Page page, int number)
+        {
+            string file = string.IsNullOrEmpty(backImagePath) ? null : Path.Combine(backImagePath, "board_BG" + number + ".png");
+            if (file == null || !File.Exists(file))
+                return;
+            try
+            {
+                using (var saved = new Bitmap(file))
+                using (Graphics g = Graphics.FromImage(page.Layer(false, pageSize)))
+                    g.DrawImage(saved, new Rectangle(Point.Empty, pageSize));
+            }
+            catch (Exception)
+            {
+                // An unreadable file leaves the page blank.
+            }
         }
 
         private void EnsurePageCount(int count)
@@ -694,9 +718,8 @@ namespace WhiteBoardDll
         }
 
         /// <summary>
-        /// Empties the board. The pages are kept as board_BG&lt;n&gt;.png in the board's folder (so
-        /// a return to the class starts with as many pages), or with deleImg those files are
-        /// deleted.
+        /// Empties the board. The pages are kept as board_BG&lt;n&gt;.png in the board's folder (a
+        /// return to the class starts from them), or with deleImg those files are deleted.
         /// </summary>
         public void Reset(bool deleImg)
         {
@@ -720,12 +743,12 @@ namespace WhiteBoardDll
                     }
                     catch (Exception)
                     {
-                        // The saved pages only give the page count on return; the board is reset anyway.
+                        // The pages are not kept; the board is reset anyway.
                     }
                 }
                 RemoveDock();
                 ClearPages();
-                CreatePages(initialPages);
+                CreatePages(initialPages, false);
                 drawBottom = 0;
                 stroke = null;
                 scrollBar.Value = 0;

@@ -31,7 +31,8 @@ namespace Server
             public Dictionary<string, JObject> clients = new Dictionary<string, JObject>();
         }
 
-        static int lastSessionId = 1000;
+        /// <summary>Session ids go on from the clock, so a restarted server gives none twice (a client keeps its board per session id).</summary>
+        static int lastSessionId = (int)(DateTimeOffset.UtcNow.ToUnixTimeSeconds() - 1700000000);
         /// <summary>Board ops (base64 packets) of each RTM channel (= session id), in arrival order.</summary>
         static readonly Dictionary<string, List<string>> boardOps = new Dictionary<string, List<string>>();
 
