@@ -1,8 +1,8 @@
 // Stand-in for the Agora RTC engine wrapper (AgoraClrLibrary.AgoraClr): no audio or video.
 // It keeps the engine state the classroom sets, and raises the callbacks the code waits for:
-// join success and connection state, user joined and enable video for the other engines of this
-// process in the same channel, network quality while in a channel, and for the echo test the
-// first audio frames, volumes and a lastmile quality. Callbacks come from pool threads.
+// join success and connection state, user joined, enable video and microphone mute for the other
+// engines of this process in the same channel, network quality while in a channel, and for the echo
+// test the first audio frames, volumes and a lastmile quality. Callbacks come from pool threads.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -120,7 +120,7 @@ namespace AgoraClrLibrary
         public int setAudioProfile(AudioProfileType profile, AudioScenarioType scenario) { return 0; }
         public int enableAudio() { audioEnabled = true; return 0; }
         public int disableAudio() { audioEnabled = false; return 0; }
-        public int muteLocalAudioStream(bool mute) { return 0; }
+        public int muteLocalAudioStream(bool mute) { relay(o => o.onUserMuteAudio?.Invoke(uid, mute)); return 0; }
         public int adjustPlaybackSignalVolume(int volume) { return 0; }
         public int adjustRecordingSignalVolumne(int volume) { return 0; }
         public int startPreview() { return 0; }

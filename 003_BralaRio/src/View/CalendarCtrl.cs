@@ -146,6 +146,9 @@ namespace BralaRio.View
             Global.g_peerName = lesson.DisplayName;
             Global.g_peerUserName = lesson.UserName;
             Global.g_peerId = lesson.UserId;
+            // The scheduled slot: the board's end-of-class choice and tip count its 45-minute blocks.
+            Global.g_startNormalTime = TimeHelper.ConvertLongToDateTime((long)lesson.startTime);
+            Global.g_endNormalTime = TimeHelper.ConvertLongToDateTime((long)lesson.endTime);
             Global.g_frmMain.EnterClass(resp.lessonToken);
         }
 

@@ -69,7 +69,10 @@ namespace BralaRio.View
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             // Read the current extended style first, so the OR only adds the two bits and keeps
-            // the styles WinForms already set.
+            // the styles WinForms already set. These are user32 calls: elsewhere (Mono) the tint stays
+            // without the click-through.
+            if (Environment.OSVersion.Platform != PlatformID.Win32NT)
+                return;
             long val = GetWindowLong(this.Handle, GWL_EXSTYLE);
             SetWindowLong(this.Handle, GWL_EXSTYLE, val | WS_EX_TRANSPARENT | WS_EX_LAYERED);
             // Alpha 128 of 255 is about half opacity.
