@@ -1,7 +1,7 @@
 // Stand-in for the Agora RTC engine wrapper (AgoraClrLibrary.AgoraClr): no audio or video.
 // It keeps the engine state the classroom sets, and raises the callbacks the code waits for:
 // join success and connection state, user joined, enable video and microphone mute for the other
-// engines of this process in the same channel, network quality while in a channel, and for the echo
+// engines of this process in the same channel, network quality (own and theirs) while in a channel, and for the echo
 // test the first audio frames, volumes and a lastmile quality. Callbacks come from pool threads.
 using System;
 using System.Collections.Generic;
@@ -251,6 +251,7 @@ namespace AgoraClrLibrary
             if (channel != null && elapsed % 2000 < period)
             {
                 onNetworkQuality?.Invoke(0, 1, 1);
+                relay(o => onNetworkQuality?.Invoke(o.uid, 1, 1));
             }
         }
     }
