@@ -16,7 +16,7 @@ namespace Tests
         public void RotatedRegionReachesTheStudent()
         {
             var teacher = new Teacher(NewRoom());
-            var student = EnterStudent(teacher.Room);
+            var student = EnterBoard(teacher.Room);
             DrawBoard lines = FindAll<DrawBoard>(student).Single();
             Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
             teacher.Draw(20);
@@ -34,7 +34,7 @@ namespace Tests
         public void DockedRegionShowsOnTheStudentsBoard()
         {
             var teacher = new Teacher(NewRoom());
-            var student = EnterStudent(teacher.Room);
+            var student = EnterBoard(teacher.Room);
             Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
             teacher.Draw(20);
             teacher.Board.BeginToSelectDockArea();
@@ -51,7 +51,7 @@ namespace Tests
         public void ChartShapeReachesTheStudent()
         {
             var teacher = new Teacher(NewRoom());
-            var student = EnterStudent(teacher.Room);
+            var student = EnterBoard(teacher.Room);
             Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
             // As DrawBoardMainForm joins the chart tools to its board and session.
             var chart = new ChartDrawBoard { Size = teacher.Board.RealPageSize };

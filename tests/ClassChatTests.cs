@@ -75,7 +75,7 @@ namespace Tests
             main.Show();
             Assert.True(Until(() => Global.g_isImAuthSuccess, 20000));
             Global.g_peerUserName = "teacher";   // as the calendar sets it when the lesson is entered
-            var student = EnterStudent(teacher.Room);
+            var student = EnterBoard(teacher.Room);
             string token;
             using (var wc = new System.Net.WebClient())
                 token = (string)JObject.Parse(wc.UploadString(host.Url("teacher") + "/v1/users/sessions", "{\"username\":\"teacher\",\"password\":\"teacher123\"}"))["data"]["token"];

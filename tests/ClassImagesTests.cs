@@ -23,7 +23,7 @@ namespace Tests
         public void ErasedStrokeIsGoneLiveAndAfterEnteringAgain()
         {
             var teacher = new Teacher(NewRoom());
-            var student = EnterStudent(teacher.Room);
+            var student = EnterBoard(teacher.Room);
             DrawBoard lines = FindAll<DrawBoard>(student).Single();
             Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
             teacher.Draw(20);
@@ -113,29 +113,8 @@ namespace Tests
         /// <summary>The teacher logs in as the program does and enters a new lesson on the class tab's board.</summary>
         static DrawBoardMainForm EnterTeacher(out JoinRoomResult room)
         {
-            FenvaTix.LorroRo.rtcUrl = host.Url("rtc");
-            Environment.SetEnvironmentVariable("RTM_HUB", "127.0.0.1:" + host.RtmPort);
-            var lesson = new Server.Lesson { key = Guid.NewGuid().ToString("N"), teacherId = "1001", studentId = "2001", lessonType = 2 };
-            lock (host.State) host.State.lessons.Add(lesson);
-            Global.utype = UserType.teacher;
-            var data = new UserLoginSessionData { username = "teacher", password = "teacher123", userType = 2 };
-            Global.g_oLoginSessionData = data;
-            var resp = new LoginSessionResponseData();
-            Assert.True(TeacherFlatApi.SetTeacherFlatSession(data, ref resp));
-            Global.g_oLoginResponseData = resp;
-            Global.g_BpConfig = TeacherFlatApi.GetTeacherClientConfig();
-            Global.g_lessonType = SchedulingLessonType.NORMALLESSON;
-            string dir = Path.Combine(Path.GetTempPath(), "classroom-" + Guid.NewGuid().ToString("N"));
-            YxFudao.Init(new UserInfo(UserTypeCore.Teacher, "teacher", Global.g_token, "T"), new FudaoConfig(dir, dir), new IFileUploaderImpl());
-            Assert.NotNull(SynerelRtcApi.PostUserOnline(Global.g_token).finaleObj);
-            room = (JoinRoomResult)SynerelRtcApi.PostJoinRoom(lesson.key).finaleObj;
-            var window = new Form { Size = new Size(1280, 900) };
-            var board = new DrawBoardMainForm(UserType.teacher, Path.Combine(Path.GetTempPath(), "agora.log")) { Dock = DockStyle.Fill };
-            window.Controls.Add(board);
-            Global.g_CurDrawBoard = board;
-            window.Show();
-            board.SetServerinfo(room);
-            return board;
+            room = NewRoom(UserType.teacher);
+            return EnterBoard(room, UserType.teacher);
         }
     }
 }

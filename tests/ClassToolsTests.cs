@@ -17,7 +17,7 @@ namespace Tests
         public void ClassToolsShowTheDurationAndReachTheChannel()
         {
             var teacher = new Teacher(NewRoom());
-            var board = EnterStudent(teacher.Room);
+            var board = EnterBoard(teacher.Room);
             Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
             bool? muted = null, video = null;
             var ear = new AgoraClr();   // a third engine in the lesson's RTC channel hears what the student's does
@@ -51,7 +51,7 @@ namespace Tests
         public void StudentLeavesRatesTheTeacherAndSeesTodaysCredits()
         {
             var teacher = new Teacher(NewRoom());
-            var board = EnterStudent(teacher.Room);
+            var board = EnterBoard(teacher.Room);
             Form window = board.ParentForm;
             bool closed = false;
             board.CloseNewDrwaBoardMainFormHandler = () => closed = true;

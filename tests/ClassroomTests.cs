@@ -38,7 +38,7 @@ namespace Tests
         {
             var teacher = new Teacher(NewRoom());
             teacher.Draw(20);
-            var student = EnterStudent(teacher.Room);
+            var student = EnterBoard(teacher.Room);
             DrawBoard lines = FindAll<DrawBoard>(student).Single();
             Assert.True(Until(() => Ink(lines, 0, 150) > 0, 15000));
             Assert.Equal(0, Ink(lines, 200, 400));
@@ -54,7 +54,7 @@ namespace Tests
         public void StudentWhoEntersAgainFindsTheBoard()
         {
             var teacher = new Teacher(NewRoom());
-            var student = EnterStudent(teacher.Room);
+            var student = EnterBoard(teacher.Room);
             Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
             teacher.Draw(20);
             Assert.True(Until(() => Ink(FindAll<DrawBoard>(student).Single(), 0, 150) > 0, 10000));
@@ -67,7 +67,7 @@ namespace Tests
             call.SetOnStartSuccess(room => back = room);
             call.Start(60000);
             Assert.True(Until(() => back != null, 20000));
-            var again = EnterStudent(back);
+            var again = EnterBoard(back);
             Assert.True(Until(() => teacher.Events.Count(e => e == "OtherJoinRoom") == 2, 15000));
             using (InsertImageMeta meta = FindAll<DrawBoard>(again).Single().GetCurVisibleBoardImageMeta(CaptureCanvasLevel.ImageLevel))
             {
@@ -85,7 +85,7 @@ namespace Tests
         public void PraiseAndAnswerReachTheOtherSide()
         {
             var teacher = new Teacher(NewRoom());
-            var student = EnterStudent(teacher.Room);
+            var student = EnterBoard(teacher.Room);
             Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
             int before = TaskCount("2001");
             teacher.Session.RichMedia().SendGif(new SyncSendReward { sendFrom = RewardSendRole.teacher, rewardType = 2, text = "666" });
@@ -112,7 +112,7 @@ namespace Tests
         {
             var teacher = new Teacher(NewRoom());
             bool closed = false;
-            var board = EnterStudent(teacher.Room);
+            var board = EnterBoard(teacher.Room);
             board.CloseNewDrwaBoardMainFormHandler = () => closed = true;
             Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
             TeacherFlatApi.DeleteClassroom(teacher.Room.lessonToken);
@@ -125,23 +125,26 @@ namespace Tests
             teacher.Session.Close();
         }
 
-        static JoinRoomResult NewRoom()
+        static JoinRoomResult NewRoom(UserType role = UserType.student)
         {
             FenvaTix.LorroRo.rtcUrl = host.Url("rtc");
             Environment.SetEnvironmentVariable("RTM_HUB", "127.0.0.1:" + host.RtmPort);
             var lesson = new Server.Lesson { key = Guid.NewGuid().ToString("N"), teacherId = "1001", studentId = "2001", lessonType = 2 };
             lock (host.State) host.State.lessons.Add(lesson);
-            // The student logs in as the program does: the session, the client config, then the core.
-            Global.utype = UserType.student;
-            var data = new UserLoginSessionData { username = "student", password = "student123", userType = 1 };
+            // The user logs in as the program does: the session, the client config, then the core.
+            bool teacher = role == UserType.teacher;
+            Global.utype = role;
+            var data = teacher ? new UserLoginSessionData { username = "teacher", password = "teacher123", userType = 2 }
+                : new UserLoginSessionData { username = "student", password = "student123", userType = 1 };
             Global.g_oLoginSessionData = data;
             var resp = new LoginSessionResponseData();
-            Assert.True(FudaoBeApi.SetSession(data, ref resp));
+            Assert.True(teacher ? TeacherFlatApi.SetTeacherFlatSession(data, ref resp) : FudaoBeApi.SetSession(data, ref resp));
             Global.g_oLoginResponseData = resp;
-            Global.g_BpConfig = FudaoBeApi.GetBeClientServerConfig();
+            Global.g_BpConfig = teacher ? TeacherFlatApi.GetTeacherClientConfig() : FudaoBeApi.GetBeClientServerConfig();
             Global.g_lessonType = SchedulingLessonType.NORMALLESSON;
             string dir = Path.Combine(Path.GetTempPath(), "classroom-" + Guid.NewGuid().ToString("N"));
-            YxFudao.Init(new UserInfo(UserTypeCore.Student, "student", Global.g_token, "S"), new FudaoConfig(dir, dir), new IFileUploaderImpl());
+            var user = new UserInfo(teacher ? UserTypeCore.Teacher : UserTypeCore.Student, data.username, Global.g_token, teacher ? "T" : "S");
+            YxFudao.Init(user, new FudaoConfig(dir, dir), new IFileUploaderImpl());
             Assert.NotNull(SynerelRtcApi.PostUserOnline(Global.g_token).finaleObj);
             var join = (JoinRoomResult)SynerelRtcApi.PostJoinRoom(lesson.key).finaleObj;
             Assert.Equal("student", join.lessonInfo.studentUsername);
@@ -149,10 +152,10 @@ namespace Tests
         }
 
         /// <summary>The class tab's board, entered with the room as FrmMain enters it, shown in a window.</summary>
-        static DrawBoardMainForm EnterStudent(JoinRoomResult room)
+        static DrawBoardMainForm EnterBoard(JoinRoomResult room, UserType role = UserType.student)
         {
             var window = new Form { Size = new Size(1280, 900) };
-            var board = new DrawBoardMainForm(UserType.student, Path.Combine(Path.GetTempPath(), "agora.log")) { Dock = DockStyle.Fill };
+            var board = new DrawBoardMainForm(role, Path.Combine(Path.GetTempPath(), "agora.log")) { Dock = DockStyle.Fill };
             window.Controls.Add(board);
             Global.g_CurDrawBoard = board;
             window.Show();
