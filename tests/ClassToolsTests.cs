@@ -4,7 +4,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using AgoraClrLibrary;
+using BralaRio;
+using BralaRio.UtilityHelper;
 using BralaRio.View;
+using FenvaTix.Core;
+using FenvaTix.Core.CoreApi;
 using Xunit;
 
 namespace Tests
@@ -81,6 +85,47 @@ namespace Tests
             Assert.True(Until(() => { lock (host.State) return host.State.playbacks.Any(p => p.sessionId == teacher.Room.sessionId.ToString() && p.studentJudgementScore == 3); }, 5000));
             window.Close();
             teacher.Session.Close();
+        }
+
+        // J26: the teacher ends the class through the board's close button once the slot's 45 minutes are up: "下课" and its
+        // confirm delete the classroom, the student's session hears the class is over, the teacher rates the student and
+        // the board closes.
+        [Fact]
+        public void TeacherEndsTheClass()
+        {
+            DrawBoardMainForm board = EnterTeacher(out JoinRoomResult room);
+            Global.g_lessonToken = room.lessonToken;   // as FrmMain.EnterClass
+            var student = new Teacher(room, UserTypeCore.Student);
+            Server.ClassroomApi.Session cs;
+            lock (host.State)
+            {
+                Server.Lesson lesson = host.State.lessons.First(l => l.key == room.lessonToken);
+                cs = host.State.classSessions[room.lessonToken];
+                lesson.endTime = (lesson.startTime = cs.startTime -= 46 * 60000) + 45 * 60000;
+                Global.g_startNormalTime = TimeHelper.ConvertLongToDateTime(lesson.startTime);   // as CalendarCtrl.EnterClass
+                Global.g_endNormalTime = TimeHelper.ConvertLongToDateTime(lesson.endTime);
+            }
+            Form window = board.ParentForm;
+            bool closed = false;
+            board.CloseNewDrwaBoardMainFormHandler = () => closed = true;
+            Assert.True(Until(() => FindAll<Control>(board).Any(c => c.Name == "lbl_TodayTimeTotal" && c.Text == "46分钟"), 12000));
+            var answered = new HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && (f is FrmAlert || f is FrmEvaluateStudent) && answered.Add(f)).ToList())
+                    f.BeginInvoke(new MethodInvoker(((Button)Named(f, f is FrmAlert ? "bt_Yes" : "btn_Submit")).PerformClick));
+            };
+            timer.Start();
+            Raise(FindAll<Control>(board).First(c => c.Name == "btnClose" && c.Parent.Name == "flp_LeftDown"), "OnMouseEnter", EventArgs.Empty);
+            Raise(Named(Application.OpenForms.OfType<ClassTeacherSetFrm>().Single(f => f.Visible), "pl_ExitClass"), "OnClick", EventArgs.Empty);
+            timer.Stop();
+            Assert.True(closed);
+            Assert.Equal(3, answered.Count);
+            Assert.True(Until(() => { lock (host.State) return cs.ended; }, 5000));
+            Assert.True(Until(() => student.Events.Contains("ClassFinished"), 15000));
+            window.Close();
+            student.Session.Close();
         }
 
         static Control Named(Control root, string name) { return root.Controls.Find(name, true)[0]; }
