@@ -6,6 +6,7 @@ using BralaRio.View;
 using FenvaTix.Core.Classroom;
 using WhiteBoardDll;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {

@@ -12,6 +12,7 @@ using BralaRio.SynerelApi;
 using Newtonsoft.Json.Linq;
 using ProtoBuf;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {

@@ -12,6 +12,7 @@ using FenvaTix.Core;
 using FenvaTix.Core.CoreApi;
 using WhiteBoardDll;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {

@@ -10,6 +10,7 @@ using BralaRio.View;
 using FenvaTix.Core;
 using FenvaTix.Core.CoreApi;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {

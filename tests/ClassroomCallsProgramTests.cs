@@ -62,26 +62,26 @@ namespace Tests
             Assert.True(login.Login());
             try
             {
-                ClassroomCallsTests.Until(() => false, 2000);
+                Ui.Until(() => false, 2000);
                 ClassCallStartErrorCode? error = null;
                 var control = new Control();
                 control.CreateControl();
                 ClassroomCallsTests.StudentCall(control, "calls-s", r => { }, (code, reason) => error = code);
-                Assert.True(ClassroomCallsTests.Until(() => Global.g_frmConnecting != null && Global.g_frmConnecting.Visible, 10000));
+                Assert.True(Ui.Until(() => Global.g_frmConnecting != null && Global.g_frmConnecting.Visible, 10000));
                 ((Button)Global.g_frmConnecting.Controls.Find("btn_Reject", true)[0]).PerformClick();
-                Assert.True(ClassroomCallsTests.Until(() => error != null, 10000));
+                Assert.True(Ui.Until(() => error != null, 10000));
                 Assert.Equal(ClassCallStartErrorCode.TeacherRefuse, error);
 
                 IClassCall call = ClassroomCallsTests.StudentCall(control, "calls-s", r => { }, (code, reason) => { });
                 FrmConnecting ringing = null;
-                Assert.True(ClassroomCallsTests.Until(() => (ringing = Global.g_frmConnecting) != null && ringing.Visible, 10000));
+                Assert.True(Ui.Until(() => (ringing = Global.g_frmConnecting) != null && ringing.Visible, 10000));
                 call.Stop();
-                Assert.True(ClassroomCallsTests.Until(() => ringing.IsDisposed && Global.g_frmConnecting == null, 10000));
+                Assert.True(Ui.Until(() => ringing.IsDisposed && Global.g_frmConnecting == null, 10000));
                 // Its hint ("学生取消了答疑") is a dialog on a thread of its own; closed here, so no second UI thread outlives the test.
                 FrmAlert hint = null;
-                Assert.True(ClassroomCallsTests.Until(() => (hint = Application.OpenForms.OfType<FrmAlert>().FirstOrDefault(a => a.Visible && a.Controls.OfType<Label>().Any(l => l.Text == "学生取消了答疑"))) != null, 10000));
+                Assert.True(Ui.Until(() => (hint = Application.OpenForms.OfType<FrmAlert>().FirstOrDefault(a => a.Visible && a.Controls.OfType<Label>().Any(l => l.Text == "学生取消了答疑"))) != null, 10000));
                 hint.InvokeClose();
-                Assert.True(ClassroomCallsTests.Until(() => !hint.Visible, 10000));
+                Assert.True(Ui.Until(() => !hint.Visible, 10000));
             }
             finally
             {

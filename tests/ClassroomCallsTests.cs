@@ -7,6 +7,7 @@ using FenvaTix.Core.ClassCall;
 using FenvaTix.Core.CoreApi;
 using FenvaTix.Core.RTM;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -65,18 +66,6 @@ namespace Tests
             call.SetOnStartFail(fail);
             call.Start(20000);
             return call;
-        }
-
-        internal static bool Until(Func<bool> cond, int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!cond())
-            {
-                if (DateTime.Now > end) return false;
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
         }
 
         class Online : OnRTStateChangedListener

@@ -18,6 +18,7 @@ using FenvaTix.Core.RTC;
 using FenvaTix.Core.RTM;
 using WhiteBoardDll;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -204,19 +205,6 @@ namespace Tests
                         if (bmp.GetPixel(x, y).A > 0) n++;
                 return n;
             }
-        }
-
-        /// <summary>Pumps this thread's messages (the core and the board post to it) until cond holds.</summary>
-        static bool Until(Func<bool> cond, int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!cond())
-            {
-                if (DateTime.Now > end) return false;
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
         }
 
         class TeacherBoard : DrawBoard

@@ -15,6 +15,7 @@ using FenvaTix.Core.RTC;
 using FenvaTix.Core.RTM;
 using WhiteBoardDll;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -152,19 +153,6 @@ namespace Tests
         {
             string dir = Path.Combine(Path.GetTempPath(), "coretests-" + name + "-" + Guid.NewGuid().ToString("N"));
             return new FudaoConfig(dir, dir);
-        }
-
-        /// <summary>Pumps this thread's messages (the core posts to it) until cond holds.</summary>
-        static bool Until(Func<bool> cond, int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!cond())
-            {
-                if (DateTime.Now > end) return false;
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            return true;
         }
 
         class Board : DrawBoard

@@ -10,6 +10,7 @@ using BralaRio.UtilityHelper;
 using BralaRio.View;
 using Newtonsoft.Json.Linq;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -22,12 +23,6 @@ namespace Tests
         {
             if (Global.g_frmMain != null) { Global.g_frmMain.isLogout = true; Global.g_frmMain.Close(); }
             if (Global.g_frmLogin != null) Global.g_frmLogin.Close();
-        }
-
-        static bool Until(Func<bool> done)
-        {
-            for (var end = DateTime.Now.AddSeconds(15); !done() && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
-            return done();
         }
 
         /// <summary>Runs act on the first visible T once it is up (inside the modal loop that shows it).</summary>
@@ -125,7 +120,7 @@ namespace Tests
                     });
                     var frm = new FrmLogin();
                     frm.Show();
-                    Assert.True(Until(() => shown && !Application.OpenForms.OfType<InformNewVersionForm>().Any()));
+                    Assert.True(Until(() => shown && !Application.OpenForms.OfType<InformNewVersionForm>().Any(), 15000));
                     Assert.True(Global.laststVersion.needUpdate);
                     Assert.Equal(!forced, later);
                     Assert.Equal(forced, quitsOnClose);
@@ -170,7 +165,7 @@ namespace Tests
         {
             FrmAlert before = Global.g_frmAlert;
             var frm = Login(UserType.teacher, "teacher", "teacher123");
-            Assert.True(Until(() => Global.g_isGateAuthSuccess && Global.g_isImAuthSuccess));
+            Assert.True(Until(() => Global.g_isGateAuthSuccess && Global.g_isImAuthSuccess, 15000));
 
             string token;
             using (var wc = new System.Net.WebClient())
@@ -178,7 +173,7 @@ namespace Tests
             using (var elsewhere = new System.Net.Sockets.TcpClient("127.0.0.1", host.GatePort))
             {
                 ServerTests.Send(elsewhere.GetStream(), 4, 1, 101, new Gate.Auth { Token = token });
-                Assert.True(Until(() => Global.g_frmAlert is FrmAlert a && a != before && a.Visible));
+                Assert.True(Until(() => Global.g_frmAlert is FrmAlert a && a != before && a.Visible, 15000));
                 FrmAlert alert = Global.g_frmAlert;
                 string texts = null;
                 alert.Invoke(new MethodInvoker(() =>
@@ -187,7 +182,7 @@ namespace Tests
                     alert.Controls.OfType<Button>().First(b => b.Text == "重新登录").PerformClick();
                 }));
                 Assert.Contains("E9001", texts);
-                Assert.True(Until(() => Global.g_frmMain == null));
+                Assert.True(Until(() => Global.g_frmMain == null, 15000));
                 Assert.True(frm.Visible);
             }
         }

@@ -14,6 +14,7 @@ using ProtoBuf;
 using BralaRio.View;
 using BralaRio.View.CustomControl;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -51,14 +52,6 @@ namespace Tests
             return o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, args);
         }
 
-        /// <summary>Runs the message loop until done() or the timeout.</summary>
-        static bool Pump(Func<bool> done, int ms = 10000)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!done() && sw.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(10); }
-            return done();
-        }
-
         [Fact]
         public void AccountRecordsComePagedAndAnEmptyListShowsTheHint()
         {
@@ -68,13 +61,13 @@ namespace Tests
             page.SetAccountSearch(MyAccountMain.ItemSearchType.MyClass);
             var rows = Get<Panel>(page, "p_classDatabody").Controls;
             // Two records at one per page: the second page follows the first.
-            Assert.True(Pump(() => rows.OfType<AccountRowDetail>().Count() == 2));
+            Assert.True(Until(() => rows.OfType<AccountRowDetail>().Count() == 2, 10000));
 
             Login("parent", UserType.parent);
             var empty = new MyAccountMain();
             empty.SetAccountSearch(MyAccountMain.ItemSearchType.MyFees);
             var fees = Get<Panel>(empty, "p_feesDatabody").Controls;
-            Assert.True(Pump(() => fees.OfType<NoInfoHint>().Any()));
+            Assert.True(Until(() => fees.OfType<NoInfoHint>().Any(), 10000));
             Assert.Equal("暂时没有数据哦~", fees.OfType<NoInfoHint>().First().InfoShow);
         }
 
@@ -86,7 +79,7 @@ namespace Tests
             Get<TextBox>(list, "tb_search").Text = "zhao";
             Call(list, "pb_search_Click", null, EventArgs.Empty);
             var body = Get<Control>(list, "p_databody").Controls;
-            Assert.True(Pump(() => body.OfType<TeacherRow>().Any()));
+            Assert.True(Until(() => body.OfType<TeacherRow>().Any(), 10000));
             Assert.Equal("teacher_zhao", body.OfType<TeacherRow>().Single().teacherData.username);
         }
 
@@ -141,11 +134,11 @@ namespace Tests
             page.CheckShowFrmHint();
             // The bound teacher's timetable and free periods load, then the second bookable day is picked (the first may be taken).
             var teacherLoad = Get<System.ComponentModel.BackgroundWorker>(page, "bgGetTeaDicWorker");
-            Assert.True(Pump(() => !teacherLoad.IsBusy && Get<System.Collections.IDictionary>(page, "TeaFreeTimeDic").Count > 0));
+            Assert.True(Until(() => !teacherLoad.IsBusy && Get<System.Collections.IDictionary>(page, "TeaFreeTimeDic").Count > 0, 10000));
             var day = Get<TableLayoutPanel>(page, "tlp_DateFLow").Controls.OfType<DateItem>().ElementAt(1);
             Call(day, "DateItem_Click", day, EventArgs.Empty);
             var cells = Get<TableLayoutPanel>(page, "tableTimes").Controls.OfType<CourseItem>();
-            Assert.True(Pump(() => cells.Any(c => c.isAppropriate)));
+            Assert.True(Until(() => cells.Any(c => c.isAppropriate), 10000));
             var picked = new System.Collections.Generic.List<DateTime>();
             for (int i = 0; i < 2; i++)
             {
@@ -155,7 +148,7 @@ namespace Tests
             }
             Assert.Equal(before, lessons());
             Call(page, "bt_upload_Click", null, EventArgs.Empty);
-            Assert.True(Pump(() => lessons() == before + 2));
+            Assert.True(Until(() => lessons() == before + 2, 10000));
             timer.Stop();
             form.Close();
             Global.g_frmMain.Dispose();
@@ -182,7 +175,7 @@ namespace Tests
         public void ChatMessagesGoBothWaysAndAnIncomingOneCountsUnread()
         {
             Login("teacher", UserType.teacher);
-            Assert.True(Pump(() => { SocketChannelManager.Instance.SocketChannelSyncConn(); return Global.g_isImAuthSuccess; }, 20000));
+            Assert.True(Until(() => { SocketChannelManager.Instance.SocketChannelSyncConn(); return Global.g_isImAuthSuccess; }, 20000));
             var student = StudentAtTheGate();
             var chat = new ChatForm { Dock = DockStyle.Fill };
             var form = new Form();
@@ -190,7 +183,7 @@ namespace Tests
             form.Show();
             ServerTests.Send(student, 3, 2, 1, new Im.MsgItem { Receiver = "teacher", Content = "老师好", clientMsgID = "r1", Type = Im.MsgItem.ContentType.Text });
             var boxes = Get<System.Collections.Generic.Dictionary<string, ChatMsgBox>>(chat, "m_ChatControlDic");
-            Assert.True(Pump(() => boxes.ContainsKey("student") && boxes["student"].ChatingUserData.msgnotreadnum == 1));
+            Assert.True(Until(() => boxes.ContainsKey("student") && boxes["student"].ChatingUserData.msgnotreadnum == 1, 10000));
             var closer = new System.Windows.Forms.Timer { Interval = 50 };
             closer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f != form).ToList()) f.Close(); };
             closer.Start();
@@ -221,9 +214,9 @@ namespace Tests
             var sw = Stopwatch.StartNew();
             Call(frm, "tr_OnClickEvent", new PlayBackResultData { sessionId = "S1", lessonId = "LP1", url = "http://127.0.0.1/S1.mp4" }, DateTime.Now);
             Assert.Single(frm.Controls.OfType<PlayBackVideo>());
-            Assert.True(Pump(() => rewards() > before, 75000));
+            Assert.True(Until(() => rewards() > before, 75000));
             Assert.True(sw.ElapsedMilliseconds >= 59000);
-            Pump(() => false, 1000);
+            Until(() => false, 1000);
             Assert.Equal(before + 1, rewards());
         }
 
@@ -249,7 +242,7 @@ namespace Tests
             File.WriteAllText(Path.Combine(logDir, "tabs-feedback.log"), "a line of the log");
             var frm = new FrmFeedback();
             frm.Show();
-            Assert.True(Pump(() => Get<Control>(frm, "p_uploadOK").Visible));
+            Assert.True(Until(() => Get<Control>(frm, "p_uploadOK").Visible, 10000));
             frm.Close();
             string key = "/prc/synerel/userlog/student/" + DateTime.Now.ToString("yyyy-MM-dd") + ".zip";
             byte[] zip;

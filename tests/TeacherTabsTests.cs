@@ -12,6 +12,7 @@ using BralaRio.SynerelApi;
 using BralaRio.UtilityHelper;
 using BralaRio.View;
 using Xunit;
+using static Tests.Ui;
 
 namespace Tests
 {
@@ -35,13 +36,6 @@ namespace Tests
         static T Get<T>(object o, string name) { return (T)o.GetType().GetField(name, Any).GetValue(o); }
         static object Call(object o, string name, params object[] args) { return o.GetType().GetMethod(name, Any).Invoke(o, args); }
 
-        static bool Pump(Func<bool> done, int ms = 15000)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!done() && sw.ElapsedMilliseconds < ms) { Application.DoEvents(); Thread.Sleep(10); }
-            return done();
-        }
-
         /// <summary>The page FrmMain makes for the tab, shown in a window of its own (FrmMain itself would start the gate).</summary>
         static T Tab<T>(ShowFrmType type) where T : Control
         {
@@ -62,7 +56,7 @@ namespace Tests
             Get<Button>(Get<StartTestList>(setting, "startTestList"), "btn_start").PerformClick();
             var test = setting.Controls.OfType<VertifyControl>().Single();
             {
-                Assert.True(Pump(() => test.questionMetaList.Count == 20 && Get<System.Collections.IList>(test, "_questionIdCtrlList").Count == 20));
+                Assert.True(Until(() => test.questionMetaList.Count == 20 && Get<System.Collections.IList>(test, "_questionIdCtrlList").Count == 20, 15000));
                 var qs = test.questionMetaList;
                 qs.ForEach(q => q.teaAns = q.answers.ToList());
                 qs[1].teaAns = new[] { "A", "B", "C", "D" }.Except(qs[1].answers).Take(1).ToList();
@@ -90,11 +84,11 @@ namespace Tests
             var docs = Get<FlowLayoutPanel>(res, "flp_Mydoc");
             Func<FlowLayoutPanel, string, ResourceItem> find = (flp, title) =>
                 flp.Controls.OfType<ResourceItem>().FirstOrDefault(i => Get<TeacherResource>(i, "_trRes").title == title);
-            Assert.True(Pump(() => find(docs, "Quadratic equations") != null));
+            Assert.True(Until(() => find(docs, "Quadratic equations") != null, 15000));
             Call(find(docs, "Quadratic equations"), "lbl_collection_Click", docs, EventArgs.Empty);
             Call(res, "bt_mark_Click", res, EventArgs.Empty);
             var marks = Get<FlowLayoutPanel>(res, "flp_Mark");
-            Assert.True(Pump(() => find(marks, "Quadratic equations") != null));
+            Assert.True(Until(() => find(marks, "Quadratic equations") != null, 15000));
             res.FindForm().Close();
         }
 
@@ -107,11 +101,11 @@ namespace Tests
             var res = Tab<ResourceMain>(ShowFrmType.TeacherResource);
             var docs = Get<FlowLayoutPanel>(res, "flp_Mydoc");
             Func<ResourceItem> item = () => docs.Controls.OfType<ResourceItem>().FirstOrDefault(i => Get<TeacherResource>(i, "_trRes").title == "two pages");
-            Assert.True(Pump(() => item() != null));
+            Assert.True(Until(() => item() != null, 15000));
             Call(item(), "ResourceItem_Click", item(), EventArgs.Empty);
             var viewer = res.Controls.OfType<PDFViewer>().Single();
             var pages = Get<LessonImgShowItem>(viewer, "imgShowItem").imgMetaList;
-            Assert.True(Pump(() => pages.Count == 2 && pages.All(m => File.Exists(m.m_sLocalSaveFullPath))));
+            Assert.True(Until(() => pages.Count == 2 && pages.All(m => File.Exists(m.m_sLocalSaveFullPath)), 15000));
             foreach (var page in pages)
                 using (var bmp = new Bitmap(page.m_sLocalSaveFullPath))
                     Assert.Contains(Enumerable.Range(0, 100).Select(i => bmp.GetPixel(bmp.Width * i / 100, bmp.Height * i / 100).ToArgb()), c => c != Color.White.ToArgb());
