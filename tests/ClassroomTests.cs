@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
@@ -12,10 +11,7 @@ using BralaRio.UtilityHelper;
 using BralaRio.View;
 using FenvaTix.Core;
 using FenvaTix.Core.ClassCall;
-using FenvaTix.Core.Classroom;
 using FenvaTix.Core.CoreApi;
-using FenvaTix.Core.RTC;
-using FenvaTix.Core.RTM;
 using WhiteBoardDll;
 using Xunit;
 using static Tests.Ui;
@@ -207,44 +203,15 @@ namespace Tests
             }
         }
 
-        class TeacherBoard : DrawBoard
-        {
-            public TeacherBoard() : base(new Size(400, 300), 0, null) { Size = new Size(418, 300); }
-
-            public void Drag(params Point[] points)
-            {
-                OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, points[0].X, points[0].Y, 0));
-                foreach (Point p in points)
-                    OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, p.X, p.Y, 0));
-                OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, points[points.Length - 1].X, points[points.Length - 1].Y, 0));
-            }
-        }
-
         /// <summary>The teacher's side: a core session on its own board and RTM login, and what it was told.</summary>
-        class Teacher : ClassSessionListener
+        class Teacher : CoreTests.Client
         {
-            public readonly ConcurrentQueue<string> Events = new ConcurrentQueue<string>();
-            public readonly ConcurrentQueue<SyncSendQuestion> Answers = new ConcurrentQueue<SyncSendQuestion>();
-            public readonly TeacherBoard Board = new TeacherBoard();
-            public readonly ClassSession Session;
             public readonly JoinRoomResult Room;
 
             public Teacher(JoinRoomResult room, UserTypeCore role = UserTypeCore.Teacher)
+                : base(role, role == UserTypeCore.Teacher ? "teacher" : "student", room, CoreTests.UiControl(), new IFileUploaderImpl())
             {
                 Room = room;
-                var user = new UserInfo(role, role == UserTypeCore.Teacher ? "teacher" : "student", "", "T");
-                string dir = Path.Combine(Path.GetTempPath(), "classroom-t-" + Guid.NewGuid().ToString("N"));
-                var config = new FudaoConfig(dir, dir);
-                var cache = new CacheConfig(config.cacheDirPath);
-                cache.Init();
-                var rtm = new YxRTMImpl("fudao", user);
-                rtm.LoginManager().Login();
-                Assert.True(Until(() => rtm.IsOnline(), 10000));
-                var control = new Control();
-                control.CreateControl();
-                Session = new ClassSessionImpl(Board, room, user, config, new YxBase.Cache.KVCache(Path.Combine(dir, "kv.json")),
-                    rtm, new YxRTCImpl("fudao"), new FenvaTix.Core.UIThread(control), cache, new IFileUploaderImpl(), this);
-                Session.Open();
                 Assert.True(Until(() => Events.Contains("SyncCompleted"), 15000));
             }
 
@@ -253,28 +220,6 @@ namespace Tests
                 Board.SwitchToDrawLineState(Color.Red, 3f);
                 Board.Drag(new Point(10, y), new Point(100, y), new Point(200, y));
             }
-
-            void Add(string e) { Events.Enqueue(e); }
-            public void OnClassSessionError(FenvaTix.Core.ClassSessionErrorCode code, int reason) { Add("Error " + code); }
-            public void OnClassSessionWarning(ClassSessionWarningCode code, int reason) { }
-            public void OnClassSessionRefreshRoomState(RoomStatusResult state) { }
-            public void OnClassSessionClassFinished() { Add("ClassFinished"); }
-            public void OnClassSessionOtherJoinRoom(bool first) { Add("OtherJoinRoom"); }
-            public void OnClassSessionOtherLeaveRoom() { Add("OtherLeaveRoom"); }
-            public void OnClassSessionReconnected() { }
-            public void OnClassSessionDisconnected() { }
-            public void OnClassSessionOtherEnableVideo(bool enabled) { }
-            public void OnClassSessionOtherEnableCamera(bool enabled) { }
-            public void OnClassSessionLocalAudioQuality(AudioQuality quality) { }
-            public void OnClassSessionRemoteAudioQuality(AudioQuality quality) { }
-            public void OnClassSessionWillExpire() { }
-            public void OnClassSessionSyncStart() { }
-            public void OnClassSessionSyncProgress(int curr, int total) { }
-            public void OnClassSessionSyncCompleted() { Add("SyncCompleted"); }
-            public void OnClassSessionSyncError() { Add("SyncError"); }
-            public void OnClassSessionReceiveQuestion(SyncSendQuestion question) { Answers.Enqueue(question); }
-            public void OnClassSessionReceiveGif(SyncSendReward gif) { }
-            public void OnClassSessionOtherStateChanged(Liveroom.ClientStatus status) { }
         }
     }
 }

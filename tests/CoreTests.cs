@@ -142,7 +142,7 @@ namespace Tests
             return lesson.key;
         }
 
-        static Control UiControl()
+        internal static Control UiControl()
         {
             var control = new Control();
             control.CreateControl();
@@ -155,7 +155,7 @@ namespace Tests
             return new FudaoConfig(dir, dir);
         }
 
-        class Board : DrawBoard
+        internal class Board : DrawBoard
         {
             public Board() : base(new Size(400, 300), 0, null) { Size = new Size(418, 300); }
 
@@ -181,13 +181,14 @@ namespace Tests
         }
 
         /// <summary>One side of the class: its board, RTM login and session, and what the session reported.</summary>
-        class Client : ClassSessionListener
+        internal class Client : ClassSessionListener
         {
             public readonly ConcurrentQueue<string> Events = new ConcurrentQueue<string>();
+            public readonly ConcurrentQueue<SyncSendQuestion> Answers = new ConcurrentQueue<SyncSendQuestion>();
             public readonly Board Board = new Board();
             public readonly ClassSession Session;
 
-            public Client(UserTypeCore type, string name, JoinRoomResult room, Control control)
+            public Client(UserTypeCore type, string name, JoinRoomResult room, Control control, IFileUploader uploader = null)
             {
                 var user = new UserInfo(type, name, "", name);
                 var config = Config(name);
@@ -197,7 +198,7 @@ namespace Tests
                 rtm.LoginManager().Login();
                 Assert.True(Until(() => rtm.IsOnline(), 10000));
                 Session = new ClassSessionImpl(Board, room, user, config, new YxBase.Cache.KVCache(Path.Combine(config.cacheDirPath, "kv.json")),
-                    rtm, new YxRTCImpl("fudao"), new FenvaTix.Core.UIThread(control), cache, new Uploader(), this);
+                    rtm, new YxRTCImpl("fudao"), new FenvaTix.Core.UIThread(control), cache, uploader ?? new Uploader(), this);
                 Session.Open();
             }
 
@@ -219,7 +220,7 @@ namespace Tests
             public void OnClassSessionSyncProgress(int curr, int total) { }
             public void OnClassSessionSyncCompleted() { Add("SyncCompleted"); }
             public void OnClassSessionSyncError() { Add("SyncError"); }
-            public void OnClassSessionReceiveQuestion(SyncSendQuestion question) { }
+            public void OnClassSessionReceiveQuestion(SyncSendQuestion question) { Answers.Enqueue(question); }
             public void OnClassSessionReceiveGif(SyncSendReward gif) { }
             public void OnClassSessionOtherStateChanged(Liveroom.ClientStatus status) { }
         }
