@@ -79,7 +79,7 @@ namespace Tests
                 Assert.True(Ui.Until(() => ringing.IsDisposed && Global.g_frmConnecting == null, 10000));
                 // Its hint ("学生取消了答疑") is a dialog on a thread of its own; closed here, so no second UI thread outlives the test.
                 FrmAlert hint = null;
-                Assert.True(Ui.Until(() => (hint = Application.OpenForms.OfType<FrmAlert>().FirstOrDefault(a => a.Visible && a.Controls.OfType<Label>().Any(l => l.Text == "学生取消了答疑"))) != null, 10000));
+                Assert.True(Ui.Until(() => (hint = Application.OpenForms.OfType<FrmAlert>().FirstOrDefault(a => a.Visible && a.IsHandleCreated && a.Controls.OfType<Label>().Any(l => l.Text == "学生取消了答疑"))) != null, 10000));
                 hint.InvokeClose();
                 Assert.True(Ui.Until(() => !hint.Visible, 10000));
             }

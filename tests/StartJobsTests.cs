@@ -173,7 +173,7 @@ namespace Tests
             using (var elsewhere = new System.Net.Sockets.TcpClient("127.0.0.1", host.GatePort))
             {
                 ServerTests.Send(elsewhere.GetStream(), 4, 1, 101, new Gate.Auth { Token = token });
-                Assert.True(Until(() => Global.g_frmAlert is FrmAlert a && a != before && a.Visible, 15000));
+                Assert.True(Until(() => Global.g_frmAlert is FrmAlert a && a != before && a.Visible && a.IsHandleCreated, 15000));
                 FrmAlert alert = Global.g_frmAlert;
                 string texts = null;
                 alert.Invoke(new MethodInvoker(() =>
