@@ -16,10 +16,8 @@ namespace Tests
         [Fact]
         public void RotatedRegionReachesTheStudent()
         {
-            var teacher = new Teacher(NewRoom());
-            var student = EnterBoard(teacher.Room);
+            var student = StudentBeside(out var teacher);
             DrawBoard lines = FindAll<DrawBoard>(student).Single();
-            Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
             teacher.Draw(20);
             Assert.True(Until(() => Ink(lines, 0, 150) > 0, 10000));
             Assert.Equal(0, Ink(lines, 160, 400));
@@ -34,9 +32,7 @@ namespace Tests
         [Fact]
         public void DockedRegionShowsOnTheStudentsBoard()
         {
-            var teacher = new Teacher(NewRoom());
-            var student = EnterBoard(teacher.Room);
-            Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
+            var student = StudentBeside(out var teacher);
             teacher.Draw(20);
             teacher.Board.BeginToSelectDockArea();
             teacher.Board.Drag(new Point(5, 5), new Point(200, 100));
@@ -51,9 +47,7 @@ namespace Tests
         [Fact]
         public void ChartShapeReachesTheStudent()
         {
-            var teacher = new Teacher(NewRoom());
-            var student = EnterBoard(teacher.Room);
-            Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
+            var student = StudentBeside(out var teacher);
             // As DrawBoardMainForm joins the chart tools to its board and session.
             var chart = new ChartDrawBoard { Size = teacher.Board.RealPageSize };
             var tools = new ChartToolBar();

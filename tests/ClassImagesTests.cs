@@ -23,10 +23,8 @@ namespace Tests
         [Fact]
         public void ErasedStrokeIsGoneLiveAndAfterEnteringAgain()
         {
-            var teacher = new Teacher(NewRoom());
-            var student = EnterBoard(teacher.Room);
+            var student = StudentBeside(out var teacher);
             DrawBoard lines = FindAll<DrawBoard>(student).Single();
-            Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
             teacher.Draw(20);
             teacher.Draw(100);
             float k = lines.RealPageSize.Width / (float)teacher.Board.RealPageSize.Width;

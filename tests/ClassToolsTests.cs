@@ -21,9 +21,7 @@ namespace Tests
         [Fact]
         public void ClassToolsShowTheDurationAndReachTheChannel()
         {
-            var teacher = new Teacher(NewRoom());
-            var board = EnterBoard(teacher.Room);
-            Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
+            var board = StudentBeside(out var teacher);
             bool? muted = null, video = null;
             var ear = new AgoraClr();   // a third engine in the lesson's RTC channel hears what the student's does
             ear.onUserMuteAudio += (uid, m) => muted = m;

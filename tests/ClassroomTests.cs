@@ -50,9 +50,7 @@ namespace Tests
         [Fact]
         public void StudentWhoEntersAgainFindsTheBoard()
         {
-            var teacher = new Teacher(NewRoom());
-            var student = EnterBoard(teacher.Room);
-            Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
+            var student = StudentBeside(out var teacher);
             teacher.Draw(20);
             Assert.True(Until(() => Ink(FindAll<DrawBoard>(student).Single(), 0, 150) > 0, 10000));
             Form window = student.ParentForm;
@@ -81,9 +79,7 @@ namespace Tests
         [Fact]
         public void PraiseAndAnswerReachTheOtherSide()
         {
-            var teacher = new Teacher(NewRoom());
-            var student = EnterBoard(teacher.Room);
-            Assert.True(Until(() => teacher.Events.Contains("OtherJoinRoom"), 15000));
+            var student = StudentBeside(out var teacher);
             int before = TaskCount("2001");
             teacher.Session.RichMedia().SendGif(new SyncSendReward { sendFrom = RewardSendRole.teacher, rewardType = 2, text = "666" });
             Assert.True(Until(() => TaskCount("2001") == before + 1, 10000));
@@ -149,6 +145,15 @@ namespace Tests
         }
 
         /// <summary>The class tab's board, entered with the room as FrmMain enters it, shown in a window.</summary>
+        /// <summary>A teacher's session in a new room and the student's board beside it, once the teacher hears the student join.</summary>
+        static DrawBoardMainForm StudentBeside(out Teacher teacher)
+        {
+            var session = teacher = new Teacher(NewRoom());
+            var student = EnterBoard(session.Room);
+            Assert.True(Until(() => session.Events.Contains("OtherJoinRoom"), 15000));
+            return student;
+        }
+
         static DrawBoardMainForm EnterBoard(JoinRoomResult room, UserType role = UserType.student)
         {
             var window = new Form { Size = new Size(1280, 900) };
