@@ -193,6 +193,7 @@ namespace Tests
             Get<TextBox>(box, "textBoxInput").Text = "同学你好";
             Call(box, "bt_send_Click", box, EventArgs.Empty);
             Tuple<int, byte[]> frame;
+            student.ReadTimeout = 15000;
             while ((frame = ServerTests.Read(student)).Item1 != 1) { }
             var got = Serializer.Deserialize<Im.MsgItem>(new MemoryStream(frame.Item2));
             Assert.Equal("teacher", got.Sender);
