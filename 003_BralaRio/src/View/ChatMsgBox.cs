@@ -58,6 +58,9 @@ namespace BralaRio.View
 
             this.m_CurChatingUserData = data;
             ColorChange();
+            // The handle is made here, on the UI thread, before the history worker starts: without
+            // one InvokeRequired is false, and the worker would print into tb_history on its own thread.
+            CreateHandle();
             InitHistoryMsgWorker();
         }
 
