@@ -144,7 +144,6 @@ namespace Tests
             return join;
         }
 
-        /// <summary>The class tab's board, entered with the room as FrmMain enters it, shown in a window.</summary>
         /// <summary>A teacher's session in a new room and the student's board beside it, once the teacher hears the student join.</summary>
         static DrawBoardMainForm StudentBeside(out Teacher teacher)
         {
@@ -154,6 +153,7 @@ namespace Tests
             return student;
         }
 
+        /// <summary>The class tab's board, entered with the room as FrmMain enters it, shown in a window.</summary>
         static DrawBoardMainForm EnterBoard(JoinRoomResult room, UserType role = UserType.student)
         {
             var window = new Form { Size = new Size(1280, 900) };

@@ -157,7 +157,13 @@ namespace Tests
 
         internal class Board : DrawBoard
         {
-            public Board() : base(new Size(400, 300), 0, null) { Size = new Size(418, 300); }
+            public Board() : base(new Size(400, 300), 0, null)
+            {
+                Size = new Size(418, 300);
+                // With a handle, as on the class window, remote ops are drawn on this (the test's) thread,
+                // not on the RTM thread while the test reads the pixels.
+                CreateHandle();
+            }
 
             public void Drag(params Point[] points)
             {
