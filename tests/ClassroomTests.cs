@@ -162,6 +162,10 @@ namespace Tests
             Global.g_CurDrawBoard = board;
             window.Show();
             board.SetServerinfo(room);
+            // Entered once the board's history is synced (its left tool bar is enabled then): ops that
+            // come while it syncs are dropped, as the class core does.
+            Control close = FindAll<Control>(board).First(c => c.Name == "btnClose");
+            Assert.True(Until(() => close.Enabled, 15000));
             return board;
         }
 
