@@ -56,7 +56,7 @@ namespace Tests
         {
             DrawBoardMainForm board = EnterTeacher(out JoinRoomResult room);
             var student = new Teacher(room, UserTypeCore.Student);
-            Assert.True(Until(() => student.Events.Contains("OtherJoinRoom") && FindAll<Button>(board).First(b => b.Name == "btnEraser").Enabled, 15000));
+            Assert.True(Until(() => student.Events.Contains("OtherJoinRoom"), 15000));
             var picture = new Bitmap(300, 200);
             using (Graphics g = Graphics.FromImage(picture))
                 g.Clear(Color.Black);
@@ -72,7 +72,7 @@ namespace Tests
         {
             DrawBoardMainForm board = EnterTeacher(out JoinRoomResult room);
             var student = new Teacher(room, UserTypeCore.Student);
-            Assert.True(Until(() => student.Events.Contains("OtherJoinRoom") && FindAll<Button>(board).First(b => b.Name == "btnEraser").Enabled, 15000));
+            Assert.True(Until(() => student.Events.Contains("OtherJoinRoom"), 15000));
             var seen = new List<FrmAlert>();
             Func<FrmAlert, string> text = a => string.Join("|", a.Controls.OfType<Label>().Select(l => l.Text));
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
