@@ -84,7 +84,6 @@ namespace BralaRio
                 return;
             }
             InformNewVersionForm frm = new InformNewVersionForm(last);
-            frm.Shown += (s, e) => frm.BeginInvoke(new MethodInvoker(frm.BringSkinToFront));
             if (frm.ShowDialog() == DialogResult.OK)
             {
                 string updater = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Constants.UpdateAppExeName);

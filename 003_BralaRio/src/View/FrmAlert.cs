@@ -122,7 +122,8 @@ namespace BralaRio.View
         {
             const int gap = 20;
             int top = ClientSize.Height - bt_Yes.Height - 20;
-            if (bt_Yes.Visible && bt_No.Visible)
+            // By the type: the buttons' Visible reads false until the alert itself is shown.
+            if (alertType == AlertType.YesOrNo)
             {
                 bt_Yes.Location = new Point(ClientSize.Width / 2 - gap / 2 - bt_Yes.Width, top);
                 bt_No.Location = new Point(ClientSize.Width / 2 + gap / 2, top);

@@ -56,8 +56,10 @@ namespace BralaRio.View
             if (show)
                 skin.SetLocation();
             skin.Visible = show;
-            if (show)
-                BringToFront();
+            // Under Mono the skin's window, mapped just now, lies above the form until the form is
+            // raised once both are up; raised at once, the form stays under it.
+            if (show && IsHandleCreated)
+                BeginInvoke(new MethodInvoker(BringToFront));
         }
 
         protected override void OnVisibleChanged(EventArgs e)
