@@ -9,6 +9,7 @@ namespace PopupTool
     public class Popup : ToolStripDropDown
     {
         private readonly Control content;
+        private readonly ToolStripControlHost host;
 
         public Popup(Control content)
         {
@@ -18,11 +19,12 @@ namespace PopupTool
             AutoSize = false;
             Padding = Padding.Empty;
             Margin = Padding.Empty;
-            var host = new ToolStripControlHost(content) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty };
+            // A hosted form is scaled to its font only once it is in the host: the popup follows its size.
+            content.SizeChanged += (s, e) => { host.Size = content.Size; Size = content.Size; };
+            host = new ToolStripControlHost(content) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty };
             Items.Add(host);
             Size = content.Size;
             host.Size = content.Size;
-            content.SizeChanged += (s, e) => { host.Size = content.Size; Size = content.Size; };
             // A popup already disposed (its content finalized later) has nothing left to close.
             content.Disposed += (s, e) => { if (!IsDisposed) Close(); };
         }
@@ -41,8 +43,19 @@ namespace PopupTool
 
         protected override void OnOpened(EventArgs e)
         {
+            // Callers may have placed the content at a screen point: it sits where its host item is.
+            content.Location = host.Bounds.Location;
             content.Visible = true;
             base.OnOpened(e);
+        }
+
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            // Hidden by code, the popup still holds the application's keyboard capture (Mono's loop
+            // reads it at the next click, and throws once the popup is disposed); Escape dismisses it.
+            if (!Visible && !Disposing && !IsDisposed)
+                ProcessDialogKey(Keys.Escape);
         }
     }
 }

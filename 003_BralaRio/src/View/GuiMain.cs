@@ -56,10 +56,12 @@ namespace BralaRio.View
             if (show)
                 skin.SetLocation();
             skin.Visible = show;
-            // Under Mono the skin's window, mapped just now, lies above the form until the form is
-            // raised once both are up; raised at once, the form stays under it.
-            if (show && IsHandleCreated)
-                BeginInvoke(new MethodInvoker(BringToFront));
+            if (show)
+                BringToFront();
+            // Under Mono a skin window, mapped just now, lies above the form's window (this form's, or
+            // the popup's that hosts it) until that is raised once both are up.
+            if (show && skin.TopLevel && IsHandleCreated)
+                BeginInvoke(new MethodInvoker(() => (TopLevelControl ?? this).BringToFront()));
         }
 
         protected override void OnVisibleChanged(EventArgs e)
