@@ -114,25 +114,26 @@ namespace BralaRio.View
 
             // Bar 0 is the Win32 horizontal bar and show 0 hides it. The vertical bar is left
             // alone, so VerticalScroll still drives the load checks below.
-            SetScrollBar(p_creditDatabody.Handle, 0, 0);
-            SetScrollBar(p_classDatabody.Handle, 0, 0);
-            SetScrollBar(p_feesDatabody.Handle, 0, 0);
-            SetScrollBar(p_doudouDatabody.Handle, 0, 0);
+            SetScrollBar(p_creditDatabody, 0, 0);
+            SetScrollBar(p_classDatabody, 0, 0);
+            SetScrollBar(p_feesDatabody, 0, 0);
+            SetScrollBar(p_doudouDatabody, 0, 0);
         }
 
         [System.Runtime.InteropServices.DllImport("user32.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto)]
         public static extern int ShowScrollBar(IntPtr hWnd, int bar, int show);
         /// <summary>
-        /// Attaches a NativeWindow to the given handle that calls ShowScrollBar before the panel
+        /// Attaches a NativeWindow to the panel's handle that calls ShowScrollBar before the panel
         /// handles each of its messages, so the bar stays hidden however often the panel relayouts
         /// or scrolls.
         /// </summary>
-        public static void SetScrollBar(IntPtr p_ControlHandle, int p_Horz, int p_Show)
+        public static void SetScrollBar(Control p_Control, int p_Horz, int p_Show)
         {
             // Mono has no user32 ShowScrollBar: every message of the panel would throw before it is handled.
+            // Nor is the handle read there: a hidden panel's window made before its parent's stays unseen.
             if (Type.GetType("Mono.Runtime") != null) return;
             SubWindow m_SubWindow = new SubWindow(p_Horz, p_Show);
-            m_SubWindow.AssignHandle(p_ControlHandle);
+            m_SubWindow.AssignHandle(p_Control.Handle);
         }
         //隐藏滚动条
         class SubWindow : NativeWindow
