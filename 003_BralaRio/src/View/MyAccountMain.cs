@@ -541,6 +541,9 @@ namespace BralaRio.View
                     }
                 }
                 p_classDatabody.ResumeLayout();
+                // Mono sizes the scroll range before it lays the rows out, so the range ends at the
+                // rows of the last layout; a second layout makes it reach the last row.
+                p_classDatabody.PerformLayout();
             }
             else
             {
@@ -613,6 +616,7 @@ namespace BralaRio.View
                     }
                 }
                 p_feesDatabody.ResumeLayout();
+                p_feesDatabody.PerformLayout();
             }
             else
             {
@@ -682,6 +686,7 @@ namespace BralaRio.View
                     }
                 }
                 p_doudouDatabody.ResumeLayout();
+                p_doudouDatabody.PerformLayout();
             }
             else
             {
@@ -765,6 +770,7 @@ namespace BralaRio.View
                     }
                 }
                 p_creditDatabody.ResumeLayout();
+                p_creditDatabody.PerformLayout();
             }
             else
             {

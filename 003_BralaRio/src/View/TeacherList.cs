@@ -270,6 +270,9 @@ namespace BralaRio.View
                     }
                 }
                 p_databody.ResumeLayout();
+                // Mono sizes the scroll range before it lays the rows out; a second layout makes it
+                // reach the last row.
+                p_databody.PerformLayout();
 
             }
             else
