@@ -173,9 +173,8 @@ namespace BralaRio.View
                     !pramlist.HasQueryAll)
                 {
                     pramlist.PlayBackResult = null;
-                    // The next page starts at the panel's control count, which includes the month
-                    // header labels.
-                    pramlist.start = fpanel_dataBody.Controls.Count; // 起始
+                    // The next page starts after the play items, the month header labels left out.
+                    pramlist.start = fpanel_dataBody.Controls.Count - LabelNumber.Count; // 起始
                     this.RunGetPlayBackWork(pramlist);
                 }
             }
@@ -606,9 +605,8 @@ namespace BralaRio.View
                     if (this.curRequestParam != null && this.curRequestParam.HasQueryAll == false)
                     {
                         this.curRequestParam.PlayBackResult = null;
-                        // As in the completion handler, start is the panel's control count, header
-                        // labels included.
-                        this.curRequestParam.start = fpanel_dataBody.Controls.Count; // 起始
+                        // As in the completion handler, start counts the play items, not the headers.
+                        this.curRequestParam.start = fpanel_dataBody.Controls.Count - LabelNumber.Count; // 起始
                         this.RunGetPlayBackWork(this.curRequestParam);
                     }
                 }

@@ -46,6 +46,10 @@ namespace BralaRio.View
         }
 
         private List<string> relationshipTeacherList = new List<string>();
+        /// <summary>
+        /// Entries received but skipped (NORMAL), so a next page starts after all entries received.
+        /// </summary>
+        private int skippedCount;
         public TeacherList()
         {
             InitializeComponent();
@@ -108,8 +112,8 @@ namespace BralaRio.View
                     curRequestParam.teacherList = null;
                     curRequestParam.search = null;
 
-                    // The next page starts after the number of rows already shown.
-                    curRequestParam.start = p_databody.Controls.Count;
+                    // The next page starts after the rows already shown and the entries skipped.
+                    curRequestParam.start = p_databody.Controls.Count + skippedCount;
                     RunGetTeacherListWork(curRequestParam);
                 }
             }
@@ -208,7 +212,7 @@ namespace BralaRio.View
                         param.teacherList = null;
                         param.search = null;
 
-                        param.start = p_databody.Controls.Count;
+                        param.start = p_databody.Controls.Count + skippedCount;
                         RunGetTeacherListWork(param);
                     }
                 }
@@ -236,7 +240,10 @@ namespace BralaRio.View
 
             // Only a first page replaces the rows.
             if (!isAppend)
+            {
                 p_databody.Controls.Clear();
+                skippedCount = 0;
+            }
 
             if (teaInfoList != null)
             {
@@ -253,6 +260,7 @@ namespace BralaRio.View
                         // fewer rows than entries may appear.
                         if (teaInfoList[i].boundRelationship == SynerelApi.BoundRelationship.NORMAL)
                         {
+                            skippedCount++;
                             continue;
                         }
                         TeacherRow row = new TeacherRow(teaInfoList[i]);
