@@ -63,12 +63,24 @@ namespace Tests
             // Two records at one per page: the second page follows the first.
             Assert.True(Until(() => rows.OfType<AccountRowDetail>().Count() == 2, 10000));
 
+            // A parent's account is the child's: its two fee records.
             Login("parent", UserType.parent);
-            var empty = new MyAccountMain();
-            empty.SetAccountSearch(MyAccountMain.ItemSearchType.MyFees);
-            var fees = Get<Panel>(empty, "p_feesDatabody").Controls;
-            Assert.True(Until(() => fees.OfType<NoInfoHint>().Any(), 10000));
-            Assert.Equal("暂时没有数据哦~", fees.OfType<NoInfoHint>().First().InfoShow);
+            var child = new MyAccountMain();
+            child.SetAccountSearch(MyAccountMain.ItemSearchType.MyFees);
+            Assert.True(Until(() => Get<Panel>(child, "p_feesDatabody").Controls.OfType<AccountClassRowItem>().Count() == 2, 10000));
+
+            // A child with no records: the hint.
+            var parent = host.State.UserByName("parent");
+            lock (host.State) parent.extra["childId"] = "2999";
+            try
+            {
+                var empty = new MyAccountMain();
+                empty.SetAccountSearch(MyAccountMain.ItemSearchType.MyFees);
+                var fees = Get<Panel>(empty, "p_feesDatabody").Controls;
+                Assert.True(Until(() => fees.OfType<NoInfoHint>().Any(), 10000));
+                Assert.Equal("暂时没有数据哦~", fees.OfType<NoInfoHint>().First().InfoShow);
+            }
+            finally { lock (host.State) parent.extra["childId"] = "2001"; }
         }
 
         [Fact]

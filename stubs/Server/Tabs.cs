@@ -61,7 +61,7 @@ namespace Server
         static object Records(Req req)
         {
             string kind = req.Params["kind"];
-            var all = req.State.payments.Where(p => p.userId == req.User.id && p.kind == kind)
+            var all = req.State.payments.Where(p => p.userId == StudentId(req.User) && p.kind == kind)
                 .Select(p => { if (p.time == 0) p.time = DayMs(p.daysAgo); return p; }).OrderByDescending(p => p.time).ToList();
             int start = (int)req.ArgLong("start"), limit = (int)req.ArgLong("limit", 20);
             var page = all.Skip(start).Take(limit).Select(p => kind == "credits"
@@ -74,9 +74,9 @@ namespace Server
             };
         }
 
-        static Assets AssetsOf(Req req) { return req.State.assets.FirstOrDefault(a => a.userId == req.User.id) ?? new Assets(); }
-        /// <summary>Periods of the user's booked lessons still to come (frozen until taught).</summary>
-        static int Frozen(Req req) { return req.State.lessons.Where(l => l.studentId == req.User.id && l.startTime > State.Now() && l.extra.ContainsKey("period")).Sum(l => (int)l.extra["period"]); }
+        static Assets AssetsOf(Req req) { return req.State.assets.FirstOrDefault(a => a.userId == StudentId(req.User)) ?? new Assets(); }
+        /// <summary>Periods of the student's booked lessons still to come (frozen until taught); a parent's are the child's.</summary>
+        static int Frozen(Req req) { return req.State.lessons.Where(l => l.studentId == StudentId(req.User) && l.startTime > State.Now() && l.extra.ContainsKey("period")).Sum(l => (int)l.extra["period"]); }
         static int Other(Req req, Assets a) { return a.other - Frozen(req); }
 
         [Route("GET", "/v1/payments/assets-brief", Api = "be", Session = true)]
@@ -104,7 +104,7 @@ namespace Server
                 id = t.id, username = t.username, familyName = t.familyName, avatar = t.avatar, onlineStatus = (int?)X(t, "onlineStatus") ?? 0,
                 teachingAge = (string)X(t, "teachingAge"), subjects = X(t, "subjects"), subjectTexts = X(t, "subjectTexts"), grades = X(t, "grades"),
                 periodTexts = X(t, "periodTexts"), levelText = (string)X(t, "levelText"), locale = "zh_CN", judgementScore = (double?)X(t, "judgementScore") ?? 0,
-                boundRelationship = Relation(s, me.id, t.id),
+                boundRelationship = Relation(s, StudentId(me), t.id),
             };
         }
 
