@@ -1030,9 +1030,9 @@ namespace BralaRio.View
             this.lb_title.AutoEllipsis = true;
             this.lb_title.Font = new System.Drawing.Font("宋体", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             this.lb_title.ForeColor = System.Drawing.Color.FromArgb(51, 51, 51);
-            this.lb_title.Location = new System.Drawing.Point(69, 14);
+            this.lb_title.Location = new System.Drawing.Point(69, 12);
             this.lb_title.Name = "lb_title";
-            this.lb_title.Size = new System.Drawing.Size(252, 14);
+            this.lb_title.Size = new System.Drawing.Size(252, 22);
             this.lb_title.TabIndex = 4;
             this.lb_title.Text = "020 电学实验综合专题Ver2.pdf";
             this.lb_title.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
