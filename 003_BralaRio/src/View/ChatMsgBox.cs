@@ -646,7 +646,7 @@ namespace BralaRio.View
             {
                 //根据消息类别的不同来显示不同的UI 效果
                 //首先根据消息进行对应的转换,图片和文件消息需要进行下载显示
-                if (item.msgType == MsgType.image.ToString() && !cansave)
+                if (item.m_Type == MsgType.image && !cansave)
                 {
                     var bgw = new BackgroundWorker();
                     bgw.DoWork += bgw_DoWork_LoadImg;
