@@ -192,6 +192,7 @@ namespace BralaRio.View
                 // folder res_12 and page files res_12_0.jpg, res_12_1.jpg and so on.
                 resImgShowItem.id = string.Format("res_{0}", curres.id);//唯一标识
                 resImgShowItem.showTitle = curres.title;
+                resImgShowItem.type = LessonImgShowItem.ShowItemType.Pdf;//文档资源按PDF转换
                 resImgShowItem.imgMetaList = new List<LessonImgMeta>();
                 // The group is added and selected on the UI thread before any page exists. The
                 // label starts at "0/0" and the total grows as each page is saved.
