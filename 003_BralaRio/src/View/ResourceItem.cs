@@ -928,8 +928,8 @@ namespace BralaRio.View
                 curResourceMain.Visible = false;
 
             }
-            else if (curResourceMain.CurOpResourceFormType == ResourceMain.OpResourceForm.Setting)
-            {//设置启动封面
+            else if (curResourceMain.CurOpResourceFormType == ResourceMain.OpResourceForm.Setting || curResourceMain.CurOpResourceFormType == ResourceMain.OpResourceForm.DrawBoard)
+            {//设置启动封面，课堂中发送到画板
                 ifrm.selectDelegate = new FrmImgSelector.SelectDone(curResourceMain.SetCutAreaImage);
                 ifrm.SetCutImageEnable(true);
                 ifrm.SetSendImageEnable(true);
