@@ -109,17 +109,16 @@ namespace Tests
             Assert.Equal(ClassCallStartErrorCode.ClassIdError, error);
         }
 
-        // J15: the device check's echo test reports the first frames and completes.
+        // J15: the device check's echo test records, plays back after its interval and completes.
         [Fact]
         public void EchoTestCompletes()
         {
             UiControl();
             var listener = new TestListener();
             YxFudao.Test().AddRTCTestListener(listener);
-            YxFudao.Test().Start(1500);
-            Assert.True(Until(() => listener.Events.Contains("Completed"), 5000));
-            Assert.Contains("StartRecord", listener.Events);
-            Assert.Contains("StartPlay", listener.Events);
+            YxFudao.Test().Start(12000);
+            Assert.True(Until(() => listener.Events.Contains("Completed"), 20000));
+            Assert.Equal(new[] { "StartRecord", "StartPlay", "Completed" }, listener.Events);
             YxFudao.Test().RemoveRTCTestListener(listener);
         }
 

@@ -2,7 +2,7 @@
 // It keeps the engine state the classroom sets, and raises the callbacks the code waits for:
 // join success and connection state, user joined, enable video and microphone mute for the other
 // engines of this process in the same channel, network quality (own and theirs) while in a channel, and for the echo
-// test the first audio frames, volumes and a lastmile quality. Callbacks come from pool threads.
+// test the first local audio frame, the played-back one after its interval, volumes and the lastmile quality. Callbacks come from pool threads.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -104,11 +104,11 @@ namespace AgoraClrLibrary
         public onApiCallExecuted onApiCallExecuted;
         public onReceiveVideoPacket onReceiveVideoPacket;
 
-        private bool inited, audioEnabled, videoEnabled, echoTest;
+        private bool inited, audioEnabled, videoEnabled, echoTest, lastmileTest;
         private string channel;
         private int uid;
         private int volumeInterval = -1;
-        private Timer ticker;
+        private Timer ticker, echoPlayback;
 
         public int initialize(string appId) { inited = true; return 0; }
         public string getVersion(ref int build) { build = 0; return "stand-in"; }
@@ -192,22 +192,20 @@ namespace AgoraClrLibrary
             return 0;
         }
 
-        // The echo test plays the local voice back: first the local, then the "remote" frame.
+        // The echo test records the local voice, then plays it back after its interval (10 s): first
+        // the local frame, then, after the interval, the "remote" frame of the playback.
         public int startEchoTest()
         {
             echoTest = true;
-            raise(() =>
-            {
-                onFirstLocalAudioFrame?.Invoke(100);
-                onFirstRemoteAudioFrame?.Invoke(0, 200);
-            });
+            raise(() => onFirstLocalAudioFrame?.Invoke(100));
+            echoPlayback = new Timer(_ => onFirstRemoteAudioFrame?.Invoke(0, 10000), null, 10000, Timeout.Infinite);
             restartTicker();
             return 0;
         }
 
-        public int stopEchoTest() { echoTest = false; restartTicker(); return 0; }
-        public int enableLastmileTest() { raise(() => onLastmileQuality?.Invoke(1)); return 0; }
-        public int disableLastmileTest() { return 0; }
+        public int stopEchoTest() { echoTest = false; echoPlayback?.Dispose(); restartTicker(); return 0; }
+        public int enableLastmileTest() { lastmileTest = true; raise(() => onLastmileQuality?.Invoke(1)); restartTicker(); return 0; }
+        public int disableLastmileTest() { lastmileTest = false; restartTicker(); return 0; }
 
         private void relay(Action<AgoraClr> action)
         {
@@ -222,15 +220,15 @@ namespace AgoraClrLibrary
             ThreadPool.QueueUserWorkItem(_ => action());
         }
 
-        // While in a channel or an echo test: network quality every 2 s and volumes at the asked
-        // interval (quiet, no device is read).
+        // While in a channel, an echo test or a lastmile test: network quality (in a channel) and
+        // lastmile quality (in the test) every 2 s, volumes at the asked interval (quiet, no device is read).
         private void restartTicker()
         {
             lock (this)
             {
                 ticker?.Dispose();
                 ticker = null;
-                if (channel == null && !echoTest) return;
+                if (channel == null && !echoTest && !lastmileTest) return;
                 int period = volumeInterval > 0 ? volumeInterval : 2000;
                 ticker = new Timer(_ => tick(), null, period, period);
             }
@@ -248,6 +246,7 @@ namespace AgoraClrLibrary
                 onAudioVolumeIndication?.Invoke(new List<AudioVolumeInfo> { new AudioVolumeInfo { uid = 0, volume = level } }, level);
                 onAudioVolumeIndication?.Invoke(new List<AudioVolumeInfo>(), level);
             }
+            if (lastmileTest && elapsed % 2000 < period) onLastmileQuality?.Invoke(1);
             if (channel != null && elapsed % 2000 < period)
             {
                 onNetworkQuality?.Invoke(0, 1, 1);
