@@ -30,6 +30,11 @@ namespace Server
     {
         /// <summary>IM messages in the order the gate received them.</summary>
         public List<ImMessage> messages = new List<ImMessage>();
+        [Newtonsoft.Json.JsonIgnore] public TcpGate gate;
+        [Newtonsoft.Json.JsonIgnore] public RtmHub rtm;
+        /// <summary>A teacher's TeacherOnlineStatus as the gate and the RTM hub know it: 0 without a gate connection
+        /// (not logged in), 3 while in a class's RTM channel, else 2 (online and free).</summary>
+        public int OnlineStatus(User t) { return gate == null || !gate.Online(t) ? 0 : rtm != null && rtm.InChannel(t.username) ? 3 : 2; }
     }
 
     public class TcpGate
@@ -63,6 +68,9 @@ namespace Server
                 }
             }) { IsBackground = true }.Start();
         }
+
+        /// <summary>Whether the user has a gate connection (called under lock(state), as the connections change).</summary>
+        public bool Online(User u) { return conns.Any(c => c.GateUser == u); }
 
         public void Stop()
         {

@@ -120,9 +120,9 @@ namespace Server
             h.listener.Prefixes.Add(h.BaseUrl + "/");
             h.listener.Start();
             new Thread(h.Serve) { IsBackground = true }.Start();
-            h.Gate = new TcpGate(h.State, h.GatePort);
+            h.State.gate = h.Gate = new TcpGate(h.State, h.GatePort);
             h.Gate.Start();
-            new RtmHub(h.RtmPort).Start();
+            (h.State.rtm = new RtmHub(h.RtmPort)).Start();
             return h;
         }
 

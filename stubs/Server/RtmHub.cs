@@ -51,6 +51,9 @@ namespace Server
 
         public RtmHub(int port) { this.port = port; }
 
+        /// <summary>Whether the user (uid) is a member of a channel (only a class joins one).</summary>
+        public bool InChannel(string uid) { lock (gate) return channels.Values.Any(l => l.Any(p => p.Uid == uid)); }
+
         public void Start()
         {
             var listener = new TcpListener(IPAddress.Loopback, port);

@@ -101,7 +101,7 @@ namespace Server
         {
             return new
             {
-                id = t.id, username = t.username, familyName = t.familyName, avatar = t.avatar, onlineStatus = (int?)X(t, "onlineStatus") ?? 0,
+                id = t.id, username = t.username, familyName = t.familyName, avatar = t.avatar, onlineStatus = s.OnlineStatus(t),
                 teachingAge = (string)X(t, "teachingAge"), subjects = X(t, "subjects"), subjectTexts = X(t, "subjectTexts"), grades = X(t, "grades"),
                 periodTexts = X(t, "periodTexts"), levelText = (string)X(t, "levelText"), locale = "zh_CN", judgementScore = (double?)X(t, "judgementScore") ?? 0,
                 boundRelationship = Relation(s, me.id, t.id),
