@@ -91,6 +91,47 @@ namespace Tests
             }
         }
 
+        // J27, the student's side: the 操作 control of an online teacher's row starts the call
+        // (正在连线老师) and the teacher's RTM gets it; hanging up closes the window.
+        [Fact]
+        public void StudentCallsTheTeacherFromTheRow()
+        {
+            var host = Server.Host.Shared;
+            FenvaTix.LorroRo.rtcUrl = host.Url("rtc");
+            Environment.SetEnvironmentVariable("RTM_HUB", "127.0.0.1:" + host.RtmPort);
+            var login = new FrmLogin();
+            Global.utype = UserType.student;
+            login.tb_UserName.Text = "student";
+            login.tb_Password.Text = "student123";
+            Assert.True(login.Login());
+            var teacher = new FenvaTix.Core.RTM.YxRTMImpl("fudao", new UserInfo(UserTypeCore.Teacher, "teacher", "", "T"));
+            var form = new Form();
+            try
+            {
+                string caller = null;
+                teacher.SetOnRTMReceiveCallListener((from, content) => caller = from);
+                teacher.LoginManager().Login();
+                Assert.True(Ui.Until(() => teacher.LoginManager().HasLogged(), 10000));
+                var row = new TeacherRow(new TeacherData { username = "teacher", familyName = "王", onlineStatus = (int)TeacherOnlineStatus.ONLINE_FREE, boundRelationship = BoundRelationship.FREE });
+                form.Controls.Add(row);
+                form.Show();
+                ((Button)row.Controls.Find("bt_call", true)[0]).PerformClick();
+                FrmConnecting calling = Global.g_frmConnecting;
+                Assert.True(calling != null && calling.Controls.Find("lbl_Title", true)[0].Text == "正在连线老师");
+                Assert.True(Ui.Until(() => caller == "student", 10000));
+                ((Button)calling.Controls.Find("btn_Cancel", true)[0]).PerformClick();
+                Assert.True(Ui.Until(() => calling.IsDisposed, 10000));
+            }
+            finally
+            {
+                teacher.LoginManager().Logout();
+                form.Close();
+                Global.g_frmMain.isLogout = true;
+                Global.g_frmMain.Close();
+                login.Close();
+            }
+        }
+
         // J28: a line of the classroom core's statistics log reaches the log server in its batch, and
         // the core's QoS report reaches the QoS server through the program's uploader.
         [Fact]

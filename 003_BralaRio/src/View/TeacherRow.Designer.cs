@@ -28,86 +28,74 @@ namespace BralaRio.View
         /// </summary>
         private void InitializeComponent()
         {
-            this.pic_Head = new BralaRio.Component.EllipsePicBox();
             this.lbl_name = new System.Windows.Forms.Label();
-            this.lbl_online = new System.Windows.Forms.Label();
+            this.lbl_account = new System.Windows.Forms.Label();
+            this.lbl_grade = new System.Windows.Forms.Label();
             this.lbl_subject = new System.Windows.Forms.Label();
-            this.lbl_level = new System.Windows.Forms.Label();
-            this.lbl_score = new System.Windows.Forms.Label();
+            this.bt_call = new System.Windows.Forms.Button();
             this.skinLine1 = new CCWin.SkinControl.SkinLine();
-            ((System.ComponentModel.ISupportInitialize)(this.pic_Head)).BeginInit();
             this.SuspendLayout();
-            // 
-            // pic_Head
-            // 
-            this.pic_Head.Image = global::BralaRio.Properties.Resources.老师;
-            this.pic_Head.Location = new System.Drawing.Point(31, 12);
-            this.pic_Head.Margin = new System.Windows.Forms.Padding(0);
-            this.pic_Head.Name = "pic_Head";
-            this.pic_Head.ShowText = "";
-            this.pic_Head.Size = new System.Drawing.Size(56, 56);
-            this.pic_Head.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.pic_Head.TabIndex = 0;
-            this.pic_Head.TabStop = false;
-            this.pic_Head.TextFont = new System.Drawing.Font("微软雅黑", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             // 
             // lbl_name
             // 
-            this.lbl_name.Font = new System.Drawing.Font("Microsoft YaHei UI", 16F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.lbl_name.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             this.lbl_name.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(51)))), ((int)(((byte)(51)))), ((int)(((byte)(51)))));
-            this.lbl_name.Location = new System.Drawing.Point(102, 12);
+            this.lbl_name.Location = new System.Drawing.Point(17, 0);
             this.lbl_name.Name = "lbl_name";
-            this.lbl_name.Size = new System.Drawing.Size(160, 26);
+            this.lbl_name.Size = new System.Drawing.Size(232, 50);
             this.lbl_name.TabIndex = 1;
             this.lbl_name.Text = "王老师";
             this.lbl_name.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // lbl_online
+            // lbl_account
             // 
-            this.lbl_online.Font = new System.Drawing.Font("Microsoft YaHei UI", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.lbl_online.Location = new System.Drawing.Point(268, 12);
-            this.lbl_online.Name = "lbl_online";
-            this.lbl_online.Size = new System.Drawing.Size(60, 26);
-            this.lbl_online.TabIndex = 2;
-            this.lbl_online.Text = "离线";
-            this.lbl_online.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.lbl_account.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            this.lbl_account.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(102)))), ((int)(((byte)(102)))));
+            this.lbl_account.Location = new System.Drawing.Point(257, 0);
+            this.lbl_account.Name = "lbl_account";
+            this.lbl_account.Size = new System.Drawing.Size(192, 50);
+            this.lbl_account.TabIndex = 2;
+            this.lbl_account.Text = "teacher";
+            this.lbl_account.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // lbl_grade
+            // 
+            this.lbl_grade.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            this.lbl_grade.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(102)))), ((int)(((byte)(102)))));
+            this.lbl_grade.Location = new System.Drawing.Point(457, 0);
+            this.lbl_grade.Name = "lbl_grade";
+            this.lbl_grade.Size = new System.Drawing.Size(192, 50);
+            this.lbl_grade.TabIndex = 3;
+            this.lbl_grade.Text = "初中";
+            this.lbl_grade.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
             // lbl_subject
             // 
-            this.lbl_subject.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
-            | System.Windows.Forms.AnchorStyles.Right)));
-            this.lbl_subject.Font = new System.Drawing.Font("Microsoft YaHei UI", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
+            this.lbl_subject.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
             this.lbl_subject.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(102)))), ((int)(((byte)(102)))));
-            this.lbl_subject.Location = new System.Drawing.Point(102, 42);
+            this.lbl_subject.Location = new System.Drawing.Point(657, 0);
             this.lbl_subject.Name = "lbl_subject";
-            this.lbl_subject.Size = new System.Drawing.Size(226, 23);
-            this.lbl_subject.TabIndex = 3;
-            this.lbl_subject.Text = "数学  初中";
+            this.lbl_subject.Size = new System.Drawing.Size(192, 50);
+            this.lbl_subject.TabIndex = 4;
+            this.lbl_subject.Text = "数学";
             this.lbl_subject.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // lbl_level
+            // bt_call
             // 
-            this.lbl_level.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.lbl_level.Font = new System.Drawing.Font("Microsoft YaHei UI", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.lbl_level.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(102)))), ((int)(((byte)(102)))), ((int)(((byte)(102)))));
-            this.lbl_level.Location = new System.Drawing.Point(334, 42);
-            this.lbl_level.Name = "lbl_level";
-            this.lbl_level.Size = new System.Drawing.Size(180, 23);
-            this.lbl_level.TabIndex = 4;
-            this.lbl_level.Text = "高级  教龄5年";
-            this.lbl_level.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            // 
-            // lbl_score
-            // 
-            this.lbl_score.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.lbl_score.Font = new System.Drawing.Font("Microsoft YaHei UI", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, ((byte)(134)));
-            this.lbl_score.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(244)))), ((int)(((byte)(102)))), ((int)(((byte)(75)))));
-            this.lbl_score.Location = new System.Drawing.Point(520, 22);
-            this.lbl_score.Name = "lbl_score";
-            this.lbl_score.Size = new System.Drawing.Size(108, 36);
-            this.lbl_score.TabIndex = 5;
-            this.lbl_score.Text = "评分 5.0";
-            this.lbl_score.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.bt_call.BackgroundImage = global::BralaRio.Properties.Resources.SwitchBg;
+            this.bt_call.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            this.bt_call.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.bt_call.FlatAppearance.BorderSize = 0;
+            this.bt_call.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.bt_call.Font = new System.Drawing.Font("微软雅黑", 14F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel);
+            this.bt_call.Location = new System.Drawing.Point(853, 10);
+            this.bt_call.Margin = new System.Windows.Forms.Padding(0);
+            this.bt_call.Name = "bt_call";
+            this.bt_call.Size = new System.Drawing.Size(80, 30);
+            this.bt_call.TabIndex = 5;
+            this.bt_call.TabStop = false;
+            this.bt_call.Text = "离线";
+            this.bt_call.Click += new System.EventHandler(this.bt_call_Click);
             // 
             // skinLine1
             // 
@@ -116,40 +104,36 @@ namespace BralaRio.View
             this.skinLine1.BackColor = System.Drawing.Color.Transparent;
             this.skinLine1.LineColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
             this.skinLine1.LineHeight = 1;
-            this.skinLine1.Location = new System.Drawing.Point(0, 78);
+            this.skinLine1.Location = new System.Drawing.Point(0, 50);
             this.skinLine1.Name = "skinLine1";
-            this.skinLine1.Size = new System.Drawing.Size(644, 2);
+            this.skinLine1.Size = new System.Drawing.Size(1160, 2);
             this.skinLine1.TabIndex = 6;
             // 
             // TeacherRow
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.BackColor = System.Drawing.Color.White;
             this.Controls.Add(this.skinLine1);
-            this.Controls.Add(this.lbl_score);
-            this.Controls.Add(this.lbl_level);
+            this.Controls.Add(this.bt_call);
             this.Controls.Add(this.lbl_subject);
-            this.Controls.Add(this.lbl_online);
+            this.Controls.Add(this.lbl_grade);
+            this.Controls.Add(this.lbl_account);
             this.Controls.Add(this.lbl_name);
-            this.Controls.Add(this.pic_Head);
             this.Margin = new System.Windows.Forms.Padding(0);
             this.Name = "TeacherRow";
-            this.Size = new System.Drawing.Size(643, 80);
+            this.Size = new System.Drawing.Size(1160, 52);
             this.ParentChanged += new System.EventHandler(this.TeacherRow_ParentChanged);
-            ((System.ComponentModel.ISupportInitialize)(this.pic_Head)).EndInit();
             this.ResumeLayout(false);
 
         }
 
         #endregion
 
-        private BralaRio.Component.EllipsePicBox pic_Head;
         private System.Windows.Forms.Label lbl_name;
-        private System.Windows.Forms.Label lbl_online;
+        private System.Windows.Forms.Label lbl_account;
+        private System.Windows.Forms.Label lbl_grade;
         private System.Windows.Forms.Label lbl_subject;
-        private System.Windows.Forms.Label lbl_level;
-        private System.Windows.Forms.Label lbl_score;
+        private System.Windows.Forms.Button bt_call;
         private CCWin.SkinControl.SkinLine skinLine1;
     }
 }
