@@ -185,16 +185,31 @@ namespace BralaRio
             call.Start(60000);
         }
 
-        /// <summary>Sets the board of the class tab going with the room a class call joined.</summary>
+        /// <summary>
+        /// Sets the board of the class tab going with the room a class call joined. The board's code
+        /// works in screen coordinates, the board at the screen's left edge below a 34-px bar: while
+        /// the class is shown the window fills the screen without its left menu.
+        /// </summary>
         private void OpenClassBoard(FenvaTix.Core.CoreApi.JoinRoomResult roomInfo)
         {
+            Rectangle bounds = Bounds;
+            flp_Tabs.Visible = false;
+            p_topBar.Height = 34;
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             ShowTargetForm(ShowFrmType.ClassForm);
             DrawBoardMainForm board = new DrawBoardMainForm(Global.utype, Path.Combine(SysSettingBll.g_AifudaoInfoRootPath, "agora.log"));
             board.Dock = DockStyle.Fill;
             pages[ShowFrmType.ClassForm].Controls.Add(board);
             Global.g_CurDrawBoard = board;
-            // Leaving the class shows the calendar again; a kick-out from the class logs out.
-            board.CloseNewDrwaBoardMainFormHandler = () => ShowTargetForm(ShowFrmType.Calendar);
+            // Leaving the class gives the window back its size and menu and shows the calendar again;
+            // a kick-out from the class logs out.
+            board.CloseNewDrwaBoardMainFormHandler = () =>
+            {
+                flp_Tabs.Visible = true;
+                p_topBar.Height = 40;
+                Bounds = bounds;
+                ShowTargetForm(ShowFrmType.Calendar);
+            };
             board.KickOutNewDrwaBoardMainFormHandler = () =>
             {
                 isLogout = true;
