@@ -47,7 +47,8 @@ namespace Tests
 
         // J27, the teacher's side as the program joins it: a student's call rings on the teacher's main
         // window (FrmConnecting); refusing it fails the student's call with the refusal ClientErrorHint explains.
-        // A call that the student hangs up before the answer closes the teacher's window.
+        // A call that the student hangs up before the answer closes the teacher's window. After the
+        // teacher's 退出登录 (J05) a call finds the teacher offline.
         [Fact]
         public void TeacherRefusesQACallOnTheMainWindow()
         {
@@ -82,11 +83,22 @@ namespace Tests
                 Assert.True(Ui.Until(() => (hint = Application.OpenForms.OfType<FrmAlert>().FirstOrDefault(a => a.Visible && a.IsHandleCreated && a.Controls.OfType<Label>().Any(l => l.Text == "学生取消了答疑"))) != null, 10000));
                 hint.InvokeClose();
                 Assert.True(Ui.Until(() => !hint.Visible, 10000));
+
+                Global.g_frmMain.isLogout = true;
+                Global.g_frmMain.CloseOrReconnect();
+                Ui.Until(() => false, 1000);
+                error = null;
+                ClassroomCallsTests.StudentCall(control, "calls-s", r => { }, (code, reason) => error = code);
+                Assert.True(Ui.Until(() => error != null, 10000));
+                Assert.Equal(ClassCallStartErrorCode.CALLER_USER_NOT_RESPONDING, error);
             }
             finally
             {
-                Global.g_frmMain.isLogout = true;
-                Global.g_frmMain.Close();
+                if (Global.g_frmMain != null)
+                {
+                    Global.g_frmMain.isLogout = true;
+                    Global.g_frmMain.Close();
+                }
                 login.Close();
             }
         }

@@ -247,8 +247,8 @@ namespace BralaRio
         }
 
         /// <summary>
-        /// With isLogout set: logs out of the gate and IM, closes the connection, resets the login
-        /// flags and goes back to the login window. Otherwise the program quits.
+        /// With isLogout set: logs out of the gate, IM and the classroom core, closes the connection,
+        /// resets the login flags and goes back to the login window. Otherwise the program quits.
         /// </summary>
         public void CloseOrReconnect()
         {
@@ -274,6 +274,7 @@ namespace BralaRio
                 cancelAuth.type = Im.CancelAuth.Type.TypeLogout;
                 SocketChannelManager.Instance.SendMsgDirectly(IMServiceCommand.GetImCancelAuthCmdBytes(cancelAuth));
                 SocketChannelManager.Instance.SendMsgDirectly(GateServiceCommand.GetLogoutCmdBytes(null));
+                YxFudao.Logout();
             }
             SocketChannelManager.Instance.Dispose();
             Global.g_isGateAuthSuccess = false;

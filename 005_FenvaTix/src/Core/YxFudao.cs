@@ -51,12 +51,18 @@ namespace FenvaTix.Core
                 uiThread = new UIThread(control);
             }
             // A new login replaces the previous user's online state and RTM engine.
-            rtLogin?.Logout();
-            rtm = null;
-            rtLogin = null;
+            Logout();
             // The user goes online (heartbeat, session of the classroom API, RTM login) so that calls
             // can reach a teacher and the class calls find their session.
             RTLogin().Login(true);
+        }
+
+        /// <summary>The user goes offline (heartbeat stopped, RTM logged out), as at the program's logout.</summary>
+        public static void Logout()
+        {
+            rtLogin?.Logout();
+            rtm = null;
+            rtLogin = null;
         }
 
         private static YxRTM Rtm()
