@@ -58,7 +58,7 @@ namespace Tests
             lock (host.State) host.State.tokens["calls-s"] = host.State.UserByName("student");
             var login = new FrmLogin();
             Global.utype = UserType.teacher;
-            login.tb_UserName.Text = "teacher";
+            login.tb_UserName.Text = "teacher_li";
             login.tb_Password.Text = "teacher123";
             Assert.True(login.Login());
             try
@@ -116,7 +116,7 @@ namespace Tests
             login.tb_UserName.Text = "student";
             login.tb_Password.Text = "student123";
             Assert.True(login.Login());
-            var teacher = new FenvaTix.Core.RTM.YxRTMImpl("fudao", new UserInfo(UserTypeCore.Teacher, "teacher", "", "T"));
+            var teacher = new FenvaTix.Core.RTM.YxRTMImpl("fudao", new UserInfo(UserTypeCore.Teacher, "teacher_li", "", "T"));
             var form = new Form();
             try
             {
@@ -124,7 +124,7 @@ namespace Tests
                 teacher.SetOnRTMReceiveCallListener((from, content) => caller = from);
                 teacher.LoginManager().Login();
                 Assert.True(Ui.Until(() => teacher.LoginManager().HasLogged(), 10000));
-                var row = new TeacherRow(new TeacherData { username = "teacher", familyName = "王", onlineStatus = (int)TeacherOnlineStatus.ONLINE_FREE, boundRelationship = BoundRelationship.FREE });
+                var row = new TeacherRow(new TeacherData { username = "teacher_li", familyName = "李", onlineStatus = (int)TeacherOnlineStatus.ONLINE_FREE, boundRelationship = BoundRelationship.FREE });
                 form.Controls.Add(row);
                 form.Show();
                 ((Button)row.Controls.Find("bt_call", true)[0]).PerformClick();

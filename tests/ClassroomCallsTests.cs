@@ -17,7 +17,7 @@ namespace Tests
         static readonly Server.Host host = Server.Host.Start(null, true);
 
         // J27: the teacher (YxFudao, told of calls by OnReceiveCall) accepts the student's call and both
-        // join the one Q&A lesson.
+        // join the one Q&A lesson. A call to the teacher the student is bound to formally is refused.
         [Fact]
         public void QACallAcceptedEntersBoth()
         {
@@ -25,13 +25,13 @@ namespace Tests
             Environment.SetEnvironmentVariable("RTM_HUB", "127.0.0.1:" + host.RtmPort);
             lock (host.State)
             {
-                host.State.tokens["qa-t"] = host.State.UserByName("teacher");
+                host.State.tokens["qa-t"] = host.State.UserByName("teacher_li");
                 host.State.tokens["qa-s"] = host.State.UserByName("student");
             }
             var control = new Control();
             control.CreateControl();
             string dir = Path.Combine(Path.GetTempPath(), "callstests-" + Guid.NewGuid().ToString("N"));
-            YxFudao.Init(new UserInfo(UserTypeCore.Teacher, "teacher", "qa-t", "T"), new FudaoConfig(dir, dir), null);
+            YxFudao.Init(new UserInfo(UserTypeCore.Teacher, "teacher_li", "qa-t", "T"), new FudaoConfig(dir, dir), null);
             var online = new Online();
             YxFudao.RTLogin().AddOnRTLoginListener(online);
             Assert.True(Until(() => online.Ok, 15000));
@@ -49,6 +49,10 @@ namespace Tests
 
             JoinRoomResult studentRoom = null;
             ClassCallStartErrorCode? error = null;
+            StudentCall(control, "qa-s", r => studentRoom = r, (code, reason) => error = code, "teacher");
+            Assert.True(Until(() => error != null, 10000));
+            Assert.Equal(ClassCallStartErrorCode.BOTH_BIND, error);
+            error = null;
             StudentCall(control, "qa-s", r => studentRoom = r, (code, reason) => error = code);
             Assert.True(Until(() => studentRoom != null && teacherRoom != null, 20000), "error " + error);
             Assert.Equal(teacherRoom.sessionId, studentRoom.sessionId);
@@ -57,11 +61,11 @@ namespace Tests
 
         }
 
-        internal static IClassCall StudentCall(Control control, string token, OnSuccess success, OnFail fail)
+        internal static IClassCall StudentCall(Control control, string token, OnSuccess success, OnFail fail, string teacher = "teacher_li")
         {
             SynerelRtcApi.PostUserOnline(token);
             var student = new UserInfo(UserTypeCore.Student, "student", token, "S");
-            var call = new QAClassCall(new YxRTMImpl("fudao", student), new UIThread(control), student, "teacher");
+            var call = new QAClassCall(new YxRTMImpl("fudao", student), new UIThread(control), student, teacher);
             call.SetOnStartSuccess(success);
             call.SetOnStartFail(fail);
             call.Start(20000);

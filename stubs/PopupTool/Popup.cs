@@ -10,6 +10,7 @@ namespace PopupTool
     {
         private readonly Control content;
         private readonly ToolStripControlHost host;
+        private static Popup open;
 
         public Popup(Control content)
         {
@@ -19,12 +20,11 @@ namespace PopupTool
             AutoSize = false;
             Padding = Padding.Empty;
             Margin = Padding.Empty;
-            // A hosted form is scaled to its font only once it is in the host: the popup follows its size.
-            content.SizeChanged += (s, e) => { host.Size = content.Size; Size = content.Size; };
             host = new ToolStripControlHost(content) { AutoSize = false, Margin = Padding.Empty, Padding = Padding.Empty };
             Items.Add(host);
             Size = content.Size;
             host.Size = content.Size;
+            content.SizeChanged += (s, e) => { host.Size = content.Size; Size = content.Size; };
             // A popup already disposed (its content finalized later) has nothing left to close.
             content.Disposed += (s, e) => { if (!IsDisposed) Close(); };
         }
@@ -47,6 +47,13 @@ namespace PopupTool
             content.Location = host.Bounds.Location;
             content.Visible = true;
             base.OnOpened(e);
+            // A hosted form is scaled to its font once it is in the host, and the popup shown at its first size.
+            Size = content.Size;
+            // Another popup still open closes, as a drop-down does when the focus leaves it: the new one
+            // takes Mono's capture, and the old would no longer close on a click outside.
+            if (open != null && open != this && open.Visible)
+                open.Close();
+            open = this;
         }
 
         protected override void OnVisibleChanged(EventArgs e)

@@ -182,13 +182,17 @@ namespace Server
 
         // ---- question and answer ----
 
-        /// <summary>A student may call a teacher who is a teacher of one of the student's lessons.</summary>
+        /// <summary>
+        /// A student may call a teacher for questions and answers unless the two are bound formally (the
+        /// client's QaSessionDeniedReason.ALREADY_BOUND, code 3003: such lessons are taken from the timetable).
+        /// </summary>
         [Route("POST", "/qa/check", Api = "rtc", Session = true)]
         static object QaCheck(Req req)
         {
             var t = req.State.UserByName(req.Arg("teacher"));
             if (t == null || !t.IsTeacher) throw new ApiException(1006, "老师不存在");
-            if (!req.State.lessons.Any(l => l.teacherId == t.id && l.studentId == Me(req).id)) throw new ApiException(5006, "没有上课关系");
+            if (req.State.bindings.Any(b => b.studentId == Me(req).id && b.teacherId == t.id && b.relationship == 1))
+                throw new ApiException(3003, "您已经与老师绑定正式关系，请更换老师答疑");
             return new { };
         }
 
