@@ -174,6 +174,10 @@ namespace BralaRio.View
             flp_body.Visible = true;
             lbl_Body.Text = "图片加载中...";
             pic_box.Visible = false;
+            // The handle is made here, on the UI thread: without one InvokeRequired is false, and the
+            // worker's SetImage would make the picture box's window on its own thread, never painted.
+            if (!IsHandleCreated)
+                CreateHandle();
             // Each call starts a new worker. Earlier workers keep running and rely on the
             // curImgMeta check to drop their results.
             BackgroundWorker bg = new BackgroundWorker();
