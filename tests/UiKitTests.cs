@@ -20,7 +20,10 @@ namespace Tests
                 bool yes = false, no = false;
                 alert.YesHandler += (s, e) => yes = true;
                 alert.NoHandler += (s, e) => no = true;
-                alert.Shown += (s, e) => ((Button)alert.Controls.Find("bt_Yes", true).Single()).PerformClick();
+                // Both buttons of a two-button alert are offered, side by side.
+                Control yesButton = alert.Controls.Find("bt_Yes", true).Single(), noButton = alert.Controls.Find("bt_No", true).Single();
+                Assert.True(yesButton.Right < noButton.Left && yesButton.Top == noButton.Top);
+                alert.Shown += (s, e) => ((Button)yesButton).PerformClick();
                 Assert.Equal(DialogResult.OK, alert.ShowDialog());
                 Assert.True(yes);
                 Assert.False(no);
