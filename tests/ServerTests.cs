@@ -30,9 +30,11 @@ namespace Tests
             Assert.Equal(1006, (int)Login("be", "teacher", "teacher123")["code"]);
         }
 
+        string token;   // of the last Connect
+
         NetworkStream Connect(string user, string pwd)
         {
-            var token = (string)Login(user == "teacher" ? "teacher" : "be", user, pwd)["data"]["token"];
+            token = (string)Login(user == "teacher" ? "teacher" : "be", user, pwd)["data"]["token"];
             var s = new TcpClient("127.0.0.1", host.GatePort).GetStream();
             Send(s, 4, 1, 101, new Gate.Auth { Token = token });
             Assert.Equal(102, Read(s).Item1);
@@ -45,6 +47,7 @@ namespace Tests
         public void GateDeliversImMessageAndKicksOutSecondLogin()
         {
             var teacher = Connect("teacher", "teacher123");
+            string superseded = token;
             var student = Connect("student", "student123");
             Send(teacher, 3, 2, 1, new Im.MsgItem { Receiver = "student", Content = "hello", clientMsgID = "c1" });
             var ack = Read(teacher);
@@ -56,8 +59,14 @@ namespace Tests
             Assert.Equal("hello", item.Content);
             Assert.Equal(Serializer.Deserialize<Im.MsgResp>(new MemoryStream(ack.Item2)).serverMsgID, item.serverMsgID);
 
-            Connect("teacher", "teacher123");
+            var newer = Connect("teacher", "teacher123");
             Assert.Equal(107, Read(teacher).Item1);
+            // The kicked-out login, reconnecting with its token, is refused and kicks out nobody.
+            var again = new TcpClient("127.0.0.1", host.GatePort).GetStream();
+            Send(again, 4, 1, 101, new Gate.Auth { Token = superseded });
+            Assert.Equal(106, Read(again).Item1);
+            Send(newer, 4, 1, 103, new Gate.Heartbeat());
+            Assert.Equal(104, Read(newer).Item1);
         }
 
         internal static void Send(Stream s, byte service, byte group, int type, object body)

@@ -234,6 +234,16 @@ namespace Tests
         }
 
         [Fact]
+        public void AParentsTaskRewardReachesTheCreditsTheParentSees()
+        {
+            Login("parent", UserType.parent);
+            Func<int> credits = () => { var p = new AccountCreditDataRequestParam(0, 20); FudaoBeApi.GetAccoundCreditRecord(p); return p.remainValue; };
+            int before = credits();
+            FudaoBeApi.PostAFDTaskOperation(2007);
+            Assert.Equal(before + 2, credits());
+        }
+
+        [Fact]
         public void AnUploadedImageDownloadsAsTheSameBytes()
         {
             Login("student", UserType.student);

@@ -53,6 +53,14 @@ namespace BralaRio
             bt_close.FlatAppearance.MouseOverBackColor = UIThemeColor.FrmMain_RightTopButton;
         }
 
+        /// <summary>Shown again after a logout, the box shows the auto-login the logout left.</summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+                cb_AutoLogin.Checked = Global.b_autoLogin;
+        }
+
         private void FrmLogin_Shown(object sender, EventArgs e)
         {
             // Once the window is up, so the update dialog comes over it.

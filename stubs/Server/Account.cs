@@ -5,6 +5,12 @@ using Newtonsoft.Json.Linq;
 
 namespace Server
 {
+    public partial class User
+    {
+        /// <summary>The token of the user's latest login; a login elsewhere supersedes the ones before it.</summary>
+        [Newtonsoft.Json.JsonIgnore] public string latestToken;
+    }
+
     static class Account
     {
         /// <summary>Login (UserLoginSessionData): 1006 unknown user, 1007 wrong password; sets the session cookie.</summary>
@@ -21,6 +27,7 @@ namespace Server
             s.sessions[req.SessionId] = u;
             string token = State.NewId();
             s.tokens[token] = u;
+            u.latestToken = token;
             return new
             {
                 id = u.id, sid = req.SessionId, username = u.username, type = u.type, subject = u.subject, token,

@@ -136,7 +136,8 @@ namespace Server
                 case BHAuth:
                     User u;
                     string token = Body<Gate.Auth>(body).Token ?? "";
-                    if (!state.tokens.TryGetValue(token, out u))
+                    // A superseded login (kicked out by a newer one of its user) no longer authenticates.
+                    if (!state.tokens.TryGetValue(token, out u) || u.latestToken != token)
                     {
                         Send(c, GATE, BEHAVIOR, BHException, new Gate.Exception { Service = Gen.Service.Gate, code = Gate.Exception.Code.UnAuth, Msg = "invalid token" });
                         Close(c);

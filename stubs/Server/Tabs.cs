@@ -245,7 +245,7 @@ namespace Server
             return new { total = all.Count.ToString(), playbacks = list };
         }
 
-        /// <summary>A task done (e.g. 2007, a playback watched for a minute): its credits go to the account;
+        /// <summary>A task done (e.g. 2007, a playback watched for a minute): its credits go to the account (a parent's to the child's);
         /// rewardNum counts today's rewards of this operation, this one included.</summary>
         [Route("POST", "/v1/tasks/task-operation", Api = "be", Session = true)]
         static object TaskOperation(Req req)
@@ -256,7 +256,7 @@ namespace Server
             if (op == null || !s.taskCredits.TryGetValue(op, out credit)) throw new ApiException(1001, "unknown operation");
             s.taskLog.Add(new[] { req.User.id, op, today });
             int n = s.taskLog.Count(x => x[0] == req.User.id && x[1] == op && x[2] == today);
-            if (n <= 5) s.payments.Add(new Payment { userId = req.User.id, kind = "credits", remark = "任务奖励" + op, time = State.Now(), amount = credit });
+            if (n <= 5) s.payments.Add(new Payment { userId = StudentId(req.User), kind = "credits", remark = "任务奖励" + op, time = State.Now(), amount = credit });
             return new[] { new { operation = int.Parse(op), credit = n <= 5 ? credit : 0, rewardNum = n } };
         }
 

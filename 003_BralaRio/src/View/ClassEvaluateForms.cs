@@ -128,7 +128,7 @@ namespace BralaRio.View
 
         protected override void Submit(int score, string comment)
         {
-            FudaoBeApi.PostJudgement(new JudgeMentFromStu { sessionId = Global.g_afdId, lessonType = (int)Global.g_lessonType, studentJudgementScore = score, studentJudgementComment = comment });
+            FudaoBeApi.PostJudgement(new JudgeMentFromStu { sessionId = Global.g_afdId, lessonType = (int)Global.g_lessonType, studentJudgementScore = score, studentJudgementComment = comment, teacherInfoId = Global.g_peerId });
             FudaoBeApi.PostAFDTaskOperation(2004);
         }
     }

@@ -80,6 +80,9 @@ namespace BralaRio.View
             {
                 Global.g_CurDrawBoard.classToastShadow.Visible = this.Visible;
             }
+            // Under Mono the shadow, mapped just now, lies above the toast it owns until the toast is raised.
+            if (Visible && IsHandleCreated)
+                BeginInvoke(new MethodInvoker(BringToFront));
         }
     }
 }

@@ -577,7 +577,9 @@ namespace BralaRio.View
                     //先保存图片
                     FileHelper.SafetySaveFile(fileMs, imageFileSaveFullPath);
                     //再生成图片
-                    OrignalImg = Image.FromStream(fileMs);
+                    // A copy: an image from a stream must keep it open, and this one is disposed below.
+                    using (Image decoded = Image.FromStream(fileMs))
+                        OrignalImg = new Bitmap(decoded);
                     e.Result = OrignalImg;
 
                 }
