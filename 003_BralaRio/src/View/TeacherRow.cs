@@ -41,6 +41,7 @@ namespace BralaRio.View
             ValvoLia.StaticsBll.Instance.AddNewStaticsMeta(ValvoLia.StaticsMetaType.Event, ValvoLia.StaticsEvent.course_zxdy_Bkslx.ToString(), false);
             if (teacherData.OnlineStatus == TeacherOnlineStatus.ONLINE_FREE)
             {
+                Global.g_peerId = teacherData.id;   // the teacher the Q&A rating names, as the calendar sets it for a lesson
                 Global.g_frmMain.CallTeacher(teacherData.username);
             }
             else if (teacherData.OnlineStatus == TeacherOnlineStatus.OFFLINE)
