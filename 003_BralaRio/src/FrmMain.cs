@@ -199,8 +199,8 @@ namespace BralaRio
             ShowTargetForm(ShowFrmType.ClassForm);
             DrawBoardMainForm board = new DrawBoardMainForm(Global.utype, Path.Combine(SysSettingBll.g_AifudaoInfoRootPath, "agora.log"));
             board.Dock = DockStyle.Fill;
-            pages[ShowFrmType.ClassForm].Controls.Add(board);
             Global.g_CurDrawBoard = board;
+            pages[ShowFrmType.ClassForm].Controls.Add(board);
             // Leaving the class gives the window back its size and menu and shows the calendar again;
             // a kick-out from the class logs out.
             board.CloseNewDrwaBoardMainFormHandler = () =>
