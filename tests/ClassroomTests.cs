@@ -118,6 +118,26 @@ namespace Tests
             teacher.Session.Close();
         }
 
+        // J19 from the calendar: FrmMain.EnterClass opens the lesson's board in the class tab, and the board, current
+        // as it loads, shows the waiting toast over its shadow, at the toast's width and place.
+        [Fact]
+        public void EnteringFromTheMainWindowShowsTheWaitingToastOverItsShadow()
+        {
+            JoinRoomResult room = NewRoom();
+            var main = new FrmMain();
+            main.Show();
+            main.EnterClass(room.lessonToken);
+            DrawBoardMainForm board = null;
+            Assert.True(Until(() => (board = Global.g_CurDrawBoard) != null && board.classToastFrm.Visible, 20000));
+            Assert.True(board.classToastShadow.Visible);
+            Assert.Equal(board.classToastFrm.Width, board.classToastShadow.Width);
+            Assert.Equal(board.classToastFrm.Location, board.classToastShadow.Location);
+            Control close = FindAll<Control>(board).First(c => c.Name == "btnClose");
+            Assert.True(Until(() => close.Enabled, 15000));
+            board.CloseClassShow();
+            main.Close();
+        }
+
         static JoinRoomResult NewRoom(UserType role = UserType.student)
         {
             FenvaTix.LorroRo.rtcUrl = host.Url("rtc");
