@@ -132,8 +132,7 @@ namespace Tests
             Assert.True(board.classToastShadow.Visible);
             Assert.Equal(board.classToastFrm.Width, board.classToastShadow.Width);
             Assert.Equal(board.classToastFrm.Location, board.classToastShadow.Location);
-            Control close = FindAll<Control>(board).First(c => c.Name == "btnClose");
-            Assert.True(Until(() => close.Enabled, 15000));
+            WaitUntilSynced(board);
             board.CloseClassShow();
             main.Close();
         }
@@ -182,11 +181,19 @@ namespace Tests
             Global.g_CurDrawBoard = board;
             window.Show();
             board.SetServerinfo(room);
-            // Entered once the board's history is synced (its left tool bar is enabled then): ops that
-            // come while it syncs are dropped, as the class core does.
-            Control close = FindAll<Control>(board).First(c => c.Name == "btnClose");
-            Assert.True(Until(() => close.Enabled, 15000));
+            WaitUntilSynced(board);
             return board;
+        }
+
+        /// <summary>
+        /// Until the board's history is synced (its left tool bar is enabled then): ops that come while it
+        /// syncs are dropped, as the class core does. The bar's close button, not the teacher's rotate
+        /// toolbar's, which is always enabled.
+        /// </summary>
+        static void WaitUntilSynced(DrawBoardMainForm board)
+        {
+            Control close = FindAll<Control>(board).First(c => c.Name == "btnClose" && c.Parent.Name == "flp_LeftDown");
+            Assert.True(Until(() => close.Enabled, 15000));
         }
 
         /// <summary>Both leave: the student's board as its leave confirms it, then the teacher's session.</summary>
