@@ -47,6 +47,7 @@ namespace BralaRio.ChatRoom
 
         private ChatUserData curChatUser = new ChatUserData();
         private BackgroundWorker bgGetMsgRecords = new BackgroundWorker();
+        private bool reloadPending = false;
 
         /// <summary>
         /// 可用于写入文件的历史聊天记录
@@ -61,9 +62,9 @@ namespace BralaRio.ChatRoom
         {
             InitializeComponent();
             //记录当前聊天窗口对象
-            curChatUser.account = useraccount;
             //查询聊天用户信息
             curChatUser = getChatUserInfo(useraccount);
+            curChatUser.account = useraccount;
             //设置聊天窗口用户名
             if (!string.IsNullOrEmpty(curChatUser.realname))
             {
@@ -112,6 +113,15 @@ namespace BralaRio.ChatRoom
 
         private void bgGetMsgRecords_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (reloadPending)
+            {
+                reloadPending = false;
+                if (!(Disposing || IsDisposed))
+                {
+                    bgGetMsgRecords.RunWorkerAsync();
+                }
+                return;
+            }
             try
             {
                 List<MsgItem> listItem = (List<MsgItem>)e.Result;
@@ -203,11 +213,15 @@ namespace BralaRio.ChatRoom
         /// </summary>
         private void loadHistoryChatInfo()
         {
-            // A load already running is not restarted, so this request is dropped rather than
-            // queued.
+            // A load already running is not restarted; this request is queued and runs once the
+            // current load completes, whose result is then discarded.
             if (!bgGetMsgRecords.IsBusy)
             {
                 bgGetMsgRecords.RunWorkerAsync();
+            }
+            else
+            {
+                reloadPending = true;
             }
         }
 
@@ -216,11 +230,11 @@ namespace BralaRio.ChatRoom
             try
             {
                 // The running worker reads curChatUser.account when it starts, so a switch during
-                // a busy load shows the previous account's history.
+                // a busy load queues a new load and the previous result is discarded.
                 if (account != curChatUser.account)
                 {
-                    curChatUser.account = account;
                     curChatUser = getChatUserInfo(account);
+                    curChatUser.account = account;
                     // On a switch the label uses only Global.g_peerName, without the fallback
                     // chain used in the constructor.
                     lbl_name.Text = Global.g_peerName;
