@@ -117,8 +117,8 @@ namespace BralaRio.Component
         private CheckStatus checkstatus = CheckStatus.EXAMPLE;
 
         /// <summary>
-        /// MouseDown and MouseClick are both wired to the same hit test. One left click runs it on
-        /// press and again on release, and raises ClickedHander each time.
+        /// Only MouseDown is wired to the hit test, so one left click runs it on press and raises
+        /// ClickedHander once.
         /// </summary>
         private void CheckButton_MouseDown(object sender, MouseEventArgs e)
         {
@@ -219,7 +219,6 @@ namespace BralaRio.Component
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Name = "CheckButton";
-            this.MouseClick += new System.Windows.Forms.MouseEventHandler(this.CheckButton_MouseClick);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.CheckButton_MouseDown);
             this.ResumeLayout(false);
 
