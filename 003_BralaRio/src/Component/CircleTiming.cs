@@ -127,9 +127,12 @@ namespace BralaRio.Component
                 {
                     // Rotates the already rotated image, so the angle accumulates tick by tick.
                     // The old image is disposed only after the panel holds the new one.
-                    Image temp = this.panel_frontImg.BackgroundImage;
-                    this.panel_frontImg.BackgroundImage = Rotate(temp, 30);
-                    temp.Dispose();
+                    this.Invoke((MethodInvoker)delegate
+                    {
+                        Image temp = this.panel_frontImg.BackgroundImage;
+                        this.panel_frontImg.BackgroundImage = Rotate(temp, 30);
+                        temp.Dispose();
+                    });
                 }
                 TimingInterval++;
                 if (TimingInterval == 10)
@@ -216,6 +219,7 @@ namespace BralaRio.Component
             g.TranslateTransform(-(float)b.Width / 2, -(float)b.Height / 2);
             //Draw passed in Image onto graphics object   
             g.DrawImage(b, new Point(0, 0));
+            g.Dispose();
 
             return returnBitmap;
         }
