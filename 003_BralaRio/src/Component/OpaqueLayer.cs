@@ -44,12 +44,9 @@ namespace BralaRio.Component
         }
         protected override void OnPaint(PaintEventArgs e)
         {
-            // The layer is drawn only when the size differs from the last paint. A repaint at the
-            // same size draws nothing.
-            if (originwidth == this.Width && originheight == this.Height)
-            {
-                return;
-            }
+            // The layer is drawn on every paint. The children are laid out again only when the size
+            // differs from the last paint.
+            bool sizeChanged = originwidth != this.Width || originheight != this.Height;
             originwidth = this.Width;
             originheight = this.Height;
             float fWidth, fHeight;
@@ -76,7 +73,10 @@ namespace BralaRio.Component
             e.Graphics.DrawRectangle(mPen, 0f, 0f, fWidth, fHeight);
             e.Graphics.FillRectangle(mBrush, 0f, 0f, fWidth, fHeight);
 
-            SetSize(this.Size.Width, this.Size.Height);
+            if (sizeChanged)
+            {
+                SetSize(this.Size.Width, this.Size.Height);
+            }
         }
 
         protected override CreateParams CreateParams
