@@ -137,19 +137,19 @@ namespace BralaRio.SelteToCmd
             {
                 return;
             }
-            if (string.IsNullOrEmpty(gateHostAdress) || string.IsNullOrEmpty(audioHostAdress))
-            {
-                return;
-            }
-
             // Pings run in parallel; each iteration writes only the pingTime of its own element.
             Parallel.For(0, curGateObjList.Count, i =>
             {
                 string[] gateAddrTemp = curGateObjList[i].address.Split(':');
+                string[] gateAudioAddrTemp = curGateObjList[i].audioAddr.Split(':');
+                // A gate not in host:port form keeps its pingTime of 1000; DnsGetGateObj skips it.
+                if (gateAddrTemp.Length != 2 || gateAudioAddrTemp.Length != 2)
+                {
+                    return;
+                }
                 LogManager.WriteInfoAndPrintConsole(string.Format("Gate服务列表:第{0}个服务器域名：{1},端口号port:{2}", i, gateAddrTemp[0], gateAddrTemp[1]));
                 curGateObjList[i].pingTime = NetWorkHelper.PingGateIpAddress(gateAddrTemp[0]);
 
-                string[] gateAudioAddrTemp = curGateObjList[i].audioAddr.Split(':');
                 LogManager.WriteInfoAndPrintConsole(string.Format("Gate的Audio列表:第{0}个服务器域名：{1},端口号port:{2}", i, gateAudioAddrTemp[0], gateAudioAddrTemp[1]));
             });
             
