@@ -268,6 +268,7 @@ namespace BralaRio.SynerelApi
 
             if (result.CurrentErrorType == ErrorCode.OK && !string.IsNullOrEmpty(result.data.ToString()))
             {
+                result.finaleObj = JsonConvert.DeserializeObject(result.data.ToString());
                 if (result.finaleObj == null)
                 {
                     result.code = (int)ErrorCode.ANALYS_JSON_ERR;
@@ -713,7 +714,8 @@ namespace BralaRio.SynerelApi
             if (result.CurrentErrorType == ErrorCode.OK && !string.IsNullOrEmpty(result.data.ToString()))
             {
                 // The server list arrives as a JSON list and is stored as an array.
-                res.server_list = JsonHelper.DeserializeJsonToList<ServerList>(result.data.ToString()).ToArray();
+                var serverlist = JsonHelper.DeserializeJsonToList<ServerList>(result.data.ToString());
+                res.server_list = serverlist == null ? null : serverlist.ToArray();
                 if (res.server_list == null)
                 {
                     result.code = (int)ErrorCode.ANALYS_JSON_ERR;
