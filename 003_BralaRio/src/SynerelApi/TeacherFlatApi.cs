@@ -215,7 +215,8 @@ namespace BralaRio.SynerelApi
             {
                 if(!string.IsNullOrEmpty(responsejsonobj.data.ToString()))
                 {
-                    res.server_list = JsonHelper.DeserializeJsonToList<ServerList>(responsejsonobj.data.ToString()).ToArray();
+                    var serverlist = JsonHelper.DeserializeJsonToList<ServerList>(responsejsonobj.data.ToString());
+                    res.server_list = serverlist == null ? null : serverlist.ToArray();
                     if(res.server_list == null)
                     {
                         responsejsonobj.code = (int)ErrorCode.SYSTEM_ERROR;
@@ -585,6 +586,10 @@ namespace BralaRio.SynerelApi
                 responsejsonobj = new HttpResponseResult();
                 responsejsonobj.code = (int)ErrorCode.SERVER_INTERNAL_ERROR ;
             }
+            if (responsejsonobj.CurrentErrorType != ErrorCode.SUCCESS)
+            {
+                return responsejsonobj;
+            }
             responsejsonobj.finaleObj = JsonHelper.DeserializeJsonObj<TeacherResource>(responsejsonobj.data.ToString());
 
             if(responsejsonobj.finaleObj != null)
@@ -866,6 +871,7 @@ namespace BralaRio.SynerelApi
             {
                 if (!string.IsNullOrEmpty(responsejsonobj.data.ToString()))
                 {
+                    responsejsonobj.finaleObj = Newtonsoft.Json.JsonConvert.DeserializeObject(responsejsonobj.data.ToString());
                     if (responsejsonobj.finaleObj == null)
                     {
                         responsejsonobj.code = (int)ErrorCode.SYSTEM_ERROR;
@@ -1527,7 +1533,7 @@ namespace BralaRio.SynerelApi
         //DELETE /v1/courses/knowledge-progresses/{key}
         public static HttpResponseResult EditKnowledgeProgress(string courseid, string lessonid, string key)
         {
-            string url = string.Format("{0}/{1}/lessons/{2}/knowledge-progresses/{3}", GetTeacherFlatUrl(), courseid, lessonid, key);
+            string url = string.Format("{0}/v1/courses/{1}/lessons/{2}/knowledge-progresses/{3}", GetTeacherFlatUrl(), courseid, lessonid, key);
             string data = "";
             HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data, HttpRequestType.Delete);
             return responsejsonobj;
@@ -1585,7 +1591,7 @@ namespace BralaRio.SynerelApi
         //POST /v1/formal-lessons/{lessonId}/lesson-journal
         public static HttpResponseResult PostLessonJournal(HistoryCourseLessons lessonInfoData, GetSomeOneLessonJournal postLessonJournal)
         {
-            string url = string.Format("{0}/{1}/lesson-journal", GetTeacherFlatUrl(), lessonInfoData.lessonId);
+            string url = string.Format("{0}/v1/formal-lessons/{1}/lesson-journal", GetTeacherFlatUrl(), lessonInfoData.lessonId);
             string data = string.Format("content={0},result={1},analysis={2}", postLessonJournal.stageEvaluation.content,
                 postLessonJournal.stageEvaluation.result, postLessonJournal.stageEvaluation.analysis);
             // The request body is the whole serialized journal in data1. The comma-joined data
@@ -1600,6 +1606,7 @@ namespace BralaRio.SynerelApi
             {
                 if (!string.IsNullOrEmpty(responsejsonobj.data.ToString()))
                 {
+                    responsejsonobj.finaleObj = Newtonsoft.Json.JsonConvert.DeserializeObject(responsejsonobj.data.ToString());
                     if (responsejsonobj.finaleObj == null)
                     {
                         responsejsonobj.code = (int)ErrorCode.SYSTEM_ERROR;
@@ -1689,16 +1696,12 @@ namespace BralaRio.SynerelApi
             HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data, HttpRequestType.PostJson, 3);
             if (responsejsonobj.CurrentErrorType == ErrorCode.SUCCESS)
             {
-                if(responsejsonobj.finaleObj == null)
-                {
-                    responsejsonobj.code = (int)ErrorCode.SYSTEM_ERROR;
-                    LogManager.WriteInfo("系统信息上报成功...");
-                    Console.WriteLine(string.Format("系统信息上报POST成功...."));   
-                }
-                else
-                {
-                    LogManager.WriteInfo("系统信息上报POST失败....");
-                }
+                LogManager.WriteInfo("系统信息上报成功...");
+                Console.WriteLine(string.Format("系统信息上报POST成功...."));   
+            }
+            else
+            {
+                LogManager.WriteInfo("系统信息上报POST失败....");
             }
 
             return responsejsonobj;
