@@ -254,6 +254,8 @@ namespace Tests
             Assert.True(KsManagerBll.UploadImageAndGetUrl(file, ref url, ref msg), msg);
             using (var wc = new System.Net.WebClient())
                 Assert.Equal(bytes, wc.DownloadData(url));
+            File.Delete(file);
+            Assert.False(KsManagerBll.UploadImageAndGetUrl(file, ref url, ref msg));
         }
 
         [Fact]

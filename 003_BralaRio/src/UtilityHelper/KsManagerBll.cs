@@ -450,8 +450,7 @@ namespace BralaRio.UtilityHelper
             Stream stream = new MemoryStream();
             try
             {
-                // When the file does not exist, no request is sent and control still reaches the
-                // final return true.
+                // When the file does not exist, no request is sent and false is returned.
                 if (System.IO.File.Exists(filefullpath))
                 {
                     // Inside the body each delimiter is the header boundary with "--" in front of
@@ -540,6 +539,10 @@ namespace BralaRio.UtilityHelper
                         var temp = sr.ReadToEnd();
                         Console.WriteLine(temp);
                     }
+                }
+                else
+                {
+                    return false;
                 }
             }
             catch (Exception exp)
