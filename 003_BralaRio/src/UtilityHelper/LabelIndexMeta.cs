@@ -82,7 +82,7 @@ namespace BralaRio.UtilityHelper
             {
                 string directionstr = itemstylestr;
 
-                // Each pass reads one "color" followed by a '#' and a 7-character hex value. A
+                // Each pass reads one "color" followed by a '#' and a 3- or 6-digit hex value. A
                 // "color" preceded by '-', as in background-color, sets the background; any other
                 // "color" sets the text color.
                 while (directionstr.Contains("color"))
@@ -91,21 +91,24 @@ namespace BralaRio.UtilityHelper
                     colorindex = directionstr.IndexOf("color", StringComparison.OrdinalIgnoreCase);
 
                     int pundex = directionstr.IndexOf("#", colorindex);
-                    if (pundex > colorindex)
+                    int semidex = directionstr.IndexOf(";", colorindex);
+                    if (pundex > colorindex && (semidex < 0 || pundex < semidex))
                     {
-                        // Seven characters from '#' must exist. For "color:#FF0000" the '#' is at
-                        // 6 and the length is 13, so 12 < 13 passes.
-                        if (pundex + 6 < directionstr.Length)
+                        // The '#' must be followed by three or six hex digits. For "color:#FF0000"
+                        // the '#' is at 6 and six digits follow it.
+                        int hexlen = 1;
+                        while (hexlen < 7 && pundex + hexlen < directionstr.Length && Uri.IsHexDigit(directionstr[pundex + hexlen])) hexlen++;
+                        if (hexlen == 7 || hexlen == 4)
                         {
 
                             if (colorindex == 0 || directionstr[colorindex - 1] != '-')
                             {
-                                this.TextColor = System.Drawing.ColorTranslator.FromHtml(directionstr.Substring(pundex, 7));
+                                this.TextColor = System.Drawing.ColorTranslator.FromHtml(directionstr.Substring(pundex, hexlen));
                                 this.eCharTextTypelist.Add(TextType.HasNewColor);
                             }
                             else
                             {
-                                this.BackgroundColor = System.Drawing.ColorTranslator.FromHtml(directionstr.Substring(pundex, 7));
+                                this.BackgroundColor = System.Drawing.ColorTranslator.FromHtml(directionstr.Substring(pundex, hexlen));
                                 this.eCharTextTypelist.Add(TextType.HasBackgourndColor);
                             }
                         }
