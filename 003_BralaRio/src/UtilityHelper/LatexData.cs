@@ -104,7 +104,7 @@ namespace BralaRio.UtilityHelper
                     }
                     else
                     {
-                        YxLogger.Error(string.Format("【ERROR】LoadImg:{0}" + ex.Message, ex));
+                        YxLogger.Error(string.Format("【ERROR】LoadImg:{0}", ex));
                         
                     }
                 }
@@ -125,7 +125,10 @@ namespace BralaRio.UtilityHelper
                     if (ms != null)
                     {
                         //复制一份
-                        bi = new Bitmap(ms);
+                        using (Bitmap tmp = new Bitmap(ms))
+                        {
+                            bi = new Bitmap(tmp);
+                        }
                         FileHelper.SafetySaveFile(ms, ImgLocalPath, true);
                     }
                 }
