@@ -120,7 +120,7 @@ namespace BralaRio.UtilityHelper
             // ones become Hover.
             if (t == Convert.ToInt32(RobotpenGateway.PenState.KPenUpHover))
             {
-                if (curPenStatus == PenStatus.Drawing)
+                if (curPenStatus == PenStatus.Drawing || curPenStatus == PenStatus.DrawBegin)
                 {
                     targetmeta.ePenStatus = PenStatus.DrawEnd;
                 }
@@ -146,7 +146,7 @@ namespace BralaRio.UtilityHelper
             else
             {
                 // Any other status ends a stroke in progress once, then reports Leave.
-                if (curPenStatus == PenStatus.Drawing)
+                if (curPenStatus == PenStatus.Drawing || curPenStatus == PenStatus.DrawBegin)
                 {
                     targetmeta.ePenStatus = PenStatus.DrawEnd;
                 }
