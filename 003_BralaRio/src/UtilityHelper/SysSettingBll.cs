@@ -2,6 +2,7 @@ using log4net;
 using System;
 using System.IO;
 using System.Security.AccessControl;
+using System.Security.Principal;
 using System.Windows.Forms;
 using BralaRio;
 using BralaRio.SynerelApi;
@@ -146,10 +147,29 @@ namespace BralaRio.UtilityHelper
                 if (!Directory.Exists(datapath))
                 {
                     FileHelper.CreateDir(datapath);
-                    Utility.AddpathAccess(datapath, "Everyone", FileSystemRights.FullControl);
+                    RemoveWorldAccess(datapath);
                 }
 
                 return datapath;
+            }
+        }
+
+        /// <summary>Stops inheriting fd_data's Everyone rule and drops it; where ACLs are not supported nothing changes.</summary>
+        private static void RemoveWorldAccess(string path)
+        {
+            try
+            {
+                DirectoryInfo di = new DirectoryInfo(path);
+                DirectorySecurity ds = di.GetAccessControl();
+                ds.SetAccessRuleProtection(true, true);
+                di.SetAccessControl(ds);
+                ds = di.GetAccessControl();
+                ds.PurgeAccessRules(new SecurityIdentifier(WellKnownSidType.WorldSid, null));
+                di.SetAccessControl(ds);
+            }
+            catch (Exception ex)
+            {
+                Utility.PrintInfo("RemoveWorldAccess " + path + ": " + ex.Message);
             }
         }
 
