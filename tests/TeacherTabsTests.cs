@@ -136,5 +136,16 @@ namespace Tests
             Assert.Equal(Color.Blue.ToArgb(), ((Bitmap)cut).GetPixel(cut.Width / 2, cut.Height / 2).ToArgb());
             sel.Close();
         }
+
+        [Fact]
+        public void QuestionTextTakesAShortColourAndAnUpperCaseTable()
+        {
+            var parts = LatexBll.GetLatexDataList("<span style=\"color:#f00;font-weight:bold\">a</span>" +
+                "<TABLE><TR><TH colspan=\"2\">2</TH></TR><TR><TD>x</TD><TD>y</TD></TR></TABLE>", LatexBll.textFont);
+            Assert.Equal(Color.Red.ToArgb(), parts.First(p => p.originval == "a").TextColor.ToArgb());
+            var rows = Get<System.Collections.Generic.Dictionary<int, System.Collections.Generic.List<TableTDMeta>>>(parts.OfType<TableLatexData>().Single(), "mTdMetaDic");
+            Assert.Equal(2, rows[0][0].ColSpanNum);
+            Assert.Equal(new[] { "x", "y" }, rows[1].Select(c => c.originval));
+        }
     }
 }

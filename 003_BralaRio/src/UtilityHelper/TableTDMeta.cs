@@ -70,8 +70,8 @@ namespace BralaRio.UtilityHelper
                 Match mitem = mac[i];
                 string tableRowHtml = mitem.Value;
                 // Header cells are rewritten to <td> so the cell pattern matches them too.
-                tableRowHtml = tableRowHtml.Replace("<th>", "<td>");
-                tableRowHtml = tableRowHtml.Replace("</th>", "</td>");
+                tableRowHtml = Regex.Replace(tableRowHtml, @"<th(?=[\s>])", "<td", RegexOptions.IgnoreCase);
+                tableRowHtml = Regex.Replace(tableRowHtml, @"</th>", "</td>", RegexOptions.IgnoreCase);
                 if (!dic.ContainsKey(i))
                 {
                     dic.Add(i, new List<TableTDMeta>());
@@ -82,7 +82,7 @@ namespace BralaRio.UtilityHelper
                     Match nn = macc[ii];
                     string tdvalstr = nn.Value;
                     int firindex = tdvalstr.IndexOf(">");
-                    int endindex = tdvalstr.IndexOf(@"</td>");
+                    int endindex = tdvalstr.IndexOf(@"</td>", StringComparison.OrdinalIgnoreCase);
                     string centerstr = tdvalstr.Substring(firindex + 1, endindex - firindex - 1);
 
                     TableTDMeta metadata = new TableTDMeta();
@@ -91,7 +91,7 @@ namespace BralaRio.UtilityHelper
                     // cannot be read as the cell's rowspan or colspan.
                     if (centerstr != "")
                     {
-                        replacedstr = tdvalstr.Replace(centerstr, "text");
+                        replacedstr = tdvalstr.Substring(0, firindex + 1) + "text" + tdvalstr.Substring(endindex);
                     }
                     string rowspanstr = HtmlLabelMatchHelper.GetHtmlLabelPropertyContent(replacedstr, "td", "rowspan");
                     string colspanstr = HtmlLabelMatchHelper.GetHtmlLabelPropertyContent(replacedstr, "td", "colspan");
