@@ -160,22 +160,45 @@ namespace BralaRio.View
                         PaymentsAssetsBrief pab = e.Result as PaymentsAssetsBrief;
                         if (pab != null)
                         {
-                            // Entries 0, 1 and 2 are taken as levels 1, 2 and 3. With fewer
-                            // entries the index throws partway through, leaving earlier labels
-                            // updated.
+                            // Entries are matched to levels 1, 2 and 3 by their level field. A
+                            // level missing from the list keeps its previous text.
                             if (pab.standardClassPackagePeriod != null)
                             {
-                                this.lbl_level1Freeze.Text = string.Format("已预约{0}课时", pab.standardClassPackagePeriod[0].freezeValue);
-                                this.lbl_level2Freeze.Text = string.Format("已预约{0}课时", pab.standardClassPackagePeriod[1].freezeValue);
-                                this.lbl_level3Freeze.Text = string.Format("已预约{0}课时", pab.standardClassPackagePeriod[2].freezeValue);
+                                for (int i = 0; i < pab.standardClassPackagePeriod.Count; i++)
+                                {
+                                    if (pab.standardClassPackagePeriod[i].level == 1)
+                                    {
+                                        this.lbl_level1Freeze.Text = string.Format("已预约{0}课时", pab.standardClassPackagePeriod[i].freezeValue);
+                                    }
+                                    if (pab.standardClassPackagePeriod[i].level == 2)
+                                    {
+                                        this.lbl_level2Freeze.Text = string.Format("已预约{0}课时", pab.standardClassPackagePeriod[i].freezeValue);
+                                    }
+                                    if (pab.standardClassPackagePeriod[i].level == 3)
+                                    {
+                                        this.lbl_level3Freeze.Text = string.Format("已预约{0}课时", pab.standardClassPackagePeriod[i].freezeValue);
+                                    }
+                                }
                                 this.lbl_levelOtherFreeze.Text = string.Format("已预约{0}课时", pab.freezeOtherRemainPeriod);
 
                                 // Each level shows booked plus available hours. Example:
                                 // freezeValue 2 and value 8 show "10", and the booked label reads
                                 // 已预约2课时.
-                                this.lbl_level1.Text = string.Format("{0}", pab.standardClassPackagePeriod[0].freezeValue + pab.standardClassPackagePeriod[0].value);
-                                this.lbl_level2.Text = string.Format("{0}", pab.standardClassPackagePeriod[1].freezeValue + pab.standardClassPackagePeriod[1].value);
-                                this.lbl_level3.Text = string.Format("{0}", pab.standardClassPackagePeriod[2].freezeValue + pab.standardClassPackagePeriod[2].value);
+                                for (int i = 0; i < pab.standardClassPackagePeriod.Count; i++)
+                                {
+                                    if (pab.standardClassPackagePeriod[i].level == 1)
+                                    {
+                                        this.lbl_level1.Text = string.Format("{0}", pab.standardClassPackagePeriod[i].freezeValue + pab.standardClassPackagePeriod[i].value);
+                                    }
+                                    if (pab.standardClassPackagePeriod[i].level == 2)
+                                    {
+                                        this.lbl_level2.Text = string.Format("{0}", pab.standardClassPackagePeriod[i].freezeValue + pab.standardClassPackagePeriod[i].value);
+                                    }
+                                    if (pab.standardClassPackagePeriod[i].level == 3)
+                                    {
+                                        this.lbl_level3.Text = string.Format("{0}", pab.standardClassPackagePeriod[i].freezeValue + pab.standardClassPackagePeriod[i].value);
+                                    }
+                                }
                                 this.lbl_levelOther.Text = string.Format("{0}", pab.otherRemainPeriod + pab.freezeOtherRemainPeriod);
                                 int totalNumber = 0;
                                 // The total is parsed back from the level labels. Example:
