@@ -638,11 +638,15 @@ namespace BralaRio.View
 
                         #region 创建文件夹，将对应[key]的会话内容，分条存放到此文件夹下(以日期格式的[Text].msg文件）
                         // Records are grouped by the date string from GetDateFromTimeStr. Records
-                        // sharing a date share one file, in their original order.
+                        // sharing a date share one file, in their original order. The contact is
+                        // the other side of the last record: its sender, or its receiver when the
+                        // user sent it.
+                        string contactaccount = null;
                         foreach (var Record in userChatRecords.records)
                         {
                             if (Record != null)
                             {
+                                contactaccount = Record.sender != Global.g_userName ? Record.sender : Record.receiver;
                                 string Date = Record.GetDateFromTimeStr();
                                 if (!DicChatRecords.ContainsKey(Date))
                                 {
@@ -652,15 +656,14 @@ namespace BralaRio.View
                             }
                         }
                       
-                        //确保文件夹存在
+                        //确保文件夹存在，每个联系人一个文件夹（ChatMsgBox 从这里读取）
 
                         string userDataCacheDicPath = System.IO.Path.Combine(new string[]
-                            {Global.g_CurrentUserMessageDic});
+                            {Global.g_CurrentUserMessageDic, contactaccount ?? ""});
                         FileHelper.CreateDir(userDataCacheDicPath);
 
                         // Sorted by the date string as text. The last record written, kept in
-                        // chatrecord, is therefore the last one under the greatest key. Its sender
-                        // becomes the contact.
+                        // chatrecord, is therefore the last one under the greatest key.
                         DicChatRecords = DicChatRecords.OrderBy(p => p.Key).ToDictionary(k => k.Key, k => k.Value);
                         ChatRecordsRPC chatrecord = new ChatRecordsRPC();
                         //创建文件夹下每天的.msg文件
@@ -683,19 +686,22 @@ namespace BralaRio.View
                                         chatRecord.content = chatrecord.content;
                                     }
                                 }
-                                // An existing .msg file for the same date is overwritten, not
-                                // appended.
-                                File.WriteAllLines(cacheFilePath, allmsgdatalist.ToArray());
+                                // Records for a date that already has a .msg file are appended
+                                // to it.
+                                File.AppendAllText(cacheFilePath, string.Join(Environment.NewLine, allmsgdatalist.ToArray()) + Environment.NewLine);
                             }
                         }
                         #endregion
 
                         //将联系人Add到列表!
-                        var userdata = new ChatUserData();
-                        userdata.msgnotreadnum = 0;
-                        userdata.account = chatrecord.sender;
-                        userdata.displayname = chatrecord.sender;
-                        userDataList.Add(userdata);
+                        if (!string.IsNullOrEmpty(contactaccount))
+                        {
+                            var userdata = new ChatUserData();
+                            userdata.msgnotreadnum = 0;
+                            userdata.account = contactaccount;
+                            userdata.displayname = contactaccount;
+                            userDataList.Add(userdata);
+                        }
 
                         //删除文件.(每次处理完及时删除）
                         File.Delete(file.FullName);
