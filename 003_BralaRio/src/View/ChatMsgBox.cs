@@ -171,6 +171,7 @@ namespace BralaRio.View
 
             if (FileHelper.SafetySaveImg(targetImage, savepath, true))
             {
+                this.SendImgDirect(savepath);
                 return;
             }
             new FrmAlert(AlertType.Toast, "发送失败", "截图保存失败，无法发送", "", "");

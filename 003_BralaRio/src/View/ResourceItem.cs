@@ -947,7 +947,7 @@ namespace BralaRio.View
             {
                 if (curResourceMain.CurOpResourceFormType == ResourceMain.OpResourceForm.Chat)
                 {
-                    curResourceMain.SetSelectedResource(_trRes);
+                    // The selector has sent its picture through SetChatCurAreaImage already.
                 }
                 else if (curResourceMain.CurOpResourceFormType == ResourceMain.OpResourceForm.Setting)
                 {
