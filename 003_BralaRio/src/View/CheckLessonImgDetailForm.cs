@@ -203,6 +203,7 @@ namespace BralaRio.View
                         , isAutoResize);
 
                     ldc_stuAnalysis.Visible = false;
+                    ldc_Analysis.Visible = false;
 
                     // A subjective question, or no questionObj at all, shows the best answer
                     // instead of the correct answer.
@@ -301,6 +302,7 @@ namespace BralaRio.View
                     }
 
                     ldc_perfectAnalysis.Visible = false;
+                    ldc_stuAnalysis.Visible = false;
 
                     ldc_Question.Visible = true;
                     ldc_Question.SetValByString("题干", "加载中...");
