@@ -300,6 +300,7 @@ namespace BralaRio.View
 
             // Integer division truncates, so 179 seconds shows as 2 minutes.
             int durationMinutes = roomState.duration / 60;
+            this.classTotalSec = roomState.duration;
 
             lbl_TodayTimeTotal.Text = durationMinutes.ToString() + "分钟";
 
