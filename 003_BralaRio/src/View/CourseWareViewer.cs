@@ -623,6 +623,10 @@ namespace BralaRio.View
             }
             catch
             {
+                opcmd.HideOpaqueLayer(null);
+                InfoHintCtrl.InfoShow = "讲义加载失败，请稍后重试";
+                InfoHintCtrl.Visible = true;
+                InfoHintCtrl.BringToFront();
             }
         }
 
