@@ -163,6 +163,10 @@ namespace BralaRio.View
         {
             // Maps the selected button's name to a colour and also stores it in selectPenColor.
             // Black is returned, and selectPenColor left unchanged, when nothing matches.
+            if (curSeletedPenBtn == btnBlack)
+            {
+                return selectPenColor;
+            }
             if (curSeletedPenBtn.Name == "BlackPen")
             {
                 return selectPenColor = Color.Black;
