@@ -348,6 +348,14 @@ namespace BralaRio.View
             {
                 Global.g_chatRoomFrm.Visible = false;
                 Global.g_chatRoomShadow.Visible = false;
+                // The shadow outlives the class: drop the handlers SetClassImChatFrm added, so the
+                // next class's board does not share it with this board and this chat form.
+                Global.g_chatRoomShadow.MouseDown -= this.chatRoomShadow_MouseDown;
+                Global.g_chatRoomShadow.MouseMove -= this.chatRoomShadow_MouseMove;
+                Global.g_chatRoomShadow.MouseUp -= this.chatRoomShadow_MouseUp;
+                Global.g_chatRoomShadow.VisibleChanged -= this.ChatRoomShadow_VisibleChanged;
+                Global.g_chatRoomShadow.transferMouseWheelEventCallback -= Global.g_chatRoomFrm.textBoxMouseWheelEventCallback;
+                Global.g_chatRoomShadow.transferMouseClickEventCallback -= Global.g_chatRoomFrm.textBoxMouseDownEventCallback;
                 Global.g_chatRoomFrm.Dispose();
                 Global.g_chatRoomFrm = null;
             }
