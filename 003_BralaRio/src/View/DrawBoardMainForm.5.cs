@@ -697,9 +697,9 @@ namespace BralaRio.View
             {
                 return;
             }
-            // The height check uses the rectangle before any shift; when it fails, the board shows
-            // itself as full and nothing is counted or sent.
-            if (!classSession.Whiteborad().CheckSendable(meta.insertImgMeta.targetRect.Bottom))
+            // The height check uses the bottom the image will be drawn at, shifted for the teacher;
+            // when it fails, the board shows itself as full and nothing is counted or sent.
+            if (!classSession.Whiteborad().CheckSendable(mUserType == SynerelApi.UserType.teacher ? meta.insertImgMeta.targetRect.Bottom + whiteBoard.DrawBottom - meta.insertImgMeta.targetRect.Top : meta.insertImgMeta.targetRect.Bottom))
             {
                 this.whiteBoard.ShowFull();
                 return;
