@@ -595,6 +595,7 @@ namespace BralaRio.View
             if (this.InvokeRequired)
             {
                 this.Invoke(new MethodInvoker(() => ansSelectedComp_stuSendQuestionAnswerHandleCallBack(syncStuSendQuestion)));
+                return;
             }
             else
             {
