@@ -283,7 +283,7 @@ namespace BralaRio.View
                             frmTimer.Dispose();
                             frmTimer = null;
                         }
-                        Close();
+                        this.BeginInvoke(new MethodInvoker(Close));
                     }
                 };
             frmTimer.Start();
