@@ -24,6 +24,7 @@ namespace BralaRio.View
             lb_uploading.Visible = true;
 
             uploadWorker.DoWork += new DoWorkEventHandler(uploadWorker_DoWork);
+            uploadWorker.ProgressChanged += new ProgressChangedEventHandler(uploadWorker_ProgressChanged);
             uploadWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(uploadWork_RunWorkCompleted);
 
             uploadWorker.RunWorkerAsync();
@@ -34,8 +35,7 @@ namespace BralaRio.View
         private void uploadWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             //上传日志
-            pb_upload.Maximum = 100;
-            pb_upload.Value = 1;
+            uploadWorker.ReportProgress(1);
             string logDir = Path.Combine(SysSettingBll.g_AifudaoRunningRootPath, "log");
 
             //生成上传临时文件夹
@@ -65,7 +65,7 @@ namespace BralaRio.View
                         }
                     }
                 }
-                pb_upload.Value = 30;
+                uploadWorker.ReportProgress(30);
 
                 if (copeFileSourceList.Count > 0)
                 {
@@ -85,7 +85,13 @@ namespace BralaRio.View
             {
                 LogManager.WriteError(ex.Message, ex);
             }
-            pb_upload.Value = 100;
+            uploadWorker.ReportProgress(100);
+        }
+        private void uploadWorker_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            // Raised on the UI thread, so the bar is only touched there.
+            pb_upload.Maximum = 100;
+            pb_upload.Value = e.ProgressPercentage;
         }
         private void uploadWork_RunWorkCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
