@@ -37,16 +37,29 @@ namespace BralaRio.View
 
 #region
 
-        [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern long GetWindowLong(
+        [DllImport("user32.dll", EntryPoint = "GetWindowLong", CallingConvention = CallingConvention.Winapi)]
+        private static extern Int32 GetWindowLong32(
             IntPtr hwnd,
             Int32 nIndex);
-        [DllImport("user32.dll", CallingConvention = CallingConvention.Cdecl)]
-        public static extern long SetWindowLong(
+        [DllImport("user32.dll", EntryPoint = "SetWindowLong", CallingConvention = CallingConvention.Winapi)]
+        private static extern Int32 SetWindowLong32(
             IntPtr hwnd,
             Int32 nIndex,
-            long dwNewLong);
-        [DllImport("user32", CallingConvention = CallingConvention.Cdecl)]
+            Int32 dwNewLong);
+        public static long GetWindowLong(
+            IntPtr hwnd,
+            Int32 nIndex)
+        {
+            return GetWindowLong32(hwnd, nIndex);
+        }
+        public static long SetWindowLong(
+            IntPtr hwnd,
+            Int32 nIndex,
+            long dwNewLong)
+        {
+            return SetWindowLong32(hwnd, nIndex, unchecked((Int32)dwNewLong));
+        }
+        [DllImport("user32", CallingConvention = CallingConvention.Winapi)]
         public static extern Int32 SetLayeredWindowAttributes(
             IntPtr Handle,
             Int32 crKey,
