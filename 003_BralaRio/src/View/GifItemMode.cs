@@ -80,6 +80,7 @@ namespace BralaRio.View
             this.lbl_gifName.Text = name;
 
             this.rewardType = type;
+            this.sendFrom = role;
             this.gifModeImg = img;
             this.discripition = name;
         }
