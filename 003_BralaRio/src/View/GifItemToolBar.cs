@@ -169,7 +169,7 @@ namespace BralaRio.View
                     }
 
                     temacherTempItem.discription = EnumHelper.GetDescription(e1, true);
-                    temacherTempItem.sendFrom = RewardSendRole.student;
+                    temacherTempItem.sendFrom = RewardSendRole.teacher;
                     // The int only identifies a sticker together with the enum it came from, which
                     // here follows from the user type.
                     temacherTempItem.type = (int)e1;
