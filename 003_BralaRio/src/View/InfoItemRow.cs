@@ -88,7 +88,7 @@ namespace BralaRio.View
                 // Until it runs, url still holds its earlier value.
                 bworker.RunWorkerCompleted += new RunWorkerCompletedEventHandler((object s, RunWorkerCompletedEventArgs e) =>
                 {
-                    if (e.Result != null)
+                    if (e.Error == null && e.Result != null)
                     {
                         this.url = e.Result.ToString();
                     }
