@@ -42,7 +42,8 @@ namespace BralaRio.View.Lesson
                 this.lbl_stuName.Text = curStuInfo.name;
                 this.lbl_schoolInfo.Text = curStuInfo.schoolName;
                 this.lbl_GradeInfo.Text = curStuInfo.grade;
-                this.pic_HeadImage.LoadAsync(curStuInfo.avatar);
+                if (!string.IsNullOrEmpty(curStuInfo.avatar))
+                    this.pic_HeadImage.LoadAsync(curStuInfo.avatar);
             }
             else if (stuinfo == null && !string.IsNullOrEmpty(stuid))
             {
