@@ -297,6 +297,11 @@ namespace BralaRio.View
         /// </summary>
         private void bg_RunWorkerCompleted(Object sender, RunWorkerCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                LogManager.WriteError("显示图片出错" + e.Error.Message, e.Error);
+                return;
+            }
             if (this.Disposing || this.IsDisposed)
             {
                 if (e.Result != null)
@@ -606,13 +611,23 @@ namespace BralaRio.View
         {
             if (curImgMeta == null)
                 return;
+            LessonImgMeta meta = curImgMeta;
             BackgroundWorker bg = new BackgroundWorker();
             bg.DoWork += (s, r) =>
             {
-                // curImgMeta is read when the worker runs, not when the button was clicked.
-                r.Result = curImgMeta.GetXbAnswerImage(true);
+                // The meta is captured when the button was clicked, not read when the worker runs.
+                r.Result = meta.GetXbAnswerImage(true);
             };
-            bg.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bg_RunWorkerCompleted);
+            bg.RunWorkerCompleted += (s, r) =>
+            {
+                if (r.Error == null && meta != curImgMeta)
+                {
+                    if (r.Result != null)
+                        ((Image)r.Result).Dispose();
+                    return;
+                }
+                bg_RunWorkerCompleted(s, r);
+            };
             bg.RunWorkerAsync();
         }
 
