@@ -157,6 +157,7 @@ namespace BralaRio.View
                         pdfviw.Dispose();
                     }
                 }
+                pdfViewList.Clear();
             }
         }
         /// <summary>
