@@ -50,7 +50,7 @@ namespace BralaRio.View
             int _type = 0;
             // Type codes: 1 for pdf, 2 for the listed pictures, 0 for anything else.
             if (CurUploadFileType == "pdf")  _type = 1;
-            else if (CurUploadFileType == "gif" || CurUploadFileType == "bmp" || CurUploadFileType == "jpg" || CurUploadFileType == "png")  //目前支持的图片格式
+            else if (CurUploadFileType == "gif" || CurUploadFileType == "bmp" || CurUploadFileType == "jpg" || CurUploadFileType == "jpeg" || CurUploadFileType == "png")  //目前支持的图片格式
             {
                 _type = 2;
             }
@@ -127,8 +127,22 @@ namespace BralaRio.View
             }
             //检查数据结构
             Console.WriteLine(string.Format("文件数目：{0}",multiInfoList.itemlist.Count));
-            // Rows are checked one by one inside the submit loop, so earlier rows are already
-            // registered when a later empty title or url returns early and leaves the dialog open.
+            // All rows are checked before any is submitted, so an empty title or url returns
+            // early with nothing registered and leaves the dialog open.
+            for (int j = 0; j < multiInfoList.itemlist.Count; j++)
+            {
+                if (multiInfoList.itemlist[j].title == "")
+                {
+                    ToastShowControl.ShowToast(ToastType.Error, "文件名不能为空", this, ShowLocation.CenterParent);
+                    return;
+                }
+                if (multiInfoList.itemlist[j].url == "")
+                {
+                    ToastShowControl.ShowToast(ToastType.Error, string.Format("文件{0}上传金山云失败!", multiInfoList.itemlist[j].title), this, ShowLocation.CenterParent);
+                    YxLogger.Error(string.Format("文件{0}上传金山云失败!", multiInfoList.itemlist[j].title));
+                    return;
+                }
+            }
             for (int i = 0; i < multiInfoList.itemlist.Count; i++)
             {
                 if (multiInfoList.itemlist[i].title == "")
