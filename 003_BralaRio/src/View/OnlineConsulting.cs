@@ -43,8 +43,8 @@ namespace BralaRio.View
             // FEATURE_BROWSER_EMULATION values are keyed by the executable file name, and
             // ProcessName has no extension.
             string exeName = Process.GetCurrentProcess().ProcessName + ".exe";
-            // Per-user key; if it does not exist OpenSubKey returns null and no value is written.
-            RegistryKey reg = Registry.CurrentUser.OpenSubKey(
+            // Per-user key; CreateSubKey opens it, or creates it if it does not exist yet.
+            RegistryKey reg = Registry.CurrentUser.CreateSubKey(
                 @"Software\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION", RegistryKeyPermissionCheck.ReadWriteSubTree);
             int ie8 = 8888;
             int ie9 = 9999;
@@ -64,17 +64,17 @@ namespace BralaRio.View
                     //执行IE的在线下载
                     Process.Start("IExplore.exe", "https://www.microsoft.com/zh-cn/download/internet-explorer.aspx");
                 }
-                // A major version of 0 keeps ie8; every other value, including those below 9, gets
+                // A major version of 0 or below 9 keeps ie8; 9 gets ie9; every other value gets
                 // ie9_11.
                 switch (ieVersionNum)
                 {
                     case 0:
                         break;
                     case 9:
-                        version = ie9_11;
+                        version = ie9;
                         break;
                     default:
-                        version = ie9_11;
+                        version = ieVersionNum < 9 ? ie8 : ie9_11;
                         break;
                 }
             }
