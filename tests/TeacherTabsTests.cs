@@ -138,6 +138,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AClassCoursewareViewerZoomsWithoutAHost()
+        {
+            // LoadCwComponent makes the class's viewer from the courseware item alone, with no resource page.
+            var viewer = new PDFViewer(new LessonImgShowItem());
+            var page = Get<PictureBox>(viewer, "pB_page");
+            int width = page.Width;
+            Call(viewer, "pic_ZoomOut_Click", viewer, EventArgs.Empty);
+            Assert.True(page.Width > width);
+            viewer.Dispose();
+        }
+
+        [Fact]
         public void QuestionTextTakesAShortColourAndAnUpperCaseTable()
         {
             var parts = LatexBll.GetLatexDataList("<span style=\"color:#f00;font-weight:bold\">a</span>" +

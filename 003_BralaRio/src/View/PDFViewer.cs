@@ -304,7 +304,7 @@ namespace BralaRio.View
                 this.DownloadPdf();
                 return;
             }
-            if (this.ChangeToImgWorker.IsBusy == false)
+            if (this.ChangeToImgWorker.IsBusy == false && this.DownloadWorker.IsBusy == false)
             {
                 // The batch starts after the last thumbnail added. Layout is suspended here and
                 // resumed in ChangeToImgWorker_RunWorkerCompleted, so the batch's thumbnails are
@@ -674,13 +674,13 @@ namespace BralaRio.View
             // A null sender returns before any statistics or resizing.
             if (sender == null)
                 return;
-            if (this._resMain.CurOpResourceFormType == ResourceMain.OpResourceForm.Preview)
+            if (this._resMain != null && this._resMain.CurOpResourceFormType == ResourceMain.OpResourceForm.Preview)
             {
                 StaticsBll.Instance.AddNewStaticsMeta(StaticsMetaType.Event, StaticsEvent.kf_wdzy_padwjyl_Bfd.ToString());
             }
             else
             {
-                if (this._resMain.CurOpResourceFormType == ResourceMain.OpResourceForm.Course)
+                if (this._resMain != null && this._resMain.CurOpResourceFormType == ResourceMain.OpResourceForm.Course)
                 {
                     StaticsBll.Instance.AddNewStaticsMeta(StaticsMetaType.Event, StaticsEvent.course_skjm_pdfwjyl_Bfd.ToString());
                 }
@@ -702,13 +702,13 @@ namespace BralaRio.View
         {
             if (sender == null)
                 return;
-            if (this._resMain.CurOpResourceFormType == ResourceMain.OpResourceForm.Preview)
+            if (this._resMain != null && this._resMain.CurOpResourceFormType == ResourceMain.OpResourceForm.Preview)
             {
                 StaticsBll.Instance.AddNewStaticsMeta(StaticsMetaType.Event, StaticsEvent.kf_wdzy_padwjyl_Bsx.ToString());
             }
             else
             {
-                if (this._resMain.CurOpResourceFormType == ResourceMain.OpResourceForm.Course)
+                if (this._resMain != null && this._resMain.CurOpResourceFormType == ResourceMain.OpResourceForm.Course)
                 {
                     StaticsBll.Instance.AddNewStaticsMeta(StaticsMetaType.Event, StaticsEvent.course_skjm_pdfwjyl_Bsx.ToString());
                 }
@@ -899,10 +899,14 @@ namespace BralaRio.View
             try
             {
                 var pmimg = new Bitmap(fileResourceStream);
-                selctimg.OrignalImg = pmimg;
+                selctimg.OrignalImg = new Bitmap(pmimg);
+                pmimg.Dispose();
             }
             catch { }
-            fileResourceStream.Dispose();
+            if (fileResourceStream != null)
+            {
+                fileResourceStream.Dispose();
+            }
             selctimg.selectDelegate = new FrmImgSelector.SelectDone(SelectDone);
             // Statistics are recorded only when there is no host or the host is in course mode.
             if (selctimg.ShowDialog() == DialogResult.OK)
