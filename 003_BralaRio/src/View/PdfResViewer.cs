@@ -502,6 +502,23 @@ namespace BralaRio.View
                 StaticsBll.Instance.AddNewStaticsMeta(StaticsMetaType.Event, StaticsEvent.kf_wdxx_pdfwjyl_Bsx2.ToString());
             if (!DownloadResourceWorker.IsBusy)
             {
+                // 加载期间禁用按钮
+                bt_toLeft.Enabled = false;
+                bt_toRight.Enabled = false;
+                bt_cut.Enabled = false;
+                bt_ok.Enabled = false;
+                bt_magnify.Enabled = false;
+                bt_shrink.Enabled = false;
+                // 上次加载失败时丢弃缓存文件, 重新下载
+                if (_pdf == null && _trRes != null && !string.IsNullOrEmpty(_trRes.localSaveFullPath) && File.Exists(_trRes.localSaveFullPath))
+                    File.Delete(_trRes.localSaveFullPath);
+                Image oldImg = pB_page.BackgroundImage;
+                pB_page.BackgroundImage = null;
+                if (oldImg != null) oldImg.Dispose();
+                if (_fstPdfImg != null && _fstPdfImg != oldImg) _fstPdfImg.Dispose();
+                _fstPdfImg = null;
+                if (_curstream != null) { _curstream.Dispose(); _curstream = null; }
+                _pdf = null;
                 opcmd.ShowOpaqueLayer(panel_pic, 150, true, "正在加载文件...");
                 // DoWork reuses the same fields, and the completion handler re-runs the button and
                 // page setup from page one.
