@@ -28,6 +28,7 @@ namespace BralaRio.View
         private string dateStart;
         private string dateEnd;
         private string lessonTitle;
+        private System.Drawing.Size regionSize;
         public System.DateTime playStartTime = System.DateTime.Now;
         public PlayItem(BralaRio.SynerelApi.PlayBackResultData data)
         {
@@ -109,11 +110,22 @@ namespace BralaRio.View
 
         private void playItem_Paint(object sender, PaintEventArgs e)
         {
-            GraphicsPath oPath = new GraphicsPath();
+            if (this.Region != null && this.regionSize == this.Size)
+            {
+                return;
+            }
+            this.regionSize = this.Size;
             System.Drawing.Rectangle oRectangle = new System.Drawing.Rectangle(0, 0, Width, Height);
-            oPath = CreateRoundedRectanglePath(oRectangle, 10);
-            // Clips the whole control to a rounded rectangle with a 10 px corner radius.
-            this.Region = new Region(oPath);
+            using (GraphicsPath oPath = CreateRoundedRectanglePath(oRectangle, 10))
+            {
+                // Clips the whole control to a rounded rectangle with a 10 px corner radius.
+                Region oldRegion = this.Region;
+                this.Region = new Region(oPath);
+                if (oldRegion != null)
+                {
+                    oldRegion.Dispose();
+                }
+            }
         }
 
         private void pic_simple_Paint(object sender, PaintEventArgs e)
@@ -122,12 +134,14 @@ namespace BralaRio.View
             g.SmoothingMode = SmoothingMode.HighQuality;
             g.CompositingQuality = CompositingQuality.HighQuality;
             //绘制预览图片
-            Image img = Resources.playback_icon_video;
-            // Centres the play icon, shifted 2 px down, using integer division. Example: a 212×150
-            // box with a 40×40 icon draws at (86, 57).
-            float imgX = pic_simple.Width / 2 - img.Width / 2;
-            float imgY = pic_simple.Height / 2 - img.Height / 2+2;
-            g.DrawImage(img, imgX , imgY);
+            using (Image img = Resources.playback_icon_video)
+            {
+                // Centres the play icon, shifted 2 px down, using integer division. Example: a 212×150
+                // box with a 40×40 icon draws at (86, 57).
+                float imgX = pic_simple.Width / 2 - img.Width / 2;
+                float imgY = pic_simple.Height / 2 - img.Height / 2+2;
+                g.DrawImage(img, imgX , imgY);
+            }
 
             float startX = 8.0f;
             float startY = 26.0f;
@@ -138,21 +152,27 @@ namespace BralaRio.View
             // edge and 8 px in from the left.
             Color color1 = Color.FromArgb(230, 255, 157, 93);
             Color color2 = Color.FromArgb(230, 244, 102, 75);
-            Brush b = new LinearGradientBrush(rect, color1, color2, LinearGradientMode.Horizontal);
-            GraphicsPath oPath = CreateRoundedRectanglePath(rect, 10);
-            g.FillPath(b, oPath);
+            using (Brush b = new LinearGradientBrush(rect, color1, color2, LinearGradientMode.Horizontal))
+            using (GraphicsPath oPath = CreateRoundedRectanglePath(rect, 10))
+            {
+                g.FillPath(b, oPath);
+            }
 
             //绘制文字
-            Brush textB = new SolidBrush(Color.White);
-            Font font = new Font("PingFangSC-Regular", 16, FontStyle.Regular,GraphicsUnit.Pixel);
-            PointF textPoll = new PointF(startX, pic_simple.Height - startY);
-            g.DrawString(lessonTitle , font, textB, textPoll);
+            using (Brush textB = new SolidBrush(Color.White))
+            using (Font font = new Font("PingFangSC-Regular", 16, FontStyle.Regular,GraphicsUnit.Pixel))
+            {
+                PointF textPoll = new PointF(startX, pic_simple.Height - startY);
+                g.DrawString(lessonTitle , font, textB, textPoll);
+            }
 
             //对预览图进行渐变灰色处理
-            Brush grayTextB = new SolidBrush(Color.FromArgb(25, 133, 46,46));
+            using (Brush grayTextB = new SolidBrush(Color.FromArgb(25, 133, 46,46)))
             // Drawn last, so the translucent tint covers the picture, icon, strip and title alike.
-            GraphicsPath grayPath = CreateRoundedRectanglePath(new RectangleF(-1,-1,Width,Height), 10);
-            g.FillPath(grayTextB, grayPath);
+            using (GraphicsPath grayPath = CreateRoundedRectanglePath(new RectangleF(-1,-1,Width,Height), 10))
+            {
+                g.FillPath(grayTextB, grayPath);
+            }
         }
 
 
