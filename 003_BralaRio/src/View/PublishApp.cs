@@ -266,7 +266,8 @@ namespace BralaRio.View
             //提交发布包基本信息
             var appinfo = new PackageAppInfo();
 
-            appinfo.SetEnv(PublishEnv.Pro);
+            if (Global.IsTestEnv()) appinfo.SetEnv(PublishEnv.Test);
+            else appinfo.SetEnv(PublishEnv.Pro);
             appinfo.exePath = filezip.filekey;
             appinfo.zipPath = filesetup.filekey;
             appinfo.zipMD5 = filesetup.md5;
