@@ -1123,6 +1123,8 @@ namespace BralaRio.View
                 guidefrm.TopMost = false;
                 guidefrm.guideFrm.Close();
                 guidefrm.Close();
+                Form mainFrm = this.Parent.Parent as Form;
+                if (mainFrm != null) { mainFrm.TopMost = false; }
             }
             bool isNeedShow = CheckShowRuleFrm();
             if (isNeedShow)
@@ -1368,6 +1370,7 @@ namespace BralaRio.View
 
             HttpResponseResult result = null;
             result = FudaoBeApi.GetTeaTimeTable(teaId, timestamp_dt1, timestamp_dt2);
+            TeaTimeTableDic.Clear();
             if (result != null && result.CurrentErrorType == HttpResponseError.Success && result.finaleObj != null)
             {
                 List<TeaTimeTable> data = new List<TeaTimeTable>();
@@ -1412,6 +1415,7 @@ namespace BralaRio.View
         void getTeaFreeTimeDictionary(string teaId)
         {
             HttpResponseResult result = FudaoBeApi.GetTeacherFreeperiod(teaId);
+            TeaFreeTimeDic.Clear();
             if (result.CurrentErrorType == HttpResponseError.Success && result.finaleObj != null)
             {
                 Dictionary<string, List<TeaFreeTime>> freeTimeDic = result.finaleObj as Dictionary<string, List<TeaFreeTime>>;
@@ -1509,8 +1513,8 @@ namespace BralaRio.View
             //00：00之前的课程应该计算为前一天的
 
 
-            if (TeaFreeTimeDic == null || TeaFreeTimeDic.Count == 0) { return; }
             if (teaFreeTimeList != null) { teaFreeTimeList.Clear(); }
+            if (TeaFreeTimeDic == null || TeaFreeTimeDic.Count == 0) { return; }
             //首先算出当前选择日期字典所对应的空闲课程并添加
             if (TeaFreeTimeDic.ContainsKey(dt))
             {
@@ -1678,7 +1682,10 @@ namespace BralaRio.View
                         dateTimePeriod temp = new dateTimePeriod();
                         temp.beginTime = saveHalfTimeList[i].beginTime;
                         temp.endTime = saveHalfTimeList[i].endTime;
-                        mergelist.Add(saveHalfTimeList[i]);
+                        if (temp.beginTime.AddMinutes(45) == temp.endTime)
+                        {
+                            mergelist.Add(temp);
+                        }
                     }
                 }
             }
