@@ -169,6 +169,7 @@ namespace BralaRio.View
                 point.Y += Convert.ToInt32((size.Height + rowSpace));
                 StrLen = answerText.Length - (i + 1) * Quanity;
             }           
+            graphics.Dispose();
         }
     }
 }
