@@ -171,9 +171,10 @@ namespace BralaRio.View
                         {
                             palInvoker = new MethodInvoker(() =>
                             {
-                                if (ms != null)
+                                if (ms != null && answerQuestion == ansQuestionCtrl)
                                 {
-                                    QuestionPic.Image = new Bitmap(ms);
+                                    using (Bitmap src = new Bitmap(ms))
+                                        QuestionPic.Image = new Bitmap(src);
                                 }
 
                             });
@@ -352,8 +353,6 @@ namespace BralaRio.View
             else
             {              
                 PostQestionTestingAnswerDetail();              
-                // The cache is removed after upload so the next test fetches a new random set.
-                File.Delete(VertifyDataBll.VertifyDataTestQuestionsJsonFile);
             }
 
         }
@@ -375,13 +374,16 @@ namespace BralaRio.View
             questionStaus.answers = lisAns;
             HttpResponseResult responseResult = SynerelApi.TeacherFlatApi.PostTestingQuestionStatus(questionStaus);
             //将问题作答情况上传回服务器
-            if (responseResult.CurrentErrorType == ErroType.ERRO_NONE && responseResult.finaleObj != null)
+            if (responseResult.CurrentErrorType == ErroType.ERRO_NONE)
             {
                 Console.WriteLine(string.Format("上传题目作答情况成功..."));
             }
             else
             {
                 Console.WriteLine(string.Format("上传题目作答情况:{0}", responseResult.msg));
+                FrmAlert alert = new FrmAlert(AlertType.Toast, "提交作答情况", "网络异常，请稍后再试...", "", "");
+                alert.ShowDialog();
+                return;
             }
             VertifyReport report = new VertifyReport(questionMetaList, questionStaus.accuracy ,questionStaus);
             //统计信息
@@ -410,6 +412,8 @@ namespace BralaRio.View
             }
             report.Show();
             report.BringToFront();
+            // The cache is removed after upload so the next test fetches a new random set.
+            File.Delete(VertifyDataBll.VertifyDataTestQuestionsJsonFile);
         }
 
         /// <summary>
@@ -445,13 +449,16 @@ namespace BralaRio.View
             questionStaus.answers = lisAns;
             HttpResponseResult responseResult = SynerelApi.TeacherFlatApi.PostTestingQuestionStatus(questionStaus);
             //将问题作答情况上传回服务器
-            if (responseResult.CurrentErrorType == ErroType.ERRO_NONE && responseResult.finaleObj != null)
+            if (responseResult.CurrentErrorType == ErroType.ERRO_NONE)
             {
                 Console.WriteLine(string.Format("上传题目作答情况成功..."));
             }
             else
             {
                 Console.WriteLine(string.Format("上传题目作答情况:{0}", responseResult.msg));
+                FrmAlert alert = new FrmAlert(AlertType.Toast, "提交作答情况", "网络异常，请稍后再试...", "", "");
+                alert.ShowDialog();
+                return;
             }
             VertifyReport report = new VertifyReport(questionMetaList, questionStaus.accuracy, questionStaus);
             //统计信息
@@ -488,6 +495,7 @@ namespace BralaRio.View
         /// <returns></returns>
         private double CalculateAccuracy()
         {
+            rightNum = 0;
             for (int i = 1; i <= 20; i++)
             {
                 Questions ioitem = questionMetaList.Find(p => p.indexQuestion == i);
