@@ -160,9 +160,10 @@ namespace BralaRio.View
                             // stream leaves the previous image in place.
                             this.Invoke(new MethodInvoker(() =>
                             {
-                                if (ms != null)
+                                if (ms != null && reportQid == ansQue.indexQuestion)
                                 {
-                                    QuestionPic.Image = new Bitmap(ms);
+                                    using (Bitmap src = new Bitmap(ms))
+                                        QuestionPic.Image = new Bitmap(src);
                                 }
                             }));
                         }
@@ -179,9 +180,10 @@ namespace BralaRio.View
                     {
                         this.Invoke(new MethodInvoker(() =>
                         {
-                            if (ms != null)
+                            if (ms != null && reportQid == ansQue.indexQuestion)
                             {
-                                picBox_AnswerDetail.Image = new Bitmap(ms);
+                                using (Bitmap src = new Bitmap(ms))
+                                    picBox_AnswerDetail.Image = new Bitmap(src);
                             }
                         }));
                     }
