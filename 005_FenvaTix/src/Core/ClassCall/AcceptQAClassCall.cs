@@ -119,6 +119,7 @@ namespace FenvaTix.Core.ClassCall
 
 		protected override void doOnStop()
 		{
+			state = AcceptQAState.Stop;
 			FenvaTixLogger.Info(string.Format("AcceptQAClassCall stop,rtm call refuse"));
 			// Refuse is sent on every stop, including after success. The remote side must cope
 			// with a refuse that comes after an accept.
