@@ -31,7 +31,7 @@ namespace FenvaTix.Core.Classroom.QosReport
         public long time;
         public string username;
         public int channel;
-        [JsonConverter(typeof(Qostype))]
+        [JsonConverter(typeof(StringEnumConverter))]
         public Qostype type { get; set; }
     }
 
