@@ -46,7 +46,7 @@ namespace AgoraClrLibrary
     public class RtcStats
     {
         public uint duration, txBytes, rxBytes, userCount;
-        public int txKBitRate, rxKBitRate, txAudioKBitRate, rxAudioKBitRate, txVideoKBitRate, rxVideoKBitRate;
+        public int txKBitRate, rxKBitRate, txAudioKBitRate, rxAudioKBitRate, txVideoKBitRate, rxVideoKBitRate, lastmileDelay;
         public double cpuAppUsage, cpuTotalUsage;
     }
 

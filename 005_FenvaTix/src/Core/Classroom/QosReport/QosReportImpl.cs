@@ -158,6 +158,7 @@ namespace FenvaTix.Core.Classroom.QosReport
             detail.rxVideoKBitRate = rawStats.rxVideoKBitRate;
             detail.txVideoKBitRate = rawStats.txVideoKBitRate;
             detail.userCount = (int)rawStats.userCount;
+            detail.lastmileDelay = rawStats.lastmileDelay;
             temp.detailEvent = detail;
             lock (qosList)
             {
