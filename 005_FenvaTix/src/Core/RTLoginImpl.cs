@@ -20,7 +20,7 @@ namespace FenvaTix.Core
         private System.Timers.Timer heartbeatTimer;
         private IFileUploader fileUploader;
         private CacheConfig cacheConfig;
-        private double MS24Hour = 86400;
+        private double MS24Hour = 86400 * 1000;
 
         public RTLoginImpl(UserInfo userInfo, YxRTM rtm, UIThread uiThread, CacheConfig cacheConfig, IFileUploader fileUploader)
         {
