@@ -475,7 +475,12 @@ namespace BralaRio.View
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             g.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             g.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.HighQuality;
-            g.DrawPath(new Pen(new SolidBrush(Color.FromArgb(125, 224, 224, 224)), 1), gp);
+            using (Brush b = new SolidBrush(Color.FromArgb(125, 224, 224, 224)))
+            using (Pen pen = new Pen(b, 1))
+            {
+                g.DrawPath(pen, gp);
+            }
+            gp.Dispose();
         }
 
         #region GraphicsPath
@@ -492,7 +497,6 @@ namespace BralaRio.View
 
             if (radius > 0)
             {
-                System.Drawing.Graphics g = this.CreateGraphics();
                 // Each arc's box is radius × radius, so the value acts as the corner's diameter.
                 gp.AddArc(x, y, radius, radius, 180, 90);
                 gp.AddArc(width - radius, y, radius, radius, 270, 90);

@@ -167,7 +167,6 @@ namespace BralaRio.View
             {
                 return;
             }
-            Graphics graphics = this.CreateGraphics();
 
             clientPath.AddArc(x, y, arcsize, arcsize, 180, 90);
             clientPath.AddArc(nWidth - arcsize, y, arcsize, arcsize, 270, 90);
@@ -175,6 +174,7 @@ namespace BralaRio.View
             clientPath.AddArc(x, nHeight - arcsize, arcsize, arcsize, 90, 90);
             clientPath.CloseAllFigures();
             this.Region = new Region(clientPath);
+            clientPath.Dispose();
         }
 
         private System.ComponentModel.IContainer components = null;
