@@ -161,7 +161,10 @@ namespace BralaRio.SynerelApi
                         {
                             return false;
                         }
-                        parts.Add(Image.FromStream(stream));
+                        using (Image part = Image.FromStream(stream))
+                        {
+                            parts.Add(new Bitmap(part));
+                        }
                     }
                 }
                 int width = 0, height = 0;
