@@ -199,6 +199,7 @@ namespace FenvaTix.Core.ClassCall
 			//如果不是成功，需要进行错误处理
 			if (state != QAState.Succuss)
 			{
+				state = QAState.Stop;
 				//主动通知对方话务取消
 				rtm.CallManager().Cancel(teacher);
 				//加个延迟
