@@ -1,5 +1,5 @@
 // Replaces the Agora RTM native SDK (namespaces agora.rtm and agora.base) that rtmDll.AgoraRtm
-// (002_rtmDll) calls, with only the types and members it uses. The SDK's objects are small blocks of
+// (rtmDll) calls, with only the types and members it uses. The SDK's objects are small blocks of
 // unmanaged memory reached by pointer, as in the native SDK; the callbacks are the function pointers of
 // the handler structs. The work goes through the RTM hub of the local server (stubs/Server/RtmHub.cs):
 // TCP, one JSON object a line (the protocol is described there). The hub's address is the environment

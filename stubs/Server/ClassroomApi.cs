@@ -1,4 +1,4 @@
-// Replaces the classroom API of 005_FenvaTix (SynerelRtcApi, base URL /rtc: /user, /room, /whiteboard,
+// Replaces the classroom API of FenvaTix (SynerelRtcApi, base URL /rtc: /user, /room, /whiteboard,
 // /qa, /version) and the end of a class (DELETE /v1/classroom of the teacher API). A lesson token is
 // the lesson's key (GET /v1/classroom/token, Start.cs). A class session is opened by the first
 // /room/join of a lesson and ends when the teacher deletes the classroom (heartbeats then answer 2003).

@@ -1,6 +1,6 @@
 // Replaces the TCP gate of the backends (the Gate and IM services that SelteToCmd talks to).
 // Frames: [0] service, [1] group, [2..3] type (u16 BE), [4..7] body length (u32 BE), then a protobuf-net
-// body of a 004_Scheduling class. Gate auth takes the login token; a second gate login of the same user
+// body of a Scheduling class. Gate auth takes the login token; a second gate login of the same user
 // kicks the older connection out. IM messages are stored in State.messages and delivered to the
 // receiver's connection when it is online, else as a MsgList when it next authenticates.
 using System;
@@ -39,7 +39,7 @@ namespace Server
 
     public class TcpGate
     {
-        // Wire values of 004: Gen.Service, Gate.Type (group Behavior = 1), Im.Group and Im.Type.
+        // Wire values of Scheduling: Gen.Service, Gate.Type (group Behavior = 1), Im.Group and Im.Type.
         const byte IM = 3, GATE = 4, BEHAVIOR = 1, CONTROL = 1, MESSAGE = 2;
         const int BHAuth = 101, BHAuthAck = 102, BHHeartbeat = 103, BHHeartbeatAck = 104, BHLogout = 105, BHException = 106, BHKickout = 107;
         const int CTRAuth = 100, CTRAuthAck = 101, CTRCancelAuth = 102, CTRCancelAuthAck = 103;

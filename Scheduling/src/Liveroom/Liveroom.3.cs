@@ -15,7 +15,7 @@ namespace Liveroom
     Cw180 = 2,
     [global::ProtoBuf.ProtoEnum(Name=@"CW_270")]
     Cw270 = 3,
-    // Names the classroom core (005) uses for the members above (issue 6).
+    // Names the classroom core (FenvaTix) uses for the members above.
     None = Cw0,
     ClockWiseDegree90 = Cw90,
     ClockWiseDegree180 = Cw180,
@@ -30,7 +30,7 @@ namespace Liveroom
     Background = 2,
     AnswerPhone = 3,
     ProgramCrash = 4,
-    // Names the classroom core (005) uses for the members above (issue 6).
+    // Names the classroom core (FenvaTix) uses for the members above.
     CLOUD_CLIENT_STATUS_NONE = StatusUndefined,
     CLOUD_CLIENT_STATUS_KICKED = Foreground,
     CLOUD_CLIENT_STATUS_OFFLINE = Background,
@@ -46,7 +46,7 @@ namespace Liveroom
     Expand = 0,
     Shrink = 1,
     Destroy = 2,
-    // Names the classroom core (005) uses for the members above (issue 6).
+    // Names the classroom core (FenvaTix) uses for the members above.
     Move = Expand,
     PageTurns = Shrink,
     Rotate = Destroy,
@@ -59,7 +59,7 @@ namespace Liveroom
     Control = 1,
     Whiteboard = 2,
     RichMedia = 3,
-    // Names the classroom core (005) uses for the members above (issue 6).
+    // Names the classroom core (FenvaTix) uses for the members above.
     GROUP_CONTROL = Control,
     GROUP_WHITEBOARD = Whiteboard,
     GROUP_RICHMEDIA = RichMedia,
@@ -75,7 +75,7 @@ namespace Liveroom
     Jpg = 0,
     [global::ProtoBuf.ProtoEnum(Name=@"PNG")]
     Png = 1,
-    // Names the classroom core (005) uses for the members above (issue 6).
+    // Names the classroom core (FenvaTix) uses for the members above.
     Jpeg = Jpg,
   }
 
@@ -94,7 +94,7 @@ namespace Liveroom
     Bottom = 16,
     [global::ProtoBuf.ProtoEnum(Name=@"ALL")]
     All = 17,
-    // Names the classroom core (005) uses for the members above (issue 6).
+    // Names the classroom core (FenvaTix) uses for the members above.
     Field = Top,
     CoursewareImageLayer = Bottom,
     IMAGE = Bottom,
@@ -125,7 +125,7 @@ namespace Liveroom
     OpsDockViewCreate = 300,
     [global::ProtoBuf.ProtoEnum(Name=@"Ops_DockViewControl")]
     OpsDockViewControl = 301,
-    // Names the classroom core (005) uses for the members above (issue 6).
+    // Names the classroom core (FenvaTix) uses for the members above.
     OpsTypeNone = OpsUndefined,
     Line = OpsDrawLines,
     DrawLines = OpsDrawLines,
@@ -183,7 +183,7 @@ namespace Liveroom
     RMSendGif = 300,
     [global::ProtoBuf.ProtoEnum(Name=@"RM_SendQuestion")]
     RMSendQuestion = 301,
-    // Names the classroom core (005) uses for the members above (issue 6).
+    // Names the classroom core (FenvaTix) uses for the members above.
     TYPE_FRONT_STATUS = CTRNotifyClientStatus,
     TYPE_CLIENT_QOS = CTRClientQoS,
     TYPE_BOARD_OPS = WBBoardOps,
