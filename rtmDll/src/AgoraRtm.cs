@@ -7,7 +7,7 @@ using agora.@base;
 namespace rtmDll
 {
     /// <summary>
-    /// The managed mirrors of the native enums that sysatro.cs casts to; their values match the native
+    /// The managed mirrors of the native enums that AgoraRtm.Interop.cs casts to; their values match the native
     /// ones numerically.
     /// </summary>
     public enum T_CONNECTION_CHANGE_REASON
@@ -27,7 +27,7 @@ namespace rtmDll
     public enum T_CHANNEL_MESSAGE_ERR_CODE { CME_OK = 0, CME_FAILURE = 1, CME_USER_NOT_LOGGED_IN = 100 + 2 }
 
     /// <summary>
-    /// The other half of AgoraRtm (sysatro.cs holds the delegates, the callback registration and
+    /// The other half of AgoraRtm (AgoraRtm.Interop.cs holds the delegates, the callback registration and
     /// dispose): the calls FenvaTix makes, one service, one current channel, one current local and one
     /// current remote invitation, and the Native* handlers that turn the SDK callbacks into the public
     /// delegates.

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// The module functions of rtmDll that sysatro.cs calls: the SDK's version, the C runtime's free (of
+/// The module functions of rtmDll that AgoraRtm.Interop.cs calls: the SDK's version, the C runtime's free (of
 /// memory taken with Marshal.AllocHGlobal) and the two helpers of the native string std.native_string
 /// (24 bytes: the text in place up to 15 bytes, else a pointer to it, then the length at 16 and the
 /// capacity at 20).
