@@ -27,7 +27,7 @@ namespace Tests
         }
     }
 
-    /// <summary>The API layer against the local server and the remembered login (J03).</summary>
+    /// <summary>The API layer against the local server and the remembered login.</summary>
     public class ApiProgramTests
     {
         static UserLoginSessionData Session(string user, string pwd, int userType)

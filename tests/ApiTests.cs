@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The API layer and the gate socket (J03, J07).</summary>
+    /// <summary>The API layer and the gate socket.</summary>
     public class ApiTests
     {
         [Fact]

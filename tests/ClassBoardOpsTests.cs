@@ -12,7 +12,7 @@ namespace Tests
 {
     public partial class ClassroomTests
     {
-        // J22: the teacher's rotate of a region reaches the student's board: a flat stroke turns upright.
+        // The teacher's rotate of a region reaches the student's board: a flat stroke turns upright.
         [Fact]
         public void RotatedRegionReachesTheStudent()
         {
@@ -27,7 +27,7 @@ namespace Tests
             Leave(student, teacher);
         }
 
-        // J22: a region the teacher locks on the board (a drag after BeginToSelectDockArea) shows docked on
+        // A region the teacher locks on the board (a drag after BeginToSelectDockArea) shows docked on
         // the student's board, and its removal removes it there.
         [Fact]
         public void DockedRegionShowsOnTheStudentsBoard()
@@ -43,7 +43,7 @@ namespace Tests
             Leave(student, teacher);
         }
 
-        // J22: a shape picked in the chart tool bar and sent from the chart board ("发送") reaches the student.
+        // A shape picked in the chart tool bar and sent from the chart board ("发送") reaches the student.
         [Fact]
         public void ChartShapeReachesTheStudent()
         {

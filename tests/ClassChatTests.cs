@@ -16,7 +16,7 @@ using static Tests.Ui;
 
 namespace Tests
 {
-    /// <summary>J24: the class chat room sends over the gate connection (IM), as the board wires it.</summary>
+    /// <summary>The class chat room sends over the gate connection (IM), as the board wires it.</summary>
     public class ClassChatTests
     {
         static readonly Server.Host host = Server.Host.Shared;
@@ -66,7 +66,7 @@ namespace Tests
 {
     public partial class ClassroomTests
     {
-        // J24: a text the teacher sends over IM during the class appears in the class chat room of the student's
+        // A text the teacher sends over IM during the class appears in the class chat room of the student's
         // board; the main window, which keeps the gate connection, hands it on.
         [Fact]
         public void ATextFromTheTeacherAppearsInTheClassChatRoom()

@@ -18,7 +18,7 @@ namespace Tests
 {
     public partial class ClassroomTests
     {
-        // J20: the student's eraser (its width picked in FrmEraserTool) rubs a stroke out on the teacher's
+        // The student's eraser (its width picked in FrmEraserTool) rubs a stroke out on the teacher's
         // board live; a teacher who enters again gets the board by /whiteboard/sync, still without it.
         [Fact]
         public void ErasedStrokeIsGoneLiveAndAfterEnteringAgain()
@@ -49,7 +49,7 @@ namespace Tests
             Leave(student, again);
         }
 
-        // J21: a picture the teacher picks (as FrmImgSelector hands it on) goes up to KS3 and reaches the
+        // A picture the teacher picks (as FrmImgSelector hands it on) goes up to KS3 and reaches the
         // student's board as a URL op.
         [Fact]
         public void TeachersPictureReachesTheStudent()
@@ -65,7 +65,7 @@ namespace Tests
             Leave(board, student);
         }
 
-        // J21: a choice question the teacher puts on the board (as LoadCwComponent hands it on) reaches the
+        // A choice question the teacher puts on the board (as LoadCwComponent hands it on) reaches the
         // student; the student's answers come back, and the teacher's board says whether each is right.
         [Fact]
         public void TeacherSeesWhetherTheAnswerIsRight()

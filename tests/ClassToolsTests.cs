@@ -16,7 +16,7 @@ namespace Tests
 {
     public partial class ClassroomTests
     {
-        // J25: the course detail (its button) shows the duration of the room heartbeat; its microphone button and the
+        // The course detail (its button) shows the duration of the room heartbeat; its microphone button and the
         // hidden video button (four quick clicks on the detail button) reach the RTC channel; eye protection tints.
         [Fact]
         public void ClassToolsShowTheDurationAndReachTheChannel()
@@ -48,7 +48,7 @@ namespace Tests
             Leave(board, teacher);
         }
 
-        // J26: the student leaves a class that ran past 40 minutes: after the confirm the student rates the teacher, the
+        // The student leaves a class that ran past 40 minutes: after the confirm the student rates the teacher, the
         // rating reaches the server, today's credits are shown and the board closes.
         [Fact]
         public void StudentLeavesRatesTheTeacherAndSeesTodaysCredits()
@@ -86,7 +86,7 @@ namespace Tests
             teacher.Session.Close();
         }
 
-        // J26: the teacher ends the class through the board's close button once the slot's 45 minutes are up: "下课" and its
+        // The teacher ends the class through the board's close button once the slot's 45 minutes are up: "下课" and its
         // confirm delete the classroom, the student's session hears the class is over, the teacher rates the student and
         // the board closes.
         [Fact]

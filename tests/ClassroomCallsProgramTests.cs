@@ -13,10 +13,10 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The device check (J15) and the background logs (J28) through the program's classes.</summary>
+    /// <summary>The device check and the background logs through the program's classes.</summary>
     public class ClassroomCallsProgramTests
     {
-        // J15: the device check of the settings site runs the echo test to "can you hear it?"; the
+        // The device check of the settings site runs the echo test to "can you hear it?"; the
         // answer shows the report with the network quality, and its button closes the check.
         [Fact]
         public void DeviceCheckEndsWithItsReport()
@@ -45,10 +45,10 @@ namespace Tests
             Assert.Contains(net, new[] { "很好", "一般" });
         }
 
-        // J27, the teacher's side as the program joins it: a student's call rings on the teacher's main
+        // The teacher's side as the program joins it: a student's call rings on the teacher's main
         // window (FrmConnecting); refusing it fails the student's call with the refusal ClientErrorHint explains.
         // A call that the student hangs up before the answer closes the teacher's window. After the
-        // teacher's 退出登录 (J05) a call finds the teacher offline.
+        // teacher's 退出登录 a call finds the teacher offline.
         [Fact]
         public void TeacherRefusesQACallOnTheMainWindow()
         {
@@ -103,7 +103,7 @@ namespace Tests
             }
         }
 
-        // J27, the student's side: the 操作 control of an online teacher's row starts the call
+        // The student's side: the 操作 control of an online teacher's row starts the call
         // (正在连线老师) and the teacher's RTM gets it; hanging up closes the window.
         [Fact]
         public void StudentCallsTheTeacherFromTheRow()
@@ -144,7 +144,7 @@ namespace Tests
             }
         }
 
-        // J28: a line of the classroom core's statistics log reaches the log server in its batch, and
+        // A line of the classroom core's statistics log reaches the log server in its batch, and
         // the core's QoS report reaches the QoS server through the program's uploader.
         [Fact]
         public void StatisticsAndQosLogsReachTheServer()

@@ -11,12 +11,12 @@ using static Tests.Ui;
 
 namespace Tests
 {
-    /// <summary>The Q&A call (J27) between a student and a teacher over the local server and its RTM hub.</summary>
+    /// <summary>The Q&A call between a student and a teacher over the local server and its RTM hub.</summary>
     public class ClassroomCallsTests
     {
         static readonly Server.Host host = Server.Host.Start(null, true);
 
-        // J27: the teacher (YxFudao, told of calls by OnReceiveCall) accepts the student's call and both
+        // The teacher (YxFudao, told of calls by OnReceiveCall) accepts the student's call and both
         // join the one Q&A lesson. A call to the teacher the student is bound to formally is refused.
         [Fact]
         public void QACallAcceptedEntersBoth()

@@ -19,7 +19,7 @@ using static Tests.Ui;
 namespace Tests
 {
     /// <summary>
-    /// The classroom (J19-J26) through the program's DrawBoardMainForm: the student's board is the program's,
+    /// The classroom through the program's DrawBoardMainForm: the student's board is the program's,
     /// entered as the class tab enters it; the teacher is a classroom core session in the same lesson.
     /// </summary>
     public partial class ClassroomTests
@@ -28,7 +28,7 @@ namespace Tests
 
         static ClassroomTests() { log4net.Config.XmlConfigurator.Configure(); }
 
-        // J19 + J20: a stroke drawn before the student enters reaches the student's board by /whiteboard/sync;
+        // A stroke drawn before the student enters reaches the student's board by /whiteboard/sync;
         // one drawn afterwards arrives live over the RTM channel.
         [Fact]
         public void StrokesReachTheStudentBySyncAndLive()
@@ -45,7 +45,7 @@ namespace Tests
             Leave(student, teacher);
         }
 
-        // J19: a student who leaves and enters again finds the board: the pages kept on leaving come back
+        // A student who leaves and enters again finds the board: the pages kept on leaving come back
         // (the sync only brings the ops since the last one seen).
         [Fact]
         public void StudentWhoEntersAgainFindsTheBoard()
@@ -74,7 +74,7 @@ namespace Tests
             Leave(again, teacher);
         }
 
-        // J23 + J21: the teacher's praise reaches the student's side, which posts its credit task (2001) and
+        // The teacher's praise reaches the student's side, which posts its credit task (2001) and
         // shows the animation; a question's answer chosen by the student goes back to the teacher.
         [Fact]
         public void PraiseAndAnswerReachTheOtherSide()
@@ -98,7 +98,7 @@ namespace Tests
             Leave(student, teacher);
         }
 
-        // J26: "下课" (DELETE classroom) ends the lesson: the student's heartbeat gets 2003 and the board says the
+        // "下课" (DELETE classroom) ends the lesson: the student's heartbeat gets 2003 and the board says the
         // class is over; leaving then closes the board through the host's handler.
         [Fact]
         public void EndedClassTellsTheStudentAndLeaves()
@@ -118,7 +118,7 @@ namespace Tests
             teacher.Session.Close();
         }
 
-        // J19 from the calendar: FrmMain.EnterClass opens the lesson's board in the class tab, and the board, current
+        // From the calendar: FrmMain.EnterClass opens the lesson's board in the class tab, and the board, current
         // as it loads, shows the waiting toast over its shadow, at the toast's width and place.
         [Fact]
         public void EnteringFromTheMainWindowShowsTheWaitingToastOverItsShadow()

@@ -19,10 +19,10 @@ using static Tests.Ui;
 
 namespace Tests
 {
-    /// <summary>The classroom core (J19, J20, J26, J15) against the local server and its RTM hub.</summary>
+    /// <summary>The classroom core against the local server and its RTM hub.</summary>
     public class CoreTests
     {
-        // J20: a stroke encoded by one client decodes on the other as the same stroke, scaled
+        // A stroke encoded by one client decodes on the other as the same stroke, scaled
         // from the sender's page to the receiver's through the server page.
         [Fact]
         public void StrokeSurvivesEncodeAndDecode()
@@ -61,7 +61,7 @@ namespace Tests
             Assert.Equal(ClassSessionErrorCode.RTC_TOKEN_ERROR, ErrorCodeConverter.ApiErrorCode2ClassSessionErrorCode(2003, ClassSessionErrorCode.RTC_TOKEN_ERROR));
         }
 
-        // J19 + J20 + J26: teacher and student join one lesson; the teacher's stroke is drawn on the
+        // Teacher and student join one lesson; the teacher's stroke is drawn on the
         // student's board through the RTM hub and kept for /whiteboard/sync; once the teacher ends the
         // class the heartbeat gets 2003 and the session finishes.
         [Fact]
@@ -88,7 +88,7 @@ namespace Tests
             student.Session.Close();
         }
 
-        // J19: a lesson token enters its class; an unknown one fails with the screens' error.
+        // A lesson token enters its class; an unknown one fails with the screens' error.
         [Fact]
         public void JoinReachesTheRoomOrFailsWithItsError()
         {
@@ -109,7 +109,7 @@ namespace Tests
             Assert.Equal(ClassCallStartErrorCode.ClassIdError, error);
         }
 
-        // J15: the device check's echo test records, plays back after its interval and completes.
+        // The device check's echo test records, plays back after its interval and completes.
         [Fact]
         public void EchoTestCompletes()
         {

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The helpers the login (J03: User.ini, "" → no server) and the update check (J04) rest on.</summary>
+    /// <summary>The helpers the login (User.ini, "" → no server) and the update check rest on.</summary>
     public class FoundationHelpersTests
     {
         [Fact]

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The gate's protobuf bodies (J07) as both ends encode and decode them.</summary>
+    /// <summary>The gate's protobuf bodies as both ends encode and decode them.</summary>
     public class GateProtocolTests
     {
         [Fact]

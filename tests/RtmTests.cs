@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>rtmDll.AgoraRtm over the RTM stand-in and the server's RTM hub (J19 channel, J27 call, kick-out).</summary>
+    /// <summary>rtmDll.AgoraRtm over the RTM stand-in and the server's RTM hub (channel, call, kick-out).</summary>
     public class RtmTests : IDisposable
     {
         static readonly string hub = StartHub();

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The local server (stubs/Server): login over HTTP (J03) and IM through the TCP gate (J07, J08).</summary>
+    /// <summary>The local server (stubs/Server): login over HTTP and IM through the TCP gate.</summary>
     public class ServerTests : IDisposable
     {
         readonly Server.Host host = Server.Host.Start(null, true);

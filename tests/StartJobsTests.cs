@@ -14,7 +14,7 @@ using static Tests.Ui;
 
 namespace Tests
 {
-    /// <summary>The role choice (J02), the update check (J04), the calendar (J06) and the gate and IM connection (J07).</summary>
+    /// <summary>The role choice, the update check, the calendar and the gate and IM connection.</summary>
     public class StartJobsTests : IDisposable
     {
         static readonly Server.Host host = Server.Host.Shared;

@@ -15,7 +15,7 @@ using Xunit.Sdk;
 
 namespace Tests
 {
-    /// <summary>The start (J01), login (J03) and the main window's tabs and logout (J05), against the local server.</summary>
+    /// <summary>The start, login and the main window's tabs and logout, against the local server.</summary>
     public class StartTests : IDisposable
     {
         static readonly Server.Host host = Server.Host.Shared;

@@ -18,7 +18,7 @@ using static Tests.Ui;
 
 namespace Tests
 {
-    /// <summary>The main window's tabs (J08-J14) through their screens, against the local server.</summary>
+    /// <summary>The main window's tabs through their screens, against the local server.</summary>
     public class TabsTests
     {
         static readonly Server.Host host = Server.Host.Shared;

@@ -16,7 +16,7 @@ using static Tests.Ui;
 
 namespace Tests
 {
-    /// <summary>The teacher's tabs (J16-J18): certification test, resource library, PDF viewer and image cropping.</summary>
+    /// <summary>The teacher's tabs: certification test, resource library, PDF viewer and image cropping.</summary>
     public class TeacherTabsTests
     {
         static readonly Server.Host host = Server.Host.Shared;

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The project's base forms and controls that the jobs' screens stand on.</summary>
+    /// <summary>The project's base forms and controls that the screens stand on.</summary>
     public class UiKitTests
     {
         [Fact]

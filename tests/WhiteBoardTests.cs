@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tests
 {
-    /// <summary>The class white board (J20, J22): user strokes are sent, replays are only drawn.</summary>
+    /// <summary>The class white board: user strokes are sent, replays are only drawn.</summary>
     public class WhiteBoardTests
     {
         private class Board : DrawBoard
@@ -144,7 +144,7 @@ namespace Tests
             }
         }
 
-        // J18: the crop box of FrmImgSelector gives the dragged rectangle, which becomes
+        // The crop box of FrmImgSelector gives the dragged rectangle, which becomes
         // fractions of the picture; a right click clears it.
         [Fact]
         public void CropSelectionIsTheDraggedRectangleAsFractionsOfThePicture()

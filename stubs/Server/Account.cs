@@ -1,4 +1,4 @@
-// Replaces the backends' login, client config and update server (issue 3).
+// Replaces the backends' login, client config and update server.
 using System;
 using System.Linq;
 using Newtonsoft.Json.Linq;

@@ -1,4 +1,4 @@
-// Replaces the backends' endpoints the classroom screens call beyond the classroom API (issue 13): praise and
+// Replaces the backends' endpoints the classroom screens call beyond the classroom API: praise and
 // thanks of a class, the ratings of both sides, the beans a Q&A lesson pays, the coursewares used, the
 // student's credits of today, the free lesson hours of a student, the pictures shown in a class and their scores.
 // A class's record is the playback of its session id (made from the class session when there is none yet).

@@ -1,4 +1,4 @@
-// Replaces the backends' timetable and classroom token (issue 9): the lessons of the logged-in user
+// Replaces the backends' timetable and classroom token: the lessons of the logged-in user
 // for the calendar, and the token that enters a lesson's classroom. The token is the lesson's key, so
 // the teacher and the student of one lesson get the same token and meet in one classroom.
 using System.Collections.Generic;

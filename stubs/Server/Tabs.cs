@@ -1,4 +1,4 @@
-// Replaces the backends' endpoints of the main window's tabs (issues 10 and 11): my account (payments),
+// Replaces the backends' endpoints of the main window's tabs: my account (payments),
 // the teacher list, lesson booking, playbacks and the watch reward, chat contacts and records, user
 // info, the head teacher (follower), and KS3 storage. State: the fields below, seeded from seed.tabs.json.
 // KS3 here: GET post-policy names this server's /ks3 as the upload host; a form POST to /ks3 (the client's

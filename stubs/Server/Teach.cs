@@ -1,5 +1,5 @@
 // Replaces the teacher backend's endpoints of the certification test, the resource library and the
-// online courseware (issue 12). State: the fields below, seeded from seed.teach.json. Pictures and
+// online courseware. State: the fields below, seeded from seed.teach.json. Pictures and
 // PDFs of the seed are made here from their text: GET /ks3/teach/{kind}/{id} draws a question, a
 // resource or a courseware part into a PNG, or writes a resource's pages into a plain PDF.
 using System;
