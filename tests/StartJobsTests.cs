@@ -138,7 +138,7 @@ namespace Tests
         public void CalendarShowsTheTimetableOfTheChosenWeekAndDay()
         {
             DateTime day = DateTime.Today.AddDays(7);
-            var lesson = new Server.Lesson { key = "J06", teacherId = "1001", studentId = "2001", startTime = Server.State.Ms(day.AddHours(10)), endTime = Server.State.Ms(day.AddHours(10.75)) };
+            var lesson = new Server.Lesson { key = "calendar", teacherId = "1001", studentId = "2001", startTime = Server.State.Ms(day.AddHours(10)), endTime = Server.State.Ms(day.AddHours(10.75)) };
             lock (host.State) host.State.lessons.Add(lesson);
             try
             {
