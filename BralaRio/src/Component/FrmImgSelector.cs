@@ -447,7 +447,7 @@ namespace BralaRio.Component
                 // Capture must be released before the move command is sent, or the drag of this
                 // borderless window does not start. panel1, panel2 and flp_tool all route here.
                 Win32.ReleaseCapture();//调用移动无窗体控件函数
-                Win32.SendMessage(this.Handle, 0x112, 0xF012, 0);
+                Win32.SendMessage(this.Handle, Win32.WM_SYSCOMMAND, Win32.SC_MOVE + Win32.HTCAPTION, 0);
             }
         }
 

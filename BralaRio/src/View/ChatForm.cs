@@ -220,7 +220,7 @@ namespace BralaRio.View
                             {
                                 responsetRslt = FudaoBeApi.GetUserNameInfo(userdata.account);
                             }
-                            if (responsetRslt != null && (int)responsetRslt.CurrentErrorType == 0 && responsetRslt.finaleObj != null)
+                            if (responsetRslt != null && responsetRslt.CurrentErrorType == ErrorCode.SUCCESS && responsetRslt.finaleObj != null)
                             {
                                 UsernameInfoConversion unameInfo = (UsernameInfoConversion)responsetRslt.finaleObj;
                                 userdata.avatar = unameInfo.avatar;
@@ -417,7 +417,7 @@ namespace BralaRio.View
                                 {
                                     responsetRslt = FudaoBeApi.GetUserNameInfo(userdata.account);
                                 }
-                                if (responsetRslt != null && (int)responsetRslt.CurrentErrorType == 0 && responsetRslt.finaleObj != null)
+                                if (responsetRslt != null && responsetRslt.CurrentErrorType == ErrorCode.SUCCESS && responsetRslt.finaleObj != null)
                                 {
                                     UsernameInfoConversion unameInfo = (UsernameInfoConversion)responsetRslt.finaleObj;
                                     userdata.avatar = unameInfo.avatar;
@@ -672,7 +672,7 @@ namespace BralaRio.View
                             if (s != null)
                             {
                                 string cacheFilePath = System.IO.Path.Combine(userDataCacheDicPath,
-                                    s + ".msg");
+                                    s + Constants.MESSAGE_File_Extension);
                                 //存放所有的msg数据
                                 List<string> allmsgdatalist = new List<string>();
                                 foreach (var chatRecord in DicChatRecords[s])
@@ -839,7 +839,7 @@ namespace BralaRio.View
                         responseRslt = FudaoBeApi.GetContactsStudentRPC(milliseconds,20 );
                     }
 
-                    if (responseRslt != null && responseRslt.finaleObj != null && (int)responseRslt.CurrentErrorType == 0)
+                    if (responseRslt != null && responseRslt.finaleObj != null && responseRslt.CurrentErrorType == ErrorCode.SUCCESS)
                     {
                         if (Global.utype == UserType.teacher)
                         {
@@ -1037,7 +1037,7 @@ namespace BralaRio.View
                 {
                     responsetRslt = FudaoBeApi.GetUserNameInfo(data.account);
                 }
-                if (responsetRslt != null && (int)responsetRslt.CurrentErrorType == 0 && responsetRslt.finaleObj != null)
+                if (responsetRslt != null && responsetRslt.CurrentErrorType == ErrorCode.SUCCESS && responsetRslt.finaleObj != null)
                 {
                     UsernameInfoConversion unameInfo = (UsernameInfoConversion)responsetRslt.finaleObj;
                     data.avatar = unameInfo.avatar;         //小图

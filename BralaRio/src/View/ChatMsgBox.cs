@@ -687,7 +687,7 @@ namespace BralaRio.View
                     // One file per time string, with '-', ' ' and ':' removed. Each message is one
                     // JSON line ended by CRLF, which is the layout LoadHistoryChatInfo reads back
                     // line by line and sorts by name.
-                    string filepath = Path.Combine(Global.g_CurrentUserMessageDic, this.m_CurChatingUserData.account, filenamepart + ".msg");//找到目标文件
+                    string filepath = Path.Combine(Global.g_CurrentUserMessageDic, this.m_CurChatingUserData.account, filenamepart + Constants.MESSAGE_File_Extension);//找到目标文件
 
                     //将消息添加到本地的浏览记录中
                     File.AppendAllText(filepath, item.ToJson() + "\r\n");//先把数据保存到本地

@@ -465,7 +465,7 @@ namespace BralaRio.View
                     // ReleaseCapture comes first so the pressed control no longer holds the mouse
                     // when the move message is sent. Dragging is only started in Max mode, the one
                     // mode whose top bar is shown.
-                    Win32.SendMessage(this.Handle, 274, 61458, 0);
+                    Win32.SendMessage(this.Handle, Win32.WM_SYSCOMMAND, Win32.SC_MOVE + Win32.HTCAPTION, 0);
                 }
             }
         }

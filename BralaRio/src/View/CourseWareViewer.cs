@@ -979,11 +979,11 @@ namespace BralaRio.View
                 Win32.ReleaseCapture();
                 if (this.Parent == _resMain && _resMain != null)
                 {
-                    Win32.SendMessage(_resMain.Handle, 274, 61458, 0);
+                    Win32.SendMessage(_resMain.Handle, Win32.WM_SYSCOMMAND, Win32.SC_MOVE + Win32.HTCAPTION, 0);
                 }
                 else
                 {
-                    Win32.SendMessage(this.Handle, 274, 61458, 0);
+                    Win32.SendMessage(this.Handle, Win32.WM_SYSCOMMAND, Win32.SC_MOVE + Win32.HTCAPTION, 0);
                 }
             }
         }

@@ -333,7 +333,7 @@ namespace BralaRio.View
                 // WM_SYSCOMMAND with SC_MOVE|HTCAPTION starts the system move loop, which lets the
                 // borderless dialog be dragged by its body. ReleaseCapture must run first, or the
                 // control keeps the mouse.
-                Win32.SendMessage(this.Handle, 0x0112, 0xF012, 0);
+                Win32.SendMessage(this.Handle, Win32.WM_SYSCOMMAND, Win32.SC_MOVE + Win32.HTCAPTION, 0);
             }
         }
 

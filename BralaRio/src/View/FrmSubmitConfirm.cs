@@ -49,7 +49,7 @@ namespace BralaRio.View
             if (e.Button == MouseButtons.Left && e.Clicks == 1)
             {
                 Win32.ReleaseCapture();
-                Win32.SendMessage(this.Handle, 0x112, 0xF012, 0);
+                Win32.SendMessage(this.Handle, Win32.WM_SYSCOMMAND, Win32.SC_MOVE + Win32.HTCAPTION, 0);
             }
         }
     }

@@ -69,7 +69,7 @@ namespace BralaRio.View
             if (e.Button == MouseButtons.Left && e.Clicks == 1)
             {
                 Win32.ReleaseCapture();
-                Win32.SendMessage(Handle, 274, 61458, 0);
+                Win32.SendMessage(Handle, Win32.WM_SYSCOMMAND, Win32.SC_MOVE + Win32.HTCAPTION, 0);
             }
         }
 

@@ -858,7 +858,7 @@ namespace BralaRio.View
             if(e.Button==MouseButtons.Left)
             {
                 Win32.ReleaseCapture();
-                Win32.SendMessage(this.Handle, 0x0112, 0xF012, 0);
+                Win32.SendMessage(this.Handle, Win32.WM_SYSCOMMAND, Win32.SC_MOVE + Win32.HTCAPTION, 0);
             }
         }
 

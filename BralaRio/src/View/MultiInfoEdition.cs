@@ -209,7 +209,7 @@ namespace BralaRio.View
                 Win32.ReleaseCapture();
                 // Capture is released first so the top-bar panel no longer holds the mouse when
                 // the message is sent. This lets the borderless form be dragged by its bar.
-                Win32.SendMessage(this.Handle, 274, 61458, 0);
+                Win32.SendMessage(this.Handle, Win32.WM_SYSCOMMAND, Win32.SC_MOVE + Win32.HTCAPTION, 0);
             }
         }
         #endregion

@@ -491,7 +491,7 @@ namespace BralaRio.View
                 // Capture is released before the parent is messaged, so this control is no longer
                 // holding the mouse when the parent handles the press.
                 Win32.ReleaseCapture();
-                Win32.SendMessage(Parent.Handle, 0x0112, 0xF010 + 0x0002, 0);
+                Win32.SendMessage(Parent.Handle, Win32.WM_SYSCOMMAND, Win32.SC_MOVE + Win32.HTCAPTION, 0);
             }
         }
 

@@ -190,9 +190,9 @@ namespace BralaRio.View
 
             //生成并拷贝要传的文件
             var jsonMeta = new UploadFileMeta();
-            jsonMeta.fileLocalFullPath = Path.Combine(localPublishTmpFolder, @"hfsfdupdate.json");
+            jsonMeta.fileLocalFullPath = Path.Combine(localPublishTmpFolder, Constants.UpdateJsonName);
             jsonMeta.filefullkey = SysSettingBll.g_PublishFileRootKey + CurAppVersion + @"/hfsfdupdate.json";
-            jsonMeta.filename = "hfsfdupdate.json";
+            jsonMeta.filename = Constants.UpdateJsonName;
             JsonHelper.SerializeObjectToJsonFile(versiondata, jsonMeta.fileLocalFullPath);
             var metalist = GenerateUploadFileMetaList(versiondata.filemetas);
             metalist.Add(jsonMeta);

@@ -1250,7 +1250,7 @@ namespace BralaRio.View
             if (e.Button == System.Windows.Forms.MouseButtons.Left)
             {
                 Win32.ReleaseCapture();
-                Win32.SendMessage(this.Handle, 274, 61458, 0);
+                Win32.SendMessage(this.Handle, Win32.WM_SYSCOMMAND, Win32.SC_MOVE + Win32.HTCAPTION, 0);
             }
         }
 

@@ -229,7 +229,7 @@ namespace BralaRio.View
                 getRadomQuestion = new GetRandomTestQuestion();
                 // Twenty questions fill the 2×10 grid and the 1..20 loops used in scoring and
                 // upload.
-                getRadomQuestion.questionsNum = 20;
+                getRadomQuestion.questionsNum = TeacherVertifyBll.TestQuestionsNum;
                 HttpResponseResult responseResult = TeacherFlatApi.GetRandomTestingQuestions(getRadomQuestion);
                 if (responseResult.CurrentErrorType == SynerelApi.ErroType.ERRO_NONE && responseResult.finaleObj != null)
                 {
@@ -336,7 +336,7 @@ namespace BralaRio.View
             dealCount = 0;
             // Every index 1..20 is assumed to exist, which GetVertifyTestQuestion checked before
             // the grid was built.
-            for (int i = 1; i <= 20; i++)
+            for (int i = 1; i <= TeacherVertifyBll.TestQuestionsNum; i++)
             {
                 Questions ioitem = questionMetaList.Find(p => p.indexQuestion == i);
                 if (ioitem.hasAnswered) dealCount++;
@@ -366,7 +366,7 @@ namespace BralaRio.View
             // checkResult, which the list handed to the report carries.
             questionStaus.accuracy= CalculateAccuracy();
             lisAns = new List<UpLoadAnswers>();
-            for (int index = 1; index <= 20;index++)
+            for (int index = 1; index <= TeacherVertifyBll.TestQuestionsNum;index++)
             {
                 Questions ioitem = questionMetaList.Find(p => p.indexQuestion == index);
                 lisAns.Add(ioitem.GetUploadAnswer());
@@ -441,7 +441,7 @@ namespace BralaRio.View
             PostQuestionStatus questionStaus = new PostQuestionStatus();
             questionStaus.accuracy = CalculateAccuracy();
             lisAns = new List<UpLoadAnswers>();
-            for (int index = 1; index <= 20; index++)
+            for (int index = 1; index <= TeacherVertifyBll.TestQuestionsNum; index++)
             {
                 Questions ioitem = questionMetaList.Find(p => p.indexQuestion == index);
                 lisAns.Add(ioitem.GetUploadAnswer());
@@ -496,7 +496,7 @@ namespace BralaRio.View
         private double CalculateAccuracy()
         {
             rightNum = 0;
-            for (int i = 1; i <= 20; i++)
+            for (int i = 1; i <= TeacherVertifyBll.TestQuestionsNum; i++)
             {
                 Questions ioitem = questionMetaList.Find(p => p.indexQuestion == i);
                 if (ioitem.hasAnswered)
