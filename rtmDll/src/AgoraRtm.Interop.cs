@@ -414,12 +414,12 @@ namespace msclr.interop
 
         private unsafe void Destroy()
         {
-            Module1.yj((void*)this._ptr);
+            Module1.yj(this._ptr);
         }
 
         private unsafe void Release()
         {
-            Module1.yj((void*)this._ptr);
+            Module1.yj(this._ptr);
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -427,7 +427,7 @@ namespace msclr.interop
         {
             if (A_0)
             {
-                Module1.yj((void*)this._ptr);
+                Module1.yj(this._ptr);
                 return;
             }
 

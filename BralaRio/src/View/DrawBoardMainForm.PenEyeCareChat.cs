@@ -598,7 +598,7 @@ namespace BralaRio.View
 
                 if (account == "" || account == null)
                 {
-                    ToastShowControl.ShowToast(ToastType.Warning, "获取课堂消息联系人信息失败", (Control)null, ShowLocation.CenterParent, 2);
+                    ToastShowControl.ShowToast(ToastType.Warning, "获取课堂消息联系人信息失败", null, ShowLocation.CenterParent, 2);
                     panelIM.Visible = false;
                     return;
                 }
@@ -791,7 +791,7 @@ namespace BralaRio.View
 
         private void SetClassToast()
         {
-            classToastShadow.Owner = (Form)ParentForm;
+            classToastShadow.Owner = ParentForm;
             classToastFrm.Owner = classToastShadow;
             classToastShadow.VisibleChanged += new EventHandler(classToastShadow_VisibleChanged);
             classToastShadow.BringToFront();

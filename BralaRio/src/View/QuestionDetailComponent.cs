@@ -111,7 +111,7 @@ namespace BralaRio.View
         {
             // Redrawing stays off until AllowRedraw is called, so each call must be paired with
             // it.
-            Win32.SendMessage(this.Handle, (int)Win32.WM_SETREDRAW, 0, 0);
+            Win32.SendMessage(this.Handle, Win32.WM_SETREDRAW, 0, 0);
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace BralaRio.View
         /// </summary>
         public void AllowRedraw()
         {
-            Win32.SendMessage(this.Handle, (int)Win32.WM_SETREDRAW, 1, 0);
+            Win32.SendMessage(this.Handle, Win32.WM_SETREDRAW, 1, 0);
 
             // Re-enabling redraw does not repaint by itself, so Refresh shows changes made
             // meanwhile.

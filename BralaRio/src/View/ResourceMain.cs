@@ -380,13 +380,13 @@ namespace BralaRio.View
             RefreshFlpBtnWidth();
             // The button is passed as sender because the click handlers return early on a null
             // sender.
-            this.bt_myDoc_Click((object)this.bt_myDoc, (EventArgs)null);
+            this.bt_myDoc_Click(this.bt_myDoc, null);
             
         }
 
         public void RefreshData()
         {
-            this.bt_fresh_Click((object)this.bt_fresh, (EventArgs)null);
+            this.bt_fresh_Click(this.bt_fresh, null);
         }
 
         /// <summary>
@@ -395,7 +395,7 @@ namespace BralaRio.View
         /// </summary>
         private void flp_MouseWheel(object sender, MouseEventArgs e)
         { 
-            this.flp_Scroll(sender, (ScrollEventArgs)null);
+            this.flp_Scroll(sender, null);
         }
         private void flp_Scroll(object sender, ScrollEventArgs e)
         {
@@ -814,7 +814,7 @@ namespace BralaRio.View
             if (sender == null)
                 return;
 
-            this.SetUI((Control)this.bt_mark);
+            this.SetUI(this.bt_mark);
             if (CurOpResourceFormType == OpResourceForm.Chat)
             {
                 BralaRio.ValvoLia.StaticsBll.Instance.AddNewStaticsMeta(BralaRio.ValvoLia.StaticsMetaType.Event, ValvoLia.StaticsEvent.kf_wdxx_fszl_Bsc1.ToString(), false);
@@ -833,7 +833,7 @@ namespace BralaRio.View
             // of the tab just selected.
             if (!string.IsNullOrEmpty(this.tb_search.Text.ToString())) //点击搜索按钮
             {
-                this.pb_search_Click((object)this.bt_mark, (EventArgs)null);
+                this.pb_search_Click(this.bt_mark, null);
                 return; 
             }
             // The cached list is left in place here. The first-page result (Start 0) drops it when
@@ -857,7 +857,7 @@ namespace BralaRio.View
             if (sender == null)
                 return;
 
-            this.SetUI((Control)this.bt_myImg);
+            this.SetUI(this.bt_myImg);
             // While an image download runs, the tab still switches but the image list is not
             // reloaded.
             if (isDownloadImg)
@@ -878,7 +878,7 @@ namespace BralaRio.View
 
             if (!string.IsNullOrEmpty(this.tb_search.Text.ToString()))
             {
-                this.pb_search_Click((object)this.bt_myImg, (EventArgs)null);
+                this.pb_search_Click(this.bt_myImg, null);
                 return;
             }
             TeacherResourceListData reslistdata = new TeacherResourceListData();
@@ -898,7 +898,7 @@ namespace BralaRio.View
             if (sender == null)
                 return;
 
-            this.SetUI((Control)this.bt_myDoc);
+            this.SetUI(this.bt_myDoc);
             if (CurOpResourceFormType == OpResourceForm.Chat)
             {
                 BralaRio.ValvoLia.StaticsBll.Instance.AddNewStaticsMeta(BralaRio.ValvoLia.StaticsMetaType.Event, ValvoLia.StaticsEvent.kf_wdxx_fszl_Bwd.ToString(), false);
@@ -913,7 +913,7 @@ namespace BralaRio.View
             }
             if (!string.IsNullOrEmpty(this.tb_search.Text.ToString()))
             {
-                this.pb_search_Click((object)this.bt_myDoc, (EventArgs)null);
+                this.pb_search_Click(this.bt_myDoc, null);
                 return;
             }
             TeacherResourceListData reslistdata = new TeacherResourceListData();
@@ -934,7 +934,7 @@ namespace BralaRio.View
             if (sender == null)
                 return;
 
-            this.SetUI((Control)this.btn_ppt);
+            this.SetUI(this.btn_ppt);
             if (CurOpResourceFormType == OpResourceForm.DrawBoard)
             {
                 BralaRio.ValvoLia.StaticsBll.Instance.AddNewStaticsMeta(BralaRio.ValvoLia.StaticsMetaType.Event, ValvoLia.StaticsEvent.course_skjm_Bzxjy.ToString(), false);
@@ -946,7 +946,7 @@ namespace BralaRio.View
 
             if (!string.IsNullOrEmpty(this.tb_search.Text.ToString()))
             {
-                this.pb_search_Click((object)this.btn_ppt, (EventArgs)null);
+                this.pb_search_Click(this.btn_ppt, null);
                 return;
             }
             CoursewarelistData reslistdata = new CoursewarelistData();
@@ -965,10 +965,10 @@ namespace BralaRio.View
                 return;
             // Logged without a host check, because Load makes this tab visible only for DrawBoard.
             BralaRio.ValvoLia.StaticsBll.Instance.AddNewStaticsMeta(BralaRio.ValvoLia.StaticsMetaType.Event, ValvoLia.StaticsEvent.course_skjm_Bxsdjy.ToString(), false);
-            SetUI((Control)this.btn_CertainPPT);
+            SetUI(this.btn_CertainPPT);
             if (!string.IsNullOrEmpty(this.tb_search.Text.ToString()))
             {
-                this.pb_search_Click((object)this.btn_CertainPPT, (EventArgs)null);
+                this.pb_search_Click(this.btn_CertainPPT, null);
                 return;
             }
             CoursewarelistData reslistdata = new CoursewarelistData();
@@ -1103,7 +1103,7 @@ namespace BralaRio.View
             if (!this.GetSomeOneCourseWareWorker.IsBusy)
             {
                 opCertainCourseWareCmd.ShowOpaqueLayer(tp_CertainPPT, 125, true, string.Format("正在获取【{0}的讲义】",Global.CurrentFudaoData.stuRealName));
-                this.GetSomeOneCourseWareWorker.RunWorkerAsync((object)targetdata);
+                this.GetSomeOneCourseWareWorker.RunWorkerAsync(targetdata);
             }
         }
         public void RunCoursewareWorker(CoursewarelistData targetdata)
@@ -1111,7 +1111,7 @@ namespace BralaRio.View
             if (!this.GetMyCoursewareWorker.IsBusy)
             {
                 opCourseWareCmd.ShowOpaqueLayer(tp_PPT, 125, true, "正在获取【课堂讲义】..");
-                this.GetMyCoursewareWorker.RunWorkerAsync((object)targetdata);
+                this.GetMyCoursewareWorker.RunWorkerAsync(targetdata);
             }
         }
         /// <summary>
@@ -1128,7 +1128,7 @@ namespace BralaRio.View
                 if (!this.GetMarkResourceWorker.IsBusy && !hasQueryMarkEnd)
                 {
                     opMarkCmd.ShowOpaqueLayer(tp_Mark, 125, true, "正在获取【我的收藏】...");
-                    this.GetMarkResourceWorker.RunWorkerAsync((object)targetdata);
+                    this.GetMarkResourceWorker.RunWorkerAsync(targetdata);
                 }
             }
             else
@@ -1138,7 +1138,7 @@ namespace BralaRio.View
                     if (!this.GetDocResourceWorker.IsBusy && !hasQueryMydocEnd)
                     {
                         opMydocCmd.ShowOpaqueLayer(tp_MyDoc, 125, true, "正在获取【我的文档】...");
-                        this.GetDocResourceWorker.RunWorkerAsync((object)targetdata);
+                        this.GetDocResourceWorker.RunWorkerAsync(targetdata);
                     }
                 }
                 else if (targetdata.type == ResourceType.PICTURE)
@@ -1146,7 +1146,7 @@ namespace BralaRio.View
                     if (!this.GetImageResourceWorker.IsBusy && !hasQueryMyimgEnd)
                     {
                         opMyimgCmd.ShowOpaqueLayer(tp_MyImg, 125, true, "正在获取【我的图片】...");
-                        this.GetImageResourceWorker.RunWorkerAsync((object)targetdata);
+                        this.GetImageResourceWorker.RunWorkerAsync(targetdata);
                     }
                 }
             }
@@ -1281,7 +1281,7 @@ namespace BralaRio.View
                 {
                     _resDic.Remove(ResouceMode.Mark);
                 }
-                this.bt_mark_Click((object)this.bt_mark, (EventArgs)null);
+                this.bt_mark_Click(this.bt_mark, null);
             }
             else if (tb_Resbody.SelectedTab == tp_MyImg)
             {
@@ -1291,7 +1291,7 @@ namespace BralaRio.View
                 {
                     _resDic.Remove(ResouceMode.Image);
                 }
-                this.bt_myImg_Click((object)this.bt_myImg, (EventArgs)null);
+                this.bt_myImg_Click(this.bt_myImg, null);
             }
             else if (tb_Resbody.SelectedTab == tp_MyDoc)
             {
@@ -1301,7 +1301,7 @@ namespace BralaRio.View
                 {
                     _resDic.Remove(ResouceMode.File);
                 }
-                this.bt_myDoc_Click((object)this.bt_myDoc, (EventArgs)null);
+                this.bt_myDoc_Click(this.bt_myDoc, null);
             }
             else if(tb_Resbody.SelectedTab == tp_PPT)
             {
@@ -1472,7 +1472,7 @@ namespace BralaRio.View
                 }
                 else
                 {
-                    this.pb_search_Click((object)this.pb_search, (EventArgs)null);
+                    this.pb_search_Click(this.pb_search, null);
                 }
             }
         }

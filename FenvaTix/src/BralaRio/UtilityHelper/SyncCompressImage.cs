@@ -109,7 +109,7 @@ namespace BralaRio.UtilityHelper
             int croprectTop = croprect.Top;
             while (true)
             {
-                Bitmap imagepart = new Bitmap((int)srcImg.Size.Width, tmpsplitheight);
+                Bitmap imagepart = new Bitmap(srcImg.Size.Width, tmpsplitheight);
                 Graphics imagepartgraphics = Graphics.FromImage(imagepart);
                 imagepartgraphics.DrawImage(srcImg, new Rectangle(0, 0, srcImg.Size.Width, tmpsplitheight)
                     , new Rectangle(0, cutStartHeight, srcImg.Size.Width, tmpsplitheight), GraphicsUnit.Pixel);

@@ -216,7 +216,7 @@ namespace FenvaTix.Core.Classroom
         public void ReAuth()
         {
             FenvaTixLogger.Info(string.Format("{0} ReAuth", TAG));
-            FenvaTix.Core.RTC.YxRTC yxRtc = (FenvaTix.Core.RTC.YxRTC)this.rtc;
+            FenvaTix.Core.RTC.YxRTC yxRtc = this.rtc;
             yxRtc.RefresToekn(roomInfo.lessonToken, roomInfo.sessionId);
         }
 

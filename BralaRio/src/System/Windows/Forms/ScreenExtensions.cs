@@ -15,7 +15,7 @@ namespace System.Windows.Forms
             // Uses a point one pixel inside the screen's top-left corner. MONITOR_DEFAULTTONEAREST
             // returns the nearest monitor if the point is on none.
             var pnt = new Point(screen.Bounds.Left + 1, screen.Bounds.Top + 1);
-            var ptstruc = new POINTSTRUCT((int)pnt.X, (int)pnt.Y);
+            var ptstruc = new POINTSTRUCT(pnt.X, pnt.Y);
             var handle = MonitorFromPoint(ptstruc, MONITOR_DEFAULTTONEAREST);
             return handle;
         }
