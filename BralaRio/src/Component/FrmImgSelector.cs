@@ -365,8 +365,7 @@ namespace BralaRio.Component
                 //给定图片相比控件高度更高
                 if (imgSize.Height >= picBoxSize.Height)
                 {
-                    double zoom = (picBoxSize.Height * 1.0 / imgSize.Height);
-                    return zoom;
+                    return picBoxSize.Height * 1.0 / imgSize.Height;
                 }
             }
             else
@@ -374,8 +373,7 @@ namespace BralaRio.Component
                 //给定图片相比控件宽度更高
                 if (imgSize.Width >= picBoxSize.Width)
                 {
-                    double zoom = (picBoxSize.Width * 1.0 / imgSize.Width);
-                    return zoom;
+                    return picBoxSize.Width * 1.0 / imgSize.Width;
                 }
             }
             //原图

@@ -100,8 +100,7 @@ namespace BralaRio.SynerelApi
             get
             {
                 DateTime starttime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-                DateTime dts = starttime.AddMilliseconds((double)time);
-                return dts;
+                return starttime.AddMilliseconds((double)time);
             }
         }
     }

@@ -104,16 +104,14 @@ namespace BralaRio.SynerelApi
         {
             string reqUrl = string.Format("{0}/v1/user-center/hi", GetFudaoBeUrl());
             string postData = JsonHelper.SerializeObject(hidata);
-            HttpResponseResult result = FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.PostJson);
-            return result;
+            return FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.PostJson);
         }
         public static HttpResponseResult GetFollowerInfo()
         {
             //2.89获取学生的FollowerInfo
             string reqUrl = string.Format("{0}/v1/user-center/follower-info", GetFudaoBeUrl());
             // GET with no query parameters; data is left unparsed in the result.
-            HttpResponseResult result = FudaoBeSyncHttpRequest(reqUrl, "", HttpRequestType.Get);
-            return result;
+            return FudaoBeSyncHttpRequest(reqUrl, "", HttpRequestType.Get);
         }
         public static HttpResponseResult GetBasicInfo()
         {
@@ -209,8 +207,7 @@ namespace BralaRio.SynerelApi
             }
             string reqUrl = string.Format("{0}/v1/playbacks/{1}/judgement", GetFudaoBeUrl(), jmfromstu.sessionId);
             string postData = JsonHelper.SerializeObject(jmfromstu);
-            HttpResponseResult result = FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.PostJson);
-            return result;
+            return FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.PostJson);
         }
         /// <summary>
         /// The payoff targets the playback named by sessionId and posts the whole PayBean.
@@ -224,8 +221,7 @@ namespace BralaRio.SynerelApi
             }
             string reqUrl = string.Format("{0}/v1/playbacks/{1}/payoff", GetFudaoBeUrl(), payinfo.sessionId);
             string postData = JsonHelper.SerializeObject(payinfo);
-            HttpResponseResult result = FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.PostJson);
-            return result;
+            return FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.PostJson);
         }
         public static HttpResponseResult PostUsedPicture(UsedPictureInfo usedpic)
         {
@@ -285,8 +281,7 @@ namespace BralaRio.SynerelApi
             string reqUrl = string.Format("{0}/v1/session-resource/{1}/picture-info", GetFudaoBeUrl(), stucollectpic.picId);
             string postData = JsonHelper.SerializeObject(stucollectpic);
             // Sent as PATCH with a JSON body; the result is returned without parsing data.
-            HttpResponseResult result = FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.Patch);
-            return result;
+            return FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.Patch);
         }
         public static HttpResponseResult GetPlayBackList(PlayBackDataRequestParam trequestparam)
         {
@@ -1139,9 +1134,7 @@ namespace BralaRio.SynerelApi
 
             // The appointment object is posted as-is; the result is returned without parsing data.
             string postData = JsonHelper.SerializeObject(alw);
-            HttpResponseResult result = FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.PostJson);
-
-            return result;
+            return FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.PostJson);
         }
 
 
@@ -1150,8 +1143,7 @@ namespace BralaRio.SynerelApi
             // The lesson object is posted as-is; the result is returned without parsing data.
             string reqUrl = string.Format("{0}/v1/formal-lessons", GetFudaoBeUrl());
             string postData = JsonHelper.SerializeObject(instance);
-            HttpResponseResult result = FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.PostJson);
-            return result;
+            return FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.PostJson);
         }
         public static HttpResponseResult PutNotify()
         {
@@ -1160,8 +1152,7 @@ namespace BralaRio.SynerelApi
             // field values.
             SubscribeNotify notify = new SubscribeNotify();
             string postData = JsonHelper.SerializeObject(notify);
-            HttpResponseResult result = FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.Put);
-            return result;
+            return FudaoBeSyncHttpRequest(reqUrl, postData, HttpRequestType.Put);
         }
 
         public static HttpResponseResult GetStuAppointmentInfo()
@@ -1206,8 +1197,7 @@ namespace BralaRio.SynerelApi
         {
             // Both identifiers go in the query string and the body is empty.
             string reqUrl = string.Format("{0}/v1/formal-lessons?teacherId={1}&key={2}", GetFudaoBeUrl(), item.teacherId, item.key);
-            HttpResponseResult result = FudaoBeSyncHttpRequest(reqUrl, "", HttpRequestType.Delete);
-            return result;
+            return FudaoBeSyncHttpRequest(reqUrl, "", HttpRequestType.Delete);
         }
         public static HttpResponseResult GetAppointmentLessonConfig()
         {
@@ -1233,8 +1223,7 @@ namespace BralaRio.SynerelApi
             // Form-style POST: teacherId and startTime are sent as a url-encoded-style string
             // body.
             string param = string.Format("teacherId={0}&startTime={1}", teacherId, startTime);
-            HttpResponseResult result = FudaoBeSyncHttpRequest(reqUrl, param, HttpRequestType.Post);
-            return result;
+            return FudaoBeSyncHttpRequest(reqUrl, param, HttpRequestType.Post);
         }
 
         public static HttpResponseResult GetStuPaymentsAssetsBrief()

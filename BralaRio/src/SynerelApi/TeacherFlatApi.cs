@@ -172,15 +172,13 @@ namespace BralaRio.SynerelApi
         {
             string url = string.Format("{0}/v1/user-center/hi", GetTeacherFlatUrl());
             string data = JsonHelper.SerializeObject(hidata);
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
         }   
         //1.2.3 获取教师学生信息
         public static HttpResponseResult GetTeacherFollowerInfo()
         {
             string url = string.Format("{0}/v1/user-center/follower-info",GetTeacherFlatUrl() );
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url,"", HttpRequestType.Get);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url,"", HttpRequestType.Get);
         }
 
         //1.2.5 获取BP配置
@@ -241,8 +239,7 @@ namespace BralaRio.SynerelApi
 
             string url = string.Format("{0}/v1/students/{1}/basic-info", GetTeacherFlatUrl(), stuid);
             string data = "";
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url,data, HttpRequestType.Get);      
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url,data, HttpRequestType.Get);
         }
 
         //1.3.2 根据用户名转学生ID 或或者群ID
@@ -472,8 +469,7 @@ namespace BralaRio.SynerelApi
             string url = string.Format("{0}/v1/lessons/current-lesson", GetTeacherFlatUrl());
             string data = string.Format("studentUsername={0}", stuusername);
 
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data, HttpRequestType.Get);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data, HttpRequestType.Get);
             
         }
         //1.6.1 获取资源列表
@@ -539,8 +535,7 @@ namespace BralaRio.SynerelApi
             string url = string.Format("{0}/v1/resources/{1}/favorite-status",GetTeacherFlatUrl() ,teaRes.id);
             PostMetaObj pmo = new PostMetaObj(isFavor.ToString().ToLower());
             string data = JsonHelper.SerializeObject(pmo);
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url,data, HttpRequestType.Put);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url,data, HttpRequestType.Put);
         }
 
         //1.6.5 添加资源仓库通用资源
@@ -567,9 +562,7 @@ namespace BralaRio.SynerelApi
                 POST_MetaData_NoSubject_NoGrade pmd = new POST_MetaData_NoSubject_NoGrade(subRes.type,subRes.fileType,subRes.url,subRes.title);
                 data = JsonHelper.SerializeObject(pmd);
             }
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
-          
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
         }
 
         //1.6.6 查看资源详情 
@@ -611,9 +604,7 @@ namespace BralaRio.SynerelApi
 
             string data = JsonHelper.SerializeObject(pmd);
       
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.Put);
-            
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.Put);
         }
 
         //1.6.8 删除资源仓库里的资源    
@@ -622,8 +613,7 @@ namespace BralaRio.SynerelApi
             string url = string.Format("{0}/v1/resources/{1}/status", GetTeacherFlatUrl(),teaRes.id);
             DelteNetMeta_ResRepository pmd = new DelteNetMeta_ResRepository(teaRes.id,teaRes.status);
             string data = JsonHelper.SerializeObject(pmd);
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.Put);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.Put);
 
         }
         //1.7.1 获取试听课详情
@@ -636,8 +626,7 @@ namespace BralaRio.SynerelApi
 
             string url = string.Format("{0}/v1/free-lessons/{1}",GetTeacherFlatUrl(), freelessonid);
             string data = "";
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.Get);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.Get);
         }
 
         //1.7.2 提交课后报告
@@ -649,8 +638,7 @@ namespace BralaRio.SynerelApi
             }
             string url = string.Format("{0}/v1/free-lessons/{1}/post-lesson-report",GetTeacherFlatUrl(), freelessonid);
             string data = JsonHelper.SerializeObject(report);
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
         }
        
         //1.8.1 获取课程课次详情
@@ -662,8 +650,7 @@ namespace BralaRio.SynerelApi
             }
             string url = string.Format("{0}/v1/course-plans/{1}/lessons/{2}",GetTeacherFlatUrl(), coursePlanId,lessonId);
             string data = string.Format("withNextLesson={0}", withnextlesson);
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.Get);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.Get);
         }
 
         //1.8.2 提交课后报告
@@ -676,8 +663,7 @@ namespace BralaRio.SynerelApi
 
             string url = string.Format("{0}/v1/course-plans/{1}/lessons/{2}/post-lesson-report",GetTeacherFlatUrl(), coursePlanId, lessonId);
             string data = JsonHelper.SerializeObject(report);
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
         }
 
         //1.9.0 上报错误信息 错误类型：1 没有接收到作业 2 没有显示某题型 3 没有显示知识点 4 作业节界传输错误 5 html是白屏 6 高亮没有出现 7 题目滑动出现大块空白 8 问题未排除 9语音讲解位置出错
@@ -691,8 +677,7 @@ namespace BralaRio.SynerelApi
             }
             string url = string.Format("{0}/v1/playbacks/{1}/error-report", GetTeacherFlatUrl(),errorreport.afdId);
             string data = JsonHelper.SerializeObject(errorreport);
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
         }
 
         //1.9.1 提交评价主观评价 POST
@@ -704,8 +689,7 @@ namespace BralaRio.SynerelApi
             }
             string url = string.Format("{0}/v1/playbacks/{1}/feedback", GetTeacherFlatUrl(),feedbackinfo.afdId);
             string data = JsonHelper.SerializeObject(feedbackinfo);
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
         }
 
         //1.9.2 提交评价客观评价 POST sessionID必填
@@ -717,8 +701,7 @@ namespace BralaRio.SynerelApi
             }
             string url = string.Format("{0}/v1/playbacks/{1}/judgement", GetTeacherFlatUrl(),judgementinfo.afdId);
             string data = JsonHelper.SerializeObject(judgementinfo);
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
         }
         //1.9.3  提交使用过的课件 
         public static HttpResponseResult PostUsedWares(CwInfo cw)
@@ -729,8 +712,7 @@ namespace BralaRio.SynerelApi
             }
             string url = string.Format("{0}/v1/playbacks/{1}/coursewares", GetTeacherFlatUrl(),cw.afdId);
             string data = JsonHelper.SerializeObject(cw);
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.PostJson);
         }
         
         //1.9.4 POST网络图片和卷库图片
@@ -836,8 +818,7 @@ namespace BralaRio.SynerelApi
             string url = string.Format("{0}/v1/session-resource/{1}/picture-info",GetTeacherFlatUrl(), collPicInfo.picId);
             PatchMetaObj patchobj = new PatchMetaObj(collPicInfo.picId,collPicInfo.resolveStartTime,collPicInfo.resolveEndTime,collPicInfo.teacherGiveScore);
             string data = JsonHelper.SerializeObject(patchobj);
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url,data, HttpRequestType.Patch);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url,data, HttpRequestType.Patch);
         }
         //1.9.7 更新拍照模式课件图片讲解时间
         public static HttpResponseResult PatchCollectTime(CollectPicInfo collPicInfo)
@@ -849,8 +830,7 @@ namespace BralaRio.SynerelApi
             string url = string.Format("{0}/v1/session-resource/{1}/picture-info",GetTeacherFlatUrl(), collPicInfo.picId);
             PatchMetaObj_NoScore patchobj = new PatchMetaObj_NoScore(collPicInfo.picId,collPicInfo.resolveStartTime,collPicInfo.resolveEndTime);
             string data = JsonHelper.SerializeObject(patchobj);
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data,HttpRequestType.Patch);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data,HttpRequestType.Patch);
 
         }
 
@@ -1323,9 +1303,7 @@ namespace BralaRio.SynerelApi
             string url = string.Format("{0}/v1/authentication/testing-questions-status", GetTeacherFlatUrl());
             string data = JsonHelper.SerializeObject(postQueStatus);
             Console.WriteLine(string.Format("data:{0}", data));
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data, HttpRequestType.PostJson);
-
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data, HttpRequestType.PostJson);
         }
         //19.0 获取认证记录
         //GET /authentication/testing-records
@@ -1518,25 +1496,21 @@ namespace BralaRio.SynerelApi
             string url = string.Format("{0}/v1/courses/{1}/knowledge-progress", GetTeacherFlatUrl(), strCourseId);
             string data = JsonHelper.SerializeObject(knowledge);
 
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data, HttpRequestType.PostJson);
-
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data, HttpRequestType.PostJson);
         }
         //DELETE /v1/courses/{courseId}/knowledge-progresses/{key}
         public static HttpResponseResult DeleteKnowledge(string courseid, string key)
         {
             string url = string.Format("{0}/v1/courses/{1}/knowledge-progresses/{2}", GetTeacherFlatUrl(), courseid, key);
             string data = "";
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data, HttpRequestType.Delete);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data, HttpRequestType.Delete);
         }
         //DELETE /v1/courses/knowledge-progresses/{key}
         public static HttpResponseResult EditKnowledgeProgress(string courseid, string lessonid, string key)
         {
             string url = string.Format("{0}/v1/courses/{1}/lessons/{2}/knowledge-progresses/{3}", GetTeacherFlatUrl(), courseid, lessonid, key);
             string data = "";
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data, HttpRequestType.Delete);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data, HttpRequestType.Delete);
         }
 
         //获取上课日志数据
@@ -1734,8 +1708,7 @@ namespace BralaRio.SynerelApi
             // The classroom token travels in the query string, and the DELETE has an empty body.
             string url = string.Format("{0}/v1/classroom?token={1}", GetTeacherFlatUrl(),token);
             string data = "";
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data, HttpRequestType.Delete, 3);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data, HttpRequestType.Delete, 3);
         }
         //教师获取进入课堂token
         public static HttpResponseResult GetClassroomToken(string stuId,long startTime)
@@ -1759,8 +1732,7 @@ namespace BralaRio.SynerelApi
             string data = string.Format("studentId={0}&startTime={1}",studentId,startTime);
             // Sent as a plain Post with an empty content type, unlike the JSON requests. The
             // query-style data is the body.
-            HttpResponseResult responsejsonobj = TeacherFlatSyncHttpRequest(url, data, HttpRequestType.Post);
-            return responsejsonobj;
+            return TeacherFlatSyncHttpRequest(url, data, HttpRequestType.Post);
         }
 
         public static FreeClassBalance GetStuFreeClassBalance(string studentId)

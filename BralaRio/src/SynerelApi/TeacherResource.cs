@@ -123,8 +123,7 @@ namespace BralaRio.SynerelApi
             get
             {
                 DateTime startime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-                DateTime dts = startime.AddMilliseconds((double)createTime);
-                return dts;
+                return startime.AddMilliseconds((double)createTime);
             }
         }
         /// <summary>

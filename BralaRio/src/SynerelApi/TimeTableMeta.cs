@@ -240,8 +240,7 @@ namespace BralaRio.SynerelApi
             get
             {
                 DateTime startime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-                DateTime dts = startime.AddMilliseconds(startTime);
-                return dts;
+                return startime.AddMilliseconds(startTime);
             }
         }
 
@@ -253,8 +252,7 @@ namespace BralaRio.SynerelApi
             get
             {
                 DateTime starttime = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-                DateTime dts = starttime.AddMilliseconds(endTime);
-                return dts;
+                return starttime.AddMilliseconds(endTime);
             }
         }
         /// <summary>

@@ -89,8 +89,7 @@ namespace BralaRio.UtilityHelper
         {
             get
             {
-                string tmp = Path.GetTempPath();
-                return tmp;
+                return Path.GetTempPath();
             }
         }
         /// <summary>
@@ -380,8 +379,7 @@ namespace BralaRio.UtilityHelper
         {
             get
             {
-                string key = "/synerel-pc/publish/" + g_FudaoMathLatextFontZipFileName;
-                return key;
+                return "/synerel-pc/publish/" + g_FudaoMathLatextFontZipFileName;
             }
         }
 
@@ -389,8 +387,7 @@ namespace BralaRio.UtilityHelper
         {
             get
             {
-                string n = "fdMathLatex.zip";
-                return n;
+                return "fdMathLatex.zip";
             }
         }
     }

@@ -89,8 +89,7 @@ namespace BralaRio.UtilityHelper
             DateTime dateTimeStart = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
             long lTime = long.Parse(d + "0000");
             TimeSpan toNow = new TimeSpan(lTime);
-            DateTime result = dateTimeStart.Add(toNow);
-            return result;
+            return dateTimeStart.Add(toNow);
         }
 
 

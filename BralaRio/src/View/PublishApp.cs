@@ -58,8 +58,7 @@ namespace BralaRio.View
         {
             get
             {
-                var ret = "V" + CurAppVersion;
-                return ret;
+                return "V" + CurAppVersion;
             }
         }
 

@@ -173,8 +173,7 @@ namespace FenvaTix.Core.Classroom
 
         private Int32 getOpsId()
         {
-            Int32 opsId = this.clientOpsId.Increment();
-            return opsId;
+            return this.clientOpsId.Increment();
         }
 
         /// <summary>

@@ -9,8 +9,7 @@ namespace FenvaTix.Core.Classroom
        
         public Liveroom.ClientStatus DecodeNotifyClientStatus( RTM.Packet packet)
         {
-            Liveroom.ClientStatus clientstatus = UtilityHelper.ProtobufHelper.bytesToObject<Liveroom.ClientStatus>(packet.body);
-            return clientstatus;
+            return UtilityHelper.ProtobufHelper.bytesToObject<Liveroom.ClientStatus>(packet.body);
         }
 
         public string DecodeJoinRoomNotify(RTM.Packet packet)

@@ -13,16 +13,14 @@ namespace FenvaTix.Core.Classroom
         public Packet EncodeNotifyClientStatus(ClientStatus status)
         {
             byte[] bytesdata = UtilityHelper.ProtobufHelper.objectToBytes<ClientStatus>(status);
-            Packet packet = new Packet(2, 1, 100, bytesdata);
-            return packet;
+            return new Packet(2, 1, 100, bytesdata);
         }
 
         public Packet EncodeJoinRoomNotify(string uid)
         {
             // The uid string itself is serialized here rather than a message object.
             byte[] bytesdata = UtilityHelper.ProtobufHelper.objectToBytes<String>(uid);
-            Packet packet = new Packet(2, 1, 103, bytesdata);
-            return packet;
+            return new Packet(2, 1, 103, bytesdata);
         }
 
         public Packet EncodeServerQos(int lost)
@@ -31,16 +29,14 @@ namespace FenvaTix.Core.Classroom
             serverqos.otherUDPLoss = lost;
 
             byte[] bytesdata = UtilityHelper.ProtobufHelper.objectToBytes(serverqos);
-            Packet packet = new Packet(2, 1, 102, bytesdata);
-            return packet;
+            return new Packet(2, 1, 102, bytesdata);
         }
 
         public Packet EncodeOpenVideo()
         {
             OpenVideo video = new OpenVideo();
             byte[] bytesdata = UtilityHelper.ProtobufHelper.objectToBytes(video);
-            Packet packet = new Packet(2, 1, 106, bytesdata);
-            return packet;
+            return new Packet(2, 1, 106, bytesdata);
         }
     }
 }

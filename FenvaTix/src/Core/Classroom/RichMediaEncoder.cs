@@ -10,8 +10,7 @@ namespace FenvaTix.Core.Classroom
         {
             Liveroom.SendQuestion question = BralaRio.SelteToCmd.ObjectConvert.ConvertOldToNewQuestionObject(questioncmd);
             byte[] bytesdata = UtilityHelper.ProtobufHelper.objectToBytes<Liveroom.SendQuestion>(question);
-            FenvaTix.Core.RTM.Packet packet = new FenvaTix.Core.RTM.Packet(2, 3, 301, bytesdata);
-            return packet;
+            return new FenvaTix.Core.RTM.Packet(2, 3, 301, bytesdata);
         }
 
         public FenvaTix.Core.RTM.Packet EncodeGif(BralaRio.UtilityHelper.SyncSendReward rewardcmd)
@@ -19,8 +18,7 @@ namespace FenvaTix.Core.Classroom
 
             Liveroom.SendGif gif = BralaRio.SelteToCmd.ObjectConvert.ConvertOldToNewRewardGifObject(rewardcmd);
             byte[] bytesdata = UtilityHelper.ProtobufHelper.objectToBytes<Liveroom.SendGif>(gif);
-            FenvaTix.Core.RTM.Packet packet = new FenvaTix.Core.RTM.Packet(2, 3, 300, bytesdata);
-            return packet;
+            return new FenvaTix.Core.RTM.Packet(2, 3, 300, bytesdata);
 
         }
     }

@@ -35,15 +35,13 @@ namespace FenvaTix.Core.Classroom
             {
                 var erase = ObjectConvert.ConvertOldToNewEraseObject(cmd, topY, bottomY);
                 var data = ProtobufHelper.objectToBytes(erase);
-                var packet = Encode(OpsType.Erase, data, opsId);
-                return packet;
+                return Encode(OpsType.Erase, data, opsId);
             }
             else
             {
                 var lines = ObjectConvert.ConvertOldToNewLineObject(cmd, topY, bottomY);
                 var data = ProtobufHelper.objectToBytes(lines);
-                var packet = Encode(OpsType.Line, data, opsId);
-                return packet;
+                return Encode(OpsType.Line, data, opsId);
             }
         }
 
@@ -57,8 +55,7 @@ namespace FenvaTix.Core.Classroom
             // the caller must not use localImage.image afterwards.
             localImage.image.Dispose();
             var imageData = ProtobufHelper.objectToBytes(obj);
-            var packet = Encode(OpsType.Image, imageData, opsId);
-            return packet;
+            return Encode(OpsType.Image, imageData, opsId);
         }
 
         /// <summary>
@@ -69,8 +66,7 @@ namespace FenvaTix.Core.Classroom
             localImage.ConvertRectToServerPoint(localPageSize, serverPageSize);
             var imageData = ObjectConvert.ConvertOldToNewImageUrlObject(localImage, topY, bottomY);
             var imageBytes = ProtobufHelper.objectToBytes(imageData);
-            var packet = Encode(OpsType.ImageURL, imageBytes, opsId);
-            return packet;
+            return Encode(OpsType.ImageURL, imageBytes, opsId);
         }
 
         public Packet EncodeRotate(SyncRotateCmd rotatecmd, float topY, float bottomY, int opsId)
@@ -79,8 +75,7 @@ namespace FenvaTix.Core.Classroom
             rotatecmd.ConvertToServerRect(localPageSize, serverPageSize);
             var simpleObject = ObjectConvert.ConvertOldToNewRotateObject(rotatecmd, topY, bottomY);
             var data = ProtobufHelper.objectToBytes(simpleObject);
-            var packet = Encode(OpsType.Rotate,data, opsId);
-            return packet;
+            return Encode(OpsType.Rotate,data, opsId);
         }
 
         public Packet EncodeDock(SyncDockViewCmd dockcmd, int opsId)
@@ -92,15 +87,13 @@ namespace FenvaTix.Core.Classroom
                 dockcmd.ConvertToServerRect(localPageSize, serverPageSize);
                 var simpleObject = ObjectConvert.ConvertOldToNewCreatDockObject(dockcmd);
                 var data = ProtobufHelper.objectToBytes(simpleObject);
-                var packet = Encode(OpsType.SimpleDockOpen,data, opsId);
-                return packet;
+                return Encode(OpsType.SimpleDockOpen,data, opsId);
             }
             else
             {
                 var simpleObject = ObjectConvert.ConvertOldToNewControlDockObject(dockcmd);
                 var data = ProtobufHelper.objectToBytes(simpleObject);
-                var packet = Encode(OpsType.SimpleDockCtrl, data, opsId);
-                return packet;
+                return Encode(OpsType.SimpleDockCtrl, data, opsId);
             }
         }
 

@@ -46,8 +46,7 @@ namespace FenvaTix.Core.Classroom
                 FenvaTixLogger.Debug("WhiteboardDecoder.DecodePacket error,packet.body == null");
                 return null;
             }
-            BoardOps boardOps = ProtobufHelper.bytesToObject<BoardOps>(packet.body);
-            return boardOps;
+            return ProtobufHelper.bytesToObject<BoardOps>(packet.body);
         }
         /// <summary>
         /// Returns null for a missing payload or an unhandled operation type. Callers treat null as

@@ -73,8 +73,7 @@ namespace FenvaTix.Core.CoreApi
         /// <returns></returns>
         public static string SerializeObject(object o)
         {
-            string jsonData = JsonConvert.SerializeObject(o);
-            return jsonData;
+            return JsonConvert.SerializeObject(o);
         }
 
         /// <summary>
@@ -152,8 +151,7 @@ namespace FenvaTix.Core.CoreApi
 
                     JsonReader reader = new JsonTextReader(sr);
                     object o = serializer.Deserialize(reader, typeof(List<T>));
-                    List<T> result = o as List<T>;
-                    return result;
+                    return o as List<T>;
                 }
                 catch (Exception ex)
                 {
@@ -173,8 +171,7 @@ namespace FenvaTix.Core.CoreApi
             JsonSerializer serializer = new JsonSerializer();
             StringReader sr = new StringReader(json);
             object o = serializer.Deserialize(new JsonTextReader(sr), typeof(T));
-            T result = o as T;
-            return result;
+            return o as T;
         }
 
         /// <summary>
@@ -188,8 +185,7 @@ namespace FenvaTix.Core.CoreApi
             JsonSerializer serializer = new JsonSerializer();
             StringReader sr = new StringReader(json);
             object o = serializer.Deserialize(new JsonTextReader(sr), typeof(List<T>));
-            List<T> result = o as List<T>;
-            return result;
+            return o as List<T>;
         }
 
         /// <summary>
@@ -201,8 +197,7 @@ namespace FenvaTix.Core.CoreApi
         /// <returns></returns>
         public static T DeserializeAnonymousType<T>(string json, T anonymousTypeObject)
         {
-            T result = JsonConvert.DeserializeAnonymousType(json, anonymousTypeObject);
-            return result;
+            return JsonConvert.DeserializeAnonymousType(json, anonymousTypeObject);
         }
     }
 }

@@ -16,8 +16,7 @@ namespace FenvaTix.Core.Helper
             UTF8Encoding utf8 = new UTF8Encoding();
             Encoding encoding = Encoding.GetEncoding("ISO-8859-1");
             Byte[] encodedBytes = encoding.GetBytes(unicodeString);
-            String decodedString = utf8.GetString(encodedBytes);
-            return decodedString;
+            return utf8.GetString(encodedBytes);
         }
 
         /// <summary>

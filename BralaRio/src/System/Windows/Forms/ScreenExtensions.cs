@@ -16,8 +16,7 @@ namespace System.Windows.Forms
             // returns the nearest monitor if the point is on none.
             var pnt = new Point(screen.Bounds.Left + 1, screen.Bounds.Top + 1);
             var ptstruc = new POINTSTRUCT(pnt.X, pnt.Y);
-            var handle = MonitorFromPoint(ptstruc, MONITOR_DEFAULTTONEAREST);
-            return handle;
+            return MonitorFromPoint(ptstruc, MONITOR_DEFAULTTONEAREST);
         }
 
     }
