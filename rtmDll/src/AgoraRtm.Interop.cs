@@ -414,12 +414,12 @@ namespace msclr.interop
 
         private unsafe void Destroy()
         {
-            Module1.yj(this._ptr);
+            Module1.free(this._ptr);
         }
 
         private unsafe void Release()
         {
-            Module1.yj(this._ptr);
+            Module1.free(this._ptr);
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -427,7 +427,7 @@ namespace msclr.interop
         {
             if (A_0)
             {
-                Module1.yj(this._ptr);
+                Module1.free(this._ptr);
                 return;
             }
 
@@ -502,16 +502,16 @@ namespace std
         {
             *(int*)((sbyte*)A_0 + 16) = 0;
             *(int*)((sbyte*)A_0 + 20) = 0;
-            Module1.ry(A_0, false, 0u);
+            Module1._Tidy(A_0, false, 0u);
             // Copies from A_1 beginning at offset 0 with uint.MaxValue as the count, so the whole
             // source is taken.
-            Module1.rw(A_0, A_1, 0u, uint.MaxValue);
+            Module1.assign(A_0, A_1, 0u, uint.MaxValue);
         }
 
         [SpecialName]
         public unsafe static void Destroy(native_string* A_0)
         {
-            Module1.ry(A_0, true, 0u);
+            Module1._Tidy(A_0, true, 0u);
         }
     }
 }

@@ -152,10 +152,10 @@ namespace rtmDll
             if (rtmCallManager != null) rtmCallManager->release();
             if (rtmService != null) rtmService->release();
             if (agoraInstance_ != null) agoraInstance_->release();
-            Module1.yj(rtmServiceEventCallBack_);
-            Module1.yj(rtmChannelEventCallBack_);
-            Module1.yj(rtmCallEventCallBack_);
-            Module1.yj(context_);
+            Module1.free(rtmServiceEventCallBack_);
+            Module1.free(rtmChannelEventCallBack_);
+            Module1.free(rtmCallEventCallBack_);
+            Module1.free(context_);
             localCall = null;
             rtmRemoteCallInvitation_ = null;
             rtmChannel = null;

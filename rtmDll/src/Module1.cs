@@ -14,7 +14,7 @@ internal static unsafe class Module1
         return agora.rtm.IRtmService.getRtmSdkVersion();
     }
 
-    internal static void yj(void* p)
+    internal static void free(void* p)
     {
         Marshal.FreeHGlobal((IntPtr)p);
     }
@@ -24,13 +24,13 @@ internal static unsafe class Module1
     private static sbyte* Text(std.native_string* s) { return *Capacity(s) > 15 ? *(sbyte**)s : (sbyte*)s; }
 
     /// <summary>Makes the string empty in place (with newSize of its bytes kept), freeing its heap text when built.</summary>
-    internal static void ry(std.native_string* s, bool built, uint newSize)
+    internal static void _Tidy(std.native_string* s, bool built, uint newSize)
     {
         if (built && *Capacity(s) > 15)
         {
             sbyte* heap = *(sbyte**)s;
             Buffer.MemoryCopy(heap, s, 16, newSize);
-            yj(heap);
+            free(heap);
         }
         *Capacity(s) = 15;
         *Size(s) = newSize;
@@ -38,7 +38,7 @@ internal static unsafe class Module1
     }
 
     /// <summary>Assigns count bytes of right from pos (all that is left when count is larger).</summary>
-    internal static void rw(std.native_string* s, std.native_string* right, uint pos, uint count)
+    internal static void assign(std.native_string* s, std.native_string* right, uint pos, uint count)
     {
         uint n = Math.Min(count, *Size(right) - pos);
         sbyte* from = Text(right) + pos;
@@ -46,7 +46,7 @@ internal static unsafe class Module1
         {
             sbyte* heap = (sbyte*)Marshal.AllocHGlobal((int)n + 1);
             Buffer.MemoryCopy(from, heap, n + 1, n);
-            if (*Capacity(s) > 15) yj(*(sbyte**)s);
+            if (*Capacity(s) > 15) free(*(sbyte**)s);
             *(sbyte**)s = heap;
             *Capacity(s) = n;
         }
