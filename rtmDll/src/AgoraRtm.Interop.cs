@@ -20,9 +20,9 @@ namespace rtmDll
     internal unsafe delegate void NativeOnLocalInvitationRefusedDelegate(ILocalCallInvitation* localInvitation, sbyte* response);
     internal unsafe delegate void NativeOnLoginFailureDelegare(LOGIN_ERR_CODE errorCode);
     internal unsafe delegate void NativeOnLoginSuccessDelegate();
-    internal unsafe delegate void NativeOnMemberJoinedDelegate(IChannelMember* A_0);
-    internal unsafe delegate void NativeOnMemberLeftDelegate(IChannelMember* A_0);
-    internal unsafe delegate void NativeOnMessageReceivedDelegate(sbyte* A_0, agora.rtm.IMessage* A_1);
+    internal unsafe delegate void NativeOnMemberJoinedDelegate(IChannelMember* member);
+    internal unsafe delegate void NativeOnMemberLeftDelegate(IChannelMember* member);
+    internal unsafe delegate void NativeOnMessageReceivedDelegate(sbyte* userId, agora.rtm.IMessage* message);
     internal unsafe delegate void NativeOnRemoteInvitationAcceptedDelegate(IRemoteCallInvitation* remoteInvitation);
     internal unsafe delegate void NativeOnRemoteInvitationCanceledDelegate(IRemoteCallInvitation* remoteInvitation);
     internal unsafe delegate void NativeOnRemoteInvitationFailureDelegate(IRemoteCallInvitation* remoteInvitation, REMOTE_INVITATION_ERR_CODE errorCode);
@@ -388,11 +388,11 @@ namespace msclr.interop
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Cleanup nodes are disposed only on an explicit Dispose; the finalizer path leaves
             // them alone.
-            if (A_0)
+            if (disposing)
             {
                 this.DisposeCleanUpList();
             }
@@ -423,9 +423,9 @@ namespace msclr.interop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 Module1.free(this._ptr);
                 return;
@@ -469,9 +469,9 @@ namespace msclr.interop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.Release();
                 return;
@@ -498,20 +498,20 @@ namespace std
     internal struct native_string
     {
         [SpecialName]
-        public unsafe static void CopyConstruct(native_string* A_0, native_string* A_1)
+        public unsafe static void CopyConstruct(native_string* dest, native_string* source)
         {
-            *(int*)((sbyte*)A_0 + 16) = 0;
-            *(int*)((sbyte*)A_0 + 20) = 0;
-            Module1._Tidy(A_0, false, 0u);
-            // Copies from A_1 beginning at offset 0 with uint.MaxValue as the count, so the whole
+            *(int*)((sbyte*)dest + 16) = 0;
+            *(int*)((sbyte*)dest + 20) = 0;
+            Module1._Tidy(dest, false, 0u);
+            // Copies from source beginning at offset 0 with uint.MaxValue as the count, so the whole
             // source is taken.
-            Module1.assign(A_0, A_1, 0u, uint.MaxValue);
+            Module1.assign(dest, source, 0u, uint.MaxValue);
         }
 
         [SpecialName]
-        public unsafe static void Destroy(native_string* A_0)
+        public unsafe static void Destroy(native_string* str)
         {
-            Module1._Tidy(A_0, true, 0u);
+            Module1._Tidy(str, true, 0u);
         }
     }
 }

@@ -527,10 +527,10 @@ namespace BralaRio.View
             ansSelectedComp.visualRect = curRect;
 
             ansSelectedComp.Location = pos;
-            const int xxOX = 62;
-            const int yyOY = 15;
+            const int guideOffsetX = 62;
+            const int guideOffsetY = 15;
             //GifShowGuid的位置
-            Toast_ChooseAnswerGuide.Location = new Point(ansSelectedComp.Location.X - xxOX, ansSelectedComp.Location.Y + yyOY);
+            Toast_ChooseAnswerGuide.Location = new Point(ansSelectedComp.Location.X - guideOffsetX, ansSelectedComp.Location.Y + guideOffsetY);
         }
 
         /// <summary>
