@@ -145,17 +145,6 @@ namespace BralaRio.View
             }
             for (int i = 0; i < multiInfoList.itemlist.Count; i++)
             {
-                if (multiInfoList.itemlist[i].title == "")
-                {
-                    ToastShowControl.ShowToast(ToastType.Error, "文件名不能为空", this, ShowLocation.CenterParent);
-                    return;
-                }
-                if (multiInfoList.itemlist[i].url == "")
-                {
-                    ToastShowControl.ShowToast(ToastType.Error, string.Format("文件{0}上传金山云失败!", multiInfoList.itemlist[i].title), this, ShowLocation.CenterParent);
-                    YxLogger.Error(string.Format("文件{0}上传金山云失败!", multiInfoList.itemlist[i].title));
-                    return;
-                }
 
 
 
