@@ -164,41 +164,29 @@ namespace BralaRio.View
                             // level missing from the list keeps its previous text.
                             if (pab.standardClassPackagePeriod != null)
                             {
+                                // Each level shows booked plus available hours. Example: freezeValue 2 and value 8
+                                // show "10", and the booked label reads 已预约2课时.
                                 for (int i = 0; i < pab.standardClassPackagePeriod.Count; i++)
                                 {
+                                    string freeze = string.Format("已预约{0}课时", pab.standardClassPackagePeriod[i].freezeValue);
+                                    string total = string.Format("{0}", pab.standardClassPackagePeriod[i].freezeValue + pab.standardClassPackagePeriod[i].value);
                                     if (pab.standardClassPackagePeriod[i].level == 1)
                                     {
-                                        this.lbl_level1Freeze.Text = string.Format("已预约{0}课时", pab.standardClassPackagePeriod[i].freezeValue);
+                                        this.lbl_level1Freeze.Text = freeze;
+                                        this.lbl_level1.Text = total;
                                     }
                                     if (pab.standardClassPackagePeriod[i].level == 2)
                                     {
-                                        this.lbl_level2Freeze.Text = string.Format("已预约{0}课时", pab.standardClassPackagePeriod[i].freezeValue);
+                                        this.lbl_level2Freeze.Text = freeze;
+                                        this.lbl_level2.Text = total;
                                     }
                                     if (pab.standardClassPackagePeriod[i].level == 3)
                                     {
-                                        this.lbl_level3Freeze.Text = string.Format("已预约{0}课时", pab.standardClassPackagePeriod[i].freezeValue);
+                                        this.lbl_level3Freeze.Text = freeze;
+                                        this.lbl_level3.Text = total;
                                     }
                                 }
                                 this.lbl_levelOtherFreeze.Text = string.Format("已预约{0}课时", pab.freezeOtherRemainPeriod);
-
-                                // Each level shows booked plus available hours. Example:
-                                // freezeValue 2 and value 8 show "10", and the booked label reads
-                                // 已预约2课时.
-                                for (int i = 0; i < pab.standardClassPackagePeriod.Count; i++)
-                                {
-                                    if (pab.standardClassPackagePeriod[i].level == 1)
-                                    {
-                                        this.lbl_level1.Text = string.Format("{0}", pab.standardClassPackagePeriod[i].freezeValue + pab.standardClassPackagePeriod[i].value);
-                                    }
-                                    if (pab.standardClassPackagePeriod[i].level == 2)
-                                    {
-                                        this.lbl_level2.Text = string.Format("{0}", pab.standardClassPackagePeriod[i].freezeValue + pab.standardClassPackagePeriod[i].value);
-                                    }
-                                    if (pab.standardClassPackagePeriod[i].level == 3)
-                                    {
-                                        this.lbl_level3.Text = string.Format("{0}", pab.standardClassPackagePeriod[i].freezeValue + pab.standardClassPackagePeriod[i].value);
-                                    }
-                                }
                                 this.lbl_levelOther.Text = string.Format("{0}", pab.otherRemainPeriod + pab.freezeOtherRemainPeriod);
                                 int totalNumber = 0;
                                 // The total is parsed back from the level labels. Example:
