@@ -709,8 +709,7 @@ namespace BralaRio.SynerelApi
             if (result.CurrentErrorType == ErrorCode.OK && !string.IsNullOrEmpty(result.data.ToString()))
             {
                 // The server list arrives as a JSON list and is stored as an array.
-                var serverlist = JsonHelper.DeserializeJsonToList<ServerList>(result.data.ToString());
-                res.server_list = serverlist == null ? null : serverlist.ToArray();
+                res.server_list = JsonHelper.DeserializeJsonToList<ServerList>(result.data.ToString())?.ToArray();
                 if (res.server_list == null)
                 {
                     result.code = (int)ErrorCode.ANALYS_JSON_ERR;

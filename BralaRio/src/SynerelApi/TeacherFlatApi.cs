@@ -213,8 +213,7 @@ namespace BralaRio.SynerelApi
             {
                 if(!string.IsNullOrEmpty(responsejsonobj.data.ToString()))
                 {
-                    var serverlist = JsonHelper.DeserializeJsonToList<ServerList>(responsejsonobj.data.ToString());
-                    res.server_list = serverlist == null ? null : serverlist.ToArray();
+                    res.server_list = JsonHelper.DeserializeJsonToList<ServerList>(responsejsonobj.data.ToString())?.ToArray();
                     if(res.server_list == null)
                     {
                         responsejsonobj.code = (int)ErrorCode.SYSTEM_ERROR;
