@@ -156,40 +156,6 @@ namespace BralaRio.Component
             }
         }
 
-        private void CheckButton_MouseClick(object sender, MouseEventArgs e)
-        {
-            if (e.Button == MouseButtons.Left)
-            {
-                int width = this.Width / 2;
-                for (int i = 0; i < 2; i++)
-                {
-                    Rectangle rect = new Rectangle(i * width, 0, width, this.Height);
-                    if (i == 0)
-                    {
-                        if (rect.Contains(e.Location))
-                        {
-                            checkstatus = CheckStatus.EXAMPLE;
-                        }
-                    }
-                    else
-                    {
-                        if (1 == i)
-                        {
-                            if (rect.Contains(e.Location))
-                            {
-                                checkstatus = CheckStatus.EXERCISE;
-                            }
-                        }
-                    }
-                }
-                this.Invalidate();
-                if (ClickedHander != null)
-                {
-                    ClickedHander.Invoke(sender, e);
-                }
-            }
-        }
-
         /// <summary> 
         /// Required designer variable.
         /// </summary>
