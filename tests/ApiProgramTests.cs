@@ -91,6 +91,7 @@ namespace Tests
                 Assert.False(Global.b_autoLogin);
                 Assert.Equal(UserType.student, Global.utype);
                 Assert.True(File.Exists(Path.Combine(home, "aifudao", "User.ini")));
+                Assert.DoesNotContain("student123", File.ReadAllText(Path.Combine(home, "aifudao", "User.ini")));
             }
             finally
             {

@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Media;
+using System.Security.Cryptography;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using BralaRio.ChatRoom;
@@ -221,13 +223,13 @@ namespace BralaRio
                 b_autoLogin = true;
                 b_remPwd = true;
                 g_loginName = Utility.ReadIniData("User", "userName", "0", userIniPath);
-                g_loginPwd = Utility.ReadIniData("User", "password", "0", userIniPath);
+                g_loginPwd = UnprotectPwd(Utility.ReadIniData("User", "password", "0", userIniPath));
             }
             if (Utility.ReadIniData("Login", "REM", "0", userIniPath) == "1")
             {
                 b_remPwd = true;
                 g_loginName = Utility.ReadIniData("User", "userName", "0", userIniPath);
-                g_loginPwd = Utility.ReadIniData("User", "password", "0", userIniPath);
+                g_loginPwd = UnprotectPwd(Utility.ReadIniData("User", "password", "0", userIniPath));
             }
             // UTYPE codes are "1" teacher, "2" student and "3" parent. Anything else, including a
             // missing key, becomes teacher. These codes must match those written in
@@ -271,6 +273,35 @@ namespace BralaRio
         }
 
         /// <summary>
+        /// The remembered password is kept in User.ini sealed for the current Windows user, so
+        /// other users' processes can't read it.
+        /// </summary>
+        private static string ProtectPwd(string pwd)
+        {
+            if (string.IsNullOrEmpty(pwd))
+            {
+                return "";
+            }
+            return Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(pwd), null, DataProtectionScope.CurrentUser));
+        }
+
+        /// <summary>
+        /// A value that isn't sealed (the "0" default, or a password saved before it was sealed)
+        /// is read as it stands; the next exit saves it sealed.
+        /// </summary>
+        private static string UnprotectPwd(string stored)
+        {
+            try
+            {
+                return Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(stored), null, DataProtectionScope.CurrentUser));
+            }
+            catch (Exception)
+            {
+                return stored;
+            }
+        }
+
+        /// <summary>
         /// Keys, sections and codes here must stay in step with InitAutologAndRememberPwdFromFile,
         /// which reads them back at the next start.
         /// </summary>
@@ -285,7 +316,7 @@ namespace BralaRio
             }
             lock (locker)
             {
-                Utility.WriteIniData("User", "password", g_loginPwd, userIniPath);
+                Utility.WriteIniData("User", "password", ProtectPwd(g_loginPwd), userIniPath);
             }
             lock (locker)
             {
