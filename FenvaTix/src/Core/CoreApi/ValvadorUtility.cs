@@ -52,12 +52,14 @@ namespace FenvaTix.Core.CoreApi
         public static string Encrypt(string str)
         {
 
-            var provider = new DESCryptoServiceProvider();
-            var key = Encoding.Unicode.GetBytes(encryptKey);
+            var provider = Aes.Create();
+            var key = SHA256.Create().ComputeHash(Encoding.Unicode.GetBytes(encryptKey));
             var inBytes = Encoding.Unicode.GetBytes(str);
 
+            // A fresh IV leads the output, where Decrypt reads it back.
             var mStream = new MemoryStream();
-            var cStream = new CryptoStream(mStream, provider.CreateEncryptor(key, key), CryptoStreamMode.Write);
+            mStream.Write(provider.IV, 0, provider.IV.Length);
+            var cStream = new CryptoStream(mStream, provider.CreateEncryptor(key, provider.IV), CryptoStreamMode.Write);
 
             // 写入byte数组
             cStream.Write(inBytes, 0, inBytes.Length);
@@ -74,15 +76,16 @@ namespace FenvaTix.Core.CoreApi
         /// <returns>解密后的字符串</returns>
         public static string Decrypt(string str)
         {
-            var provider = new DESCryptoServiceProvider();
-            var key = Encoding.Unicode.GetBytes(encryptKey);
+            var provider = Aes.Create();
+            var key = SHA256.Create().ComputeHash(Encoding.Unicode.GetBytes(encryptKey));
             var inByteArray = Convert.FromBase64String(str);
+            int ivLength = provider.BlockSize / 8;
 
             var mStream = new MemoryStream();
-            var cStream = new CryptoStream(mStream, provider.CreateDecryptor(key, key), CryptoStreamMode.Write);
+            var cStream = new CryptoStream(mStream, provider.CreateDecryptor(key, inByteArray.Take(ivLength).ToArray()), CryptoStreamMode.Write);
 
             // 写入加密的64位编码byte数组
-            cStream.Write(inByteArray, 0, inByteArray.Length);
+            cStream.Write(inByteArray, ivLength, inByteArray.Length - ivLength);
 
             cStream.FlushFinalBlock();
 
