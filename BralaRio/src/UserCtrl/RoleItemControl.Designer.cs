@@ -71,6 +71,7 @@ namespace BralaRio.UserCtrl
             this.Controls.Add(this.itemName);
             this.Name = "roleItem";
             this.Size = new System.Drawing.Size(66, 66);
+            this.Click += new System.EventHandler(this.RoleItemControl_Click);
             this.MouseEnter += new System.EventHandler(this.RoleItemControl_MouseEnter);
             this.MouseLeave += new System.EventHandler(this.RoleItemControl_MouseLeave);
 
