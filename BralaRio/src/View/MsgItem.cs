@@ -135,11 +135,10 @@ namespace BralaRio.View
             this.sender = sender;
             this.name = name;
             this.receiver = to;
-            // Content is parsed while m_Type still holds its default, so the text branch runs.
-            // type then replaces m_Type without re-parsing.
+            // The type is set first, because Content is parsed by it.
+            m_Type = type;
             this.Content = content;
             this.msgTime = time;
-            m_Type = type;
         }
 
         public MsgType _MsgType
