@@ -36,7 +36,8 @@ namespace Tests
             };
             Packet packet = new WhiteboardEncoder(new Size(500, 707), server).EncodeDrawLine(meta, 0, 707, 1000001);
             Packet received = PacketBase64.Decode(PacketBase64.Encode(packet));
-            Assert.Equal("22200", received.Head());
+            Assert.Equal("2.2.200", received.Head());
+            Assert.NotEqual(new Packet(1, 23, 4, null).Head(), new Packet(12, 3, 4, null).Head());
 
             var decoder = new WhiteboardDecoder(new Size(1000, 1414), server);
             var ops = decoder.DecodePacket(received);

@@ -13,12 +13,16 @@ namespace FenvaTix.Core.RTM {
             this.body = body;
         }
 
-        /// <summary>
-        /// Keys have no separator, so service 1, group 23, type 4 and service 12, group 3, type 4
-        /// both give "1234" and share a parser.
-        /// </summary>
         public string Head() {
-            return string.Format("{0}{1}{2}", service, group, type);
+            return Key(service, group, type);
+        }
+
+        /// <summary>
+        /// The dispatcher key of a packet kind. The parts are kept apart, so service 1, group 23
+        /// and service 12, group 3 give different keys.
+        /// </summary>
+        public static string Key(int service, int group, int type) {
+            return string.Format("{0}.{1}.{2}", service, group, type);
         }
 
         public override string ToString() {
