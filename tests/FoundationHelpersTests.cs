@@ -1,4 +1,5 @@
 using System.IO;
+using System.Linq;
 using BralaRio.UtilityHelper;
 using Xunit;
 
@@ -32,6 +33,16 @@ namespace Tests
             Assert.Equal("1.2.3.4", string.Join(".", Utility.ConvertBinaryStringTodecimalism(back.versionNum)));
             Assert.True(Utility.CalcuteVersionNumber("V1.3.0.0") > Utility.CalcuteVersionNumber("1.2.9.9"));
             Assert.Null(JsonHelper.DeserializeJsonObj<ReleasePackageInfo>("{not json"));
+
+            // A release's files of one name in two folders go to two storage keys.
+            string dir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            foreach (string sub in new[] { "zh-CN", "en" })
+            {
+                Directory.CreateDirectory(Path.Combine(dir, sub));
+                File.WriteAllText(Path.Combine(dir, sub, "App.resources.dll"), sub);
+            }
+            var metas = CheckAutoUpdateBll.GetAllFileInfoList(dir, dir);
+            Assert.Equal(2, metas.Select(m => m.filekey).Distinct().Count());
         }
 
         [Fact]

@@ -261,13 +261,15 @@ namespace BralaRio.UtilityHelper
 
             FileInfo fl = new FileInfo(filefullpath);
             string appversion = Utility.GetAppVersion().ToString();
+            // The key keeps the file's subfolder, so same-named files in two folders don't share it.
+            string folderrule = filefullpath.Replace(rootpath, "").Replace("\\", "/");
 
             UpdateFileInfo result = new UpdateFileInfo
             {
                 filename = fl.Name,
                 filesize = fl.Length,
-                folderrule = filefullpath.Replace(rootpath, "").Replace("\\", "/"),
-                filekey = SysSettingBll.g_PublishFileRootKey + appversion + "/" + fl.Name,
+                folderrule = folderrule,
+                filekey = SysSettingBll.g_PublishFileRootKey + appversion + "/" + folderrule.TrimStart('/'),
                 md5 = FileHelper.GetMD5Base64StringFromFile(filefullpath),
                 localFullPath = filefullpath
             };
