@@ -79,6 +79,14 @@ namespace Tests
                 var fees = Get<Panel>(empty, "p_feesDatabody").Controls;
                 Assert.True(Until(() => fees.OfType<NoInfoHint>().Any(), 10000));
                 Assert.Equal("暂时没有数据哦~", fees.OfType<NoInfoHint>().First().InfoShow);
+
+                // The list that had two rows, loaded again with none: the hint alone.
+                Assert.True(Until(() => new[] { "GetAccountClassRecord", "GetAccountFreesRecord", "GetAccountDoudouRecord", "GetAccountCreditRecord" }
+                    .All(w => !Get<System.ComponentModel.BackgroundWorker>(child, w).IsBusy), 10000));
+                child.SetAccountSearch(MyAccountMain.ItemSearchType.MyFees);
+                var reloaded = Get<Panel>(child, "p_feesDatabody").Controls;
+                Assert.True(Until(() => reloaded.OfType<NoInfoHint>().Any(), 10000));
+                Assert.Empty(reloaded.OfType<AccountClassRowItem>());
             }
             finally { lock (host.State) parent.extra["childId"] = "2001"; }
         }

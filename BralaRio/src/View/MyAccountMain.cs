@@ -477,14 +477,18 @@ namespace BralaRio.View
         private void AddDetailClassItemToList(List<AccountClassrecords> classlist, bool isappend = false)
         {
             #region 1、无记录
-            // With no records, the hint is added without clearing existing rows, only this panel
-            // is made visible, and the remain list is left unchanged.
+            // With no records, a fresh list shows only the hint and a later page adds nothing;
+            // only this panel is made visible, and the remain list is left unchanged.
             if (classlist.Count == 0)
             {
-                string strNoInfo = "暂时没有数据哦~";
-                NoInfoHint noInfoHint = new NoInfoHint(strNoInfo);
-                noInfoHint.Dock = DockStyle.Fill;
-                this.p_classDatabody.Controls.Add(noInfoHint);
+                if (!isappend)
+                {
+                    p_classDatabody.Controls.Clear();
+                    string strNoInfo = "暂时没有数据哦~";
+                    NoInfoHint noInfoHint = new NoInfoHint(strNoInfo);
+                    noInfoHint.Dock = DockStyle.Fill;
+                    this.p_classDatabody.Controls.Add(noInfoHint);
+                }
                 this.p_classDatabody.BringToFront();
                 p_classDatabody.Visible = true;
                 p_feesDatabody.Visible = false;
@@ -562,14 +566,18 @@ namespace BralaRio.View
         private void AddDetailFeesItemToList(List<AccountFeesrecords> feeslist, bool isappend = false)
         {
             #region 1、无记录
-            // Empty result: the hint is added, only the fees panel is shown, and the remain list
-            // is left unchanged.
+            // Empty result: a fresh list shows only the hint, only the fees panel is shown, and
+            // the remain list is left unchanged.
             if (feeslist.Count == 0)
             {
-                string strNoInfo = "暂时没有数据哦~";
-                NoInfoHint noInfoHint = new NoInfoHint(strNoInfo);
-                noInfoHint.Dock = DockStyle.Fill;
-                this.p_feesDatabody.Controls.Add(noInfoHint);
+                if (!isappend)
+                {
+                    p_feesDatabody.Controls.Clear();
+                    string strNoInfo = "暂时没有数据哦~";
+                    NoInfoHint noInfoHint = new NoInfoHint(strNoInfo);
+                    noInfoHint.Dock = DockStyle.Fill;
+                    this.p_feesDatabody.Controls.Add(noInfoHint);
+                }
                 this.p_feesDatabody.BringToFront();
                 p_feesDatabody.Visible = true;
                 p_classDatabody.Visible = false;
@@ -633,14 +641,18 @@ namespace BralaRio.View
         private void AddDetailDoudouItemToList(List<AccountDoudourecords> doudoulist, bool isappend = false)
         {
             #region 1、无记录
-            // Empty result: the hint is added, only the bean panel is shown, and the remain list
-            // is left unchanged.
+            // Empty result: a fresh list shows only the hint, only the bean panel is shown, and
+            // the remain list is left unchanged.
             if (doudoulist.Count == 0)
             {
-                string strNoInfo = "暂时没有数据哦~";
-                NoInfoHint noInfoHint = new NoInfoHint(strNoInfo);
-                noInfoHint.Dock = DockStyle.Fill;
-                this.p_doudouDatabody.Controls.Add(noInfoHint);
+                if (!isappend)
+                {
+                    p_doudouDatabody.Controls.Clear();
+                    string strNoInfo = "暂时没有数据哦~";
+                    NoInfoHint noInfoHint = new NoInfoHint(strNoInfo);
+                    noInfoHint.Dock = DockStyle.Fill;
+                    this.p_doudouDatabody.Controls.Add(noInfoHint);
+                }
                 this.p_doudouDatabody.BringToFront();
                 p_doudouDatabody.Visible = true;
                 p_feesDatabody.Visible = false;
@@ -708,14 +720,18 @@ namespace BralaRio.View
         private void AddDetailCreditsItemToList(List<AccountCreditrecords> creditslist, bool isappend = false)
         {
             #region 1、无记录
-            // Empty result: the hint is added, only the credit panel is shown, and the remain list
-            // is left unchanged.
+            // Empty result: a fresh list shows only the hint, only the credit panel is shown, and
+            // the remain list is left unchanged.
             if (creditslist.Count == 0)
             {
-                string strNoInfo = "暂时没有数据哦~";
-                NoInfoHint noInfoHint = new NoInfoHint(strNoInfo);
-                noInfoHint.Dock = DockStyle.Fill;
-                this.p_creditDatabody.Controls.Add(noInfoHint);
+                if (!isappend)
+                {
+                    p_creditDatabody.Controls.Clear();
+                    string strNoInfo = "暂时没有数据哦~";
+                    NoInfoHint noInfoHint = new NoInfoHint(strNoInfo);
+                    noInfoHint.Dock = DockStyle.Fill;
+                    this.p_creditDatabody.Controls.Add(noInfoHint);
+                }
                 this.p_creditDatabody.BringToFront();
                 p_creditDatabody.Visible = true;
                 p_feesDatabody.Visible = false;
