@@ -96,8 +96,16 @@ namespace Tests
         public void PdfOpensWithTwoRenderedPages()
         {
             host.State.ks3Files["/test/two.pdf"] = Server.Teach.Pdf(new[] { "Page one", "Page two" });
-            lock (host.State) host.State.resources.Add(new Server.Resource { id = Guid.NewGuid().ToString("N"), ownerId = "1001", title = "two pages",
-                createTime = Server.State.Now(), url = host.Url("ks3") + "/object?key=/test/two.pdf" });
+            host.State.ks3Files["/test/bad.png"] = new byte[] { 1, 2, 3 };
+            lock (host.State)
+            {
+                host.State.resources.Add(new Server.Resource { id = Guid.NewGuid().ToString("N"), ownerId = "1001", title = "two pages",
+                    createTime = Server.State.Now(), url = host.Url("ks3") + "/object?key=/test/two.pdf" });
+                host.State.resources.Add(new Server.Resource { id = Guid.NewGuid().ToString("N"), ownerId = "1001", title = "lost pdf",
+                    createTime = Server.State.Now(), url = host.Url("ks3") + "/object?key=/test/lost.pdf" });
+                host.State.resources.Add(new Server.Resource { id = Guid.NewGuid().ToString("N"), ownerId = "1001", title = "bad picture", type = 2,
+                    fileType = "png", createTime = Server.State.Now(), url = host.Url("ks3") + "/object?key=/test/bad.png" });
+            }
             var res = Tab<ResourceMain>(ShowFrmType.TeacherResource);
             var docs = Get<FlowLayoutPanel>(res, "flp_Mydoc");
             Func<ResourceItem> item = () => docs.Controls.OfType<ResourceItem>().FirstOrDefault(i => Get<TeacherResource>(i, "_trRes").title == "two pages");
@@ -109,6 +117,19 @@ namespace Tests
             foreach (var page in pages)
                 using (var bmp = new Bitmap(page.m_sLocalSaveFullPath))
                     Assert.Contains(Enumerable.Range(0, 100).Select(i => bmp.GetPixel(bmp.Width * i / 100, bmp.Height * i / 100).ToArgb()), c => c != Color.White.ToArgb());
+
+            // A document that can't be fetched isn't marked downloaded, and a picture that doesn't decode says so.
+            var lost = docs.Controls.OfType<ResourceItem>().First(i => Get<TeacherResource>(i, "_trRes").title == "lost pdf");
+            Call(lost, "lb_download_Click", lost, EventArgs.Empty);
+            Assert.True(Until(() => !Get<System.ComponentModel.BackgroundWorker>(lost, "DownloadDocumentWorker").IsBusy, 15000));
+            Assert.NotEqual("已下载", Get<Label>(lost, "lb_downloadWords").Text);
+            Call(res, "bt_myImg_Click", res, EventArgs.Empty);
+            var imgs = Get<FlowLayoutPanel>(res, "flp_MyImg");
+            Func<ResourceItem> bad = () => imgs.Controls.OfType<ResourceItem>().FirstOrDefault(i => Get<TeacherResource>(i, "_trRes").title == "bad picture");
+            Assert.True(Until(() => bad() != null, 15000));
+            Call(bad(), "ResourceItem_Click", bad(), EventArgs.Empty);
+            Assert.True(Until(() => !Get<System.ComponentModel.BackgroundWorker>(bad(), "DownloadImgWorker").IsBusy, 15000));
+            Assert.Contains(Application.OpenForms.OfType<ToastShowControl>(), t => t.Visible && t.Controls[0].Text == "该图片已失效，请重新上传后使用");
             res.FindForm().Close();
         }
 

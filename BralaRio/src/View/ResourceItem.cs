@@ -602,7 +602,7 @@ namespace BralaRio.View
             {
                 return;
             }
-            if (e.Result == null)
+            if (e.Error != null || e.Result == null)
             {
                 this.ShowToast("该图片已失效，请重新上传后使用", ToastType.Error);
                 return;
@@ -682,6 +682,11 @@ namespace BralaRio.View
         }
         void DownloadDocumentWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
+            if (!File.Exists(this.documentFileSaveFullPath))
+            {
+                ShowToast("下载失败！", ToastType.None);
+                return;
+            }
             DownLoadFinishedState();
         }
         #endregion
