@@ -44,9 +44,7 @@ namespace FenvaTix.Core.Helper
         public static string GetUTF8(string unicodeString)
         {
             string ret;
-            // Encodes as GB2312 but decodes as UTF-8, so the result differs from the input for
-            // non-ASCII text.
-            byte[] bb = Encoding.GetEncoding("GB2312").GetBytes(unicodeString);
+            byte[] bb = Encoding.UTF8.GetBytes(unicodeString);
             ret = System.Text.Encoding.UTF8.GetString(bb);
             return ret;
         }
