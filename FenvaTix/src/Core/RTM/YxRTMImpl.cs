@@ -218,9 +218,6 @@ namespace FenvaTix.Core.RTM
                 listener.OnRTMJoinChannelFail(code);
             }
         }
-        /// <summary>
-        /// The leave result is only logged; leave-channel listeners are never invoked here.
-        /// </summary>
         private void doOnLeavedChannel(rtmDll.T_LEAVE_CHANNEL_ERR code)
         {
             if (code != rtmDll.T_LEAVE_CHANNEL_ERR.CLE_OK)
@@ -230,6 +227,11 @@ namespace FenvaTix.Core.RTM
             else
             {
                 FenvaTixStaticLog.Log("rtm leave channel success");
+            }
+            OnRTMLeaveChannelListener listener = this.onRTMLeaveChannelListeners.LastOrDefault();
+            if (listener != null)
+            {
+                listener.OnRTMLeaveChannel((int)code);
             }
         }
 
