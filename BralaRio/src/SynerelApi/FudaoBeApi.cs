@@ -285,12 +285,16 @@ namespace BralaRio.SynerelApi
         }
         public static HttpResponseResult GetPlayBackList(PlayBackDataRequestParam trequestparam)
         {
-            // A null param sends no query string, but the parsing below needs a non-null param.
+            // A null param sends no query string; the rows are then parsed into a new param.
             string reqUrl = string.Format("{0}/v1/playbacks/list", GetFudaoBeUrl());
             string param = "";
             if (trequestparam != null)
             {
                 param = trequestparam.GetParamStr;
+            }
+            else
+            {
+                trequestparam = new PlayBackDataRequestParam(0, 0, "");
             }
 
             HttpResponseResult result = FudaoBeSyncHttpRequest(reqUrl, param, HttpRequestType.Get);
